@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+
+namespace AxAxRemoteProj1
+{
+    public class IAxRemoteEvents_OnMouseDownEvent
+    {
+        /// <summary>
+        /// Copied from the component's arguments; changes here never reach the component.
+        /// </summary>
+        public int button;
+        public int x;
+        public int y;
+        public IAxRemoteEvents_OnMouseDownEvent(int button, int x, int y)
+        {
+            this.button = button;
+            this.x = x;
+            this.y = y;
+        }
+    }
+}
