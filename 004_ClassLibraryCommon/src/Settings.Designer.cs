@@ -1,4 +1,4 @@
-namespace ClassLibraryCommon {
+namespace ClassLibraryCommon.Properties {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]

@@ -1,0 +1,20 @@
+#!/usr/bin/env bash
+# Builds the solution and runs the xunit tests under Mono and Xvfb.
+# Ends with the line "N passed, N failed"; exits non-zero when a test fails.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build RetailClient.slnx -nologo -v q
+packages="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')"
+runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+export MONO_IOMAP=all
+set +e
+(cd tests/bin/Debug && xvfb-run -a mono "$runner" tests.dll -noshadow) 2>&1 | tee /tmp/xunit-$$.log
+status=${PIPESTATUS[0]}
+set -e
+summary="$(grep -E 'Total: [0-9]+' /tmp/xunit-$$.log | tail -1)"
+rm -f /tmp/xunit-$$.log
+num() { echo "$summary" | sed -E "s/.*$1: ([0-9]+).*/\1/"; }
+if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
+total=$(num Total); failed=$(( $(num Failed) + $(num Errors) )); skipped=$(num Skipped)
+echo "$(( total - failed - skipped )) passed, $failed failed, $skipped skipped"
+[ "$status" -eq 0 ] && [ "$failed" -eq 0 ]
