@@ -47,7 +47,7 @@ namespace ClassLibraryOperation
         /// 销售业务报表类构造函数。
         /// </summary>
         /// <param name="SystemParameter">服务器连接信息实体。</param>
-        public ClassReport(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassReport(ClassLibraryOperation.ClassSystemParameter SystemParameter)
 		{
             // Both values are read once here. Later changes to the SystemParameter object do not
             // reach this instance, except through SetUserInfoString.

@@ -16,7 +16,7 @@ namespace ClassLibraryOperation.CalneTraCapital
         /// Both strings are copied once here, so later changes to SystemParameter are not seen. Use
         /// SetServerAddress or SetUserInfoString to change them.
         /// </summary>
-        public ClassCalneTraCapital(ClassLibraryUserInfo.ClassSystemParameter SystemParameter)
+        public ClassCalneTraCapital(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

@@ -34,7 +34,7 @@ namespace ClassLibraryOperation.File
         /// 构造函数
         /// </summary>
         /// <param name="SystemParameter">系统参数</param>
-        public ClassBackup(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassBackup(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

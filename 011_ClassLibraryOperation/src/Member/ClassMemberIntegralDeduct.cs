@@ -44,7 +44,7 @@ namespace ClassLibraryOperation.Member
         /// <summary>
         /// 初始化
         /// </summary>
-        public ClassMemberIntegralDeduct(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassMemberIntegralDeduct(ClassLibraryOperation.ClassSystemParameter SystemParameter)
 		{
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

@@ -12,7 +12,7 @@ namespace ClassLibraryOperation.MemberBirthdayMobileMessage
         private string ServerAddress = "";
         private string UserInfoString = "";
 
-        public ClassMemberBirthdayMobileMessage(ClassLibraryUserInfo.ClassSystemParameter SystemParameter)
+        public ClassMemberBirthdayMobileMessage(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

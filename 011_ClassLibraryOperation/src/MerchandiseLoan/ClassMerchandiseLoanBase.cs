@@ -56,7 +56,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             {
                 try
                 {
-                    WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                    WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
 
                     WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;
@@ -115,7 +115,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             ClassUserInfo UserInfo = new ClassUserInfo(UserInfoString);
             try
             {
-                WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                 if (WebSvc.InsertLoanBaseInfo(UserInfoString, LoanID, LoanDate, Vendor, Money, State, Staff, Memo, ref ErrorMessage))
                 {
@@ -167,7 +167,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             {
                 try
                 {
-                    WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                    WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                     if (WebSvc.UpdateLoanBaseInfo(UserInfoString, LoanID, LoanDate, Vendor, Money, State, Staff, Memo, ref ErrorMessage))
                     {
@@ -225,7 +225,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             String newID = "";
             try
             {
-                WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                 newID = WebSvc.NewLoanID(UserInfoString, ref ErrorMessage);
                 if (newID == "")
@@ -252,7 +252,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
 
             try
             {
-                WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                 blState = WebSvc.LoanIDExist(UserInfoString, LoanID, ref ErrorMessage);
                 if (ErrorMessage != "")
@@ -299,7 +299,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
                 ClassUserInfo UserInfo = new ClassUserInfo(UserInfoString);
                 try
                 {
-                    WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                    WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                     if (WebSvc.DeleteLoan(UserInfoString, LoanID, ref ErrorMessage))
                     {
@@ -349,7 +349,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             bool blState = false;
             try
             {
-                WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
 
                 WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;
@@ -397,7 +397,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
                 ClassUserInfo UserInfo = new ClassUserInfo(UserInfoString);
                 try
                 {
-                    WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                    WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                     if (WebSvc.ReturnLoan(UserInfoString, LoanID, ref LoanReturnID, ref ErrorMessage))
                     {
@@ -433,7 +433,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             bool blState = false;
             try
             {
-                WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
 
                 WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;
@@ -467,7 +467,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
             bool blState = false;
             try
             {
-                WebServiceMerchandiseLoan.WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan.WebServiceMerchandiseLoan();
+                WebServiceMerchandiseLoan WebSvc = new WebServiceMerchandiseLoan();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
 
                 WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;

@@ -69,7 +69,7 @@ namespace ClassLibraryOperation.MerchandiseTransform
             {
                 try
                 {
-                    WebServiceMerchandiseTransform.WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform.WebServiceMerchandiseTransform();
+                    WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                     WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
@@ -168,7 +168,7 @@ namespace ClassLibraryOperation.MerchandiseTransform
             ClassUserInfo UserInfo = new ClassUserInfo(UserInfoString);
             try
             {
-                WebServiceMerchandiseTransform.WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform.WebServiceMerchandiseTransform();
+                WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                 if (WebSvc.InsertTransformDetail(UserInfoString, TransformID, Number, TransformType, warehouse, merchandiseID, merchandiseName, Unit, Price, Amount, Money, ref ErrorMessage))
                 {
@@ -232,7 +232,7 @@ namespace ClassLibraryOperation.MerchandiseTransform
             {
                 try
                 {
-                    WebServiceMerchandiseTransform.WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform.WebServiceMerchandiseTransform();
+                    WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                     if (WebSvc.UpdateTransformDetail(UserInfoString, TransformID, Number, TransformType, warehouse, merchandiseID, merchandiseName, Unit, Price, Amount, Money, ref ErrorMessage))
                     {
@@ -301,7 +301,7 @@ namespace ClassLibraryOperation.MerchandiseTransform
                 ClassUserInfo UserInfo = new ClassUserInfo(UserInfoString);
                 try
                 {
-                    WebServiceMerchandiseTransform.WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform.WebServiceMerchandiseTransform();
+                    WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform();
                     String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
                     if (WebSvc.DeleteTransformDetail(UserInfoString, TransformID, Number, TransformType, ref ErrorMessage))
                     {
@@ -411,7 +411,7 @@ namespace ClassLibraryOperation.MerchandiseTransform
             bool blstate = false;
             try
             {
-                WebServiceMerchandiseTransform.WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform.WebServiceMerchandiseTransform();
+                WebServiceMerchandiseTransform WebSvc = new WebServiceMerchandiseTransform();
                 String Url = WebSvc.Url; ClassData.SetUrl(ref Url, ServerAddress); WebSvc.Url = Url;
 
                 WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;

@@ -3,11 +3,9 @@ using System.Data;
 using System.Collections;
 using System.Net ;
 using ClassLibraryUserInfo;
-using ConnectionInformationNameSpace;
 using ClassLibraryCommon;
 using ClassLibraryOperation.WebServiceMobileMessage;
 using System.Data.SqlClient;
-using DataBaseConnectString;
 
 namespace ClassLibraryOperation.MobileMessage
 {

@@ -315,7 +315,7 @@ namespace ClassLibraryOperation.OtherPayout
 		}
 
 		//=========================================================
-		public ClassOtherPayout(ClassLibraryCommon.ClassSystemParameter SystemParameter)	//类的构造函数，类似于Visual Basic中的Class_Initialize()函数
+		public ClassOtherPayout(ClassLibraryOperation.ClassSystemParameter SystemParameter)	//类的构造函数，类似于Visual Basic中的Class_Initialize()函数
 		{
 			ServerAddress = SystemParameter.ServerAddress;
 			UserInfoString = SystemParameter.UserInfoString;

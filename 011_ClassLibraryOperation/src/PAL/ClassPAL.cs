@@ -50,7 +50,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 NewWebServicePAL.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // Clearing before Merge keeps rows from a previous range out, since Merge adds to
@@ -117,7 +117,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 if (NewWebServicePAL.InsertPALBaseInfo(UserInfoString, PALID, PALDate, Warehouse, Staff, Memo, ref ErrorMessage))
                 {
@@ -161,7 +161,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 if (NewWebServicePAL.UpdatePALBaseInfo(UserInfoString, PALID, PALDate, Warehouse, Staff, Memo, ref ErrorMessage))
                 {
@@ -209,7 +209,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 NewPALID = NewWebServicePAL.NewPALID(UserInfoString, ref ErrorMessage);
                 // An empty string is the failure signal for callers.
@@ -240,7 +240,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 Successful = NewWebServicePAL.PALIDExist(UserInfoString, PALID, ref ErrorMessage);
                 // Any error text, including text left over from before the call, forces the result
@@ -289,7 +289,7 @@ namespace ClassLibraryOperation.PAL
                 {
                     WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                     string Url = NewWebServicePAL.Url;
-                    string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                    ClassData.SetUrl(ref Url, ServerAddress);
                     NewWebServicePAL.Url = Url;
                     if (NewWebServicePAL.DeletePAL(UserInfoString, PALID, ref ErrorMessage))
                     {
@@ -351,7 +351,7 @@ namespace ClassLibraryOperation.PAL
 	        {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 NewWebServicePAL.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // The caller's DataSet is cleared before it is filled.
@@ -398,7 +398,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 NewWebServicePAL.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // PALID is filled in by the service with the ID of the generated order. The local
@@ -459,7 +459,7 @@ namespace ClassLibraryOperation.PAL
             {
                 WebServicePAL.WebServicePAL NewWebServicePAL = new WebServicePAL.WebServicePAL();
                 string Url = NewWebServicePAL.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServicePAL.Url = Url;
                 NewWebServicePAL.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // Only the server is changed here; PALListDS and PALDetail are left as they are.

@@ -17,7 +17,7 @@ namespace ClassLibraryOperation.POS
 
         public System.Data.DataSet POSCustomPayMethodListDS = new System.Data.DataSet();
      
-        public ClassPOSCustomPayMethod(ClassLibraryUserInfo.ClassSystemParameter SystemParameter)
+        public ClassPOSCustomPayMethod(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

@@ -51,7 +51,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 NewWebServiceRedeploy.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // Clearing before Merge keeps rows from a previous range from mixing with the new
@@ -121,7 +121,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 if (NewWebServiceRedeploy.InsertRedeployBaseInfo(UserInfoString, RedeployID, RedeployDate, FromWarehouse, ToWarehouse, Money, Staff, memo, ref ErrorMessage))
                 {
@@ -169,7 +169,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 if (NewWebServiceRedeploy.UpdateRedeployBaseInfo(UserInfoString, RedeployID, RedeployDate, FromWarehouse, ToWarehouse, Money, Staff, memo, ref ErrorMessage))
                 {
@@ -221,7 +221,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 NewRedeployID = NewWebServiceRedeploy.NewRedeployID(UserInfoString, ref ErrorMessage);
                 // An empty string is the failure signal; callers should test for it rather than
@@ -254,7 +254,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 Successful = NewWebServiceRedeploy.RedeployIDExist(UserInfoString, RedeployID, ref ErrorMessage);
                 // Any error text, including text left over from before the call, makes the result
@@ -289,7 +289,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 if (NewWebServiceRedeploy.DeleteRedeploy(UserInfoString, RedeployID, ref ErrorMessage))
                 {
@@ -361,7 +361,7 @@ namespace ClassLibraryOperation.Redeploy
 	        {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 NewWebServiceRedeploy.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // DS belongs to the caller and is cleared here, so any data it already held is
@@ -402,7 +402,7 @@ namespace ClassLibraryOperation.Redeploy
             {
                 WebServiceRedeploy.WebServiceRedeploy NewWebServiceRedeploy = new WebServiceRedeploy.WebServiceRedeploy();
                 string Url = NewWebServiceRedeploy.Url;
-                string StrReplace = ClassData.SetUrl(ref Url, ServerAddress);
+                ClassData.SetUrl(ref Url, ServerAddress);
                 NewWebServiceRedeploy.Url = Url;
                 NewWebServiceRedeploy.Credentials = System.Net.CredentialCache.DefaultCredentials;//获取或设置身份验证信息
                 // Merges into the existing table without clearing it, so repeated calls can add

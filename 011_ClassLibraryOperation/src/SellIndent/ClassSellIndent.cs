@@ -31,7 +31,7 @@ namespace ClassLibraryOperation.SellIndent
         public System.Data.DataSet SellIDListDS = new System.Data.DataSet();
         public ArrayList SellIndentDetail = new ArrayList();
 
-        public ClassSellIndent(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassSellIndent(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

@@ -20,7 +20,7 @@ namespace ClassLibraryOperation.Staff
 
 		public volatile bool loadingStaffBaseInfoList;
 
-		public ClassStaff(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+		public ClassStaff(ClassLibraryOperation.ClassSystemParameter SystemParameter)
 		{
 			ServerAddress = SystemParameter.ServerAddress;
 			UserInfoString = SystemParameter.UserInfoString;

@@ -46,7 +46,7 @@ namespace ClassLibraryOperation.StockIndent
         /// </summary>
         public ArrayList StockIndentDetail = new ArrayList();
 
-        public ClassStockIndent(ClassLibraryUserInfo.ClassSystemParameter SystemParameter)
+        public ClassStockIndent(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         { 
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

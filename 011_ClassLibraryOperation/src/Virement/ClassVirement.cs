@@ -19,7 +19,7 @@ namespace ClassLibraryOperation.Virement
         public System.Data.DataSet VirementListDS = new System.Data.DataSet();
         public int RowCount;
 
-        public ClassVirement(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassVirement(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

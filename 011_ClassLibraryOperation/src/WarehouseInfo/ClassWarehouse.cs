@@ -31,7 +31,7 @@ namespace ClassLibraryOperation.WarehouseInfo
         public bool Loaded;
         //类设置
         //初始化
-        public ClassWarehouse(ClassLibraryCommon.ClassSystemParameter SystemParameter)
+        public ClassWarehouse(ClassLibraryOperation.ClassSystemParameter SystemParameter)
         {
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;

@@ -1,0 +1,26 @@
+// The completion delegates and event arguments of the ServiceMerchandiseModel proxy's asynchronous calls.
+namespace ClassLibraryOperation.MerchandiseModel {
+    public delegate void DeleteMerchandiseModelCompletedEventHandler(object sender, DeleteMerchandiseModelCompletedEventArgs e);
+
+    public delegate void GetMerchandiseModelCompletedEventHandler(object sender, GetMerchandiseModelCompletedEventArgs e);
+
+    public delegate void InsertMerchandiseModelCompletedEventHandler(object sender, InsertMerchandiseModelCompletedEventArgs e);
+
+    public delegate void UpdateMerchandiseModelInfoCompletedEventHandler(object sender, UpdateMerchandiseModelInfoCompletedEventArgs e);
+
+    public partial class AsyncCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal AsyncCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+
+    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        private object[] results;
+        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+    }
+}
