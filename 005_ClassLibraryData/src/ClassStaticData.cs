@@ -293,10 +293,13 @@ namespace ClassLibraryData
             OtherIncome.SetUserInfoString(SystemParameter.UserInfoString);
             OtherPayout.SetUserInfoString(SystemParameter.UserInfoString);
             ReceivableIncome.SetUserInfoString(SystemParameter.UserInfoString);
+            BadReceivableIncome.SetUserInfoString(SystemParameter.UserInfoString);
             DuePayout.SetUserInfoString(SystemParameter.UserInfoString);
+            BadDuePayout.SetUserInfoString(SystemParameter.UserInfoString);
             LoanMoney.SetUserInfoString(SystemParameter.UserInfoString);
             ReturnLoanMoney.SetUserInfoString(SystemParameter.UserInfoString);
             BorrowMoney.SetUserInfoString(SystemParameter.UserInfoString);
+            BadBLMoney.SetUserInfoString(SystemParameter.UserInfoString);
             ReturnBorrowMoney.SetUserInfoString(SystemParameter.UserInfoString);
             CheckStorage.SetUserInfoString(SystemParameter.UserInfoString);
             InitStorageBalance.SetUserInfoString(SystemParameter.UserInfoString);
@@ -476,7 +479,7 @@ namespace ClassLibraryData
         }
 
         //注销当前用户并退出程序
-        private static void TerminateApplication()
+        public static void TerminateApplication()
         {
             // Any exception in here is swallowed, so a ShowMessage caller never sees one from the
             // sign-out path.

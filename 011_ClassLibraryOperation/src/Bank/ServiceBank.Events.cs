@@ -10,14 +10,6 @@ namespace ClassLibraryOperation.Bank {
 
     public delegate void UpdateBankInfoCompletedEventHandler(object sender, UpdateBankInfoCompletedEventArgs e);
 
-    public partial class AsyncCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal AsyncCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
     public partial class DeleteBankInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal DeleteBankInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
@@ -37,14 +29,6 @@ namespace ClassLibraryOperation.Bank {
     public partial class InsertSystemAutoBankCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal InsertSystemAutoBankCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
-    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState) {
             this.results = results;
         }

@@ -8,14 +8,6 @@ namespace ClassLibraryOperation.MerchandiseColor {
 
     public delegate void UpdateMerchandiseColorInfoCompletedEventHandler(object sender, UpdateMerchandiseColorInfoCompletedEventArgs e);
 
-    public partial class AsyncCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal AsyncCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
     public partial class DeleteMerchandiseColorCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal DeleteMerchandiseColorCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
@@ -27,14 +19,6 @@ namespace ClassLibraryOperation.MerchandiseColor {
     public partial class InsertMerchandiseColorCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal InsertMerchandiseColorCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
-    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState) {
             this.results = results;
         }

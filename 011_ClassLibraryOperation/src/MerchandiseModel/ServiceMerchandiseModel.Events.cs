@@ -7,20 +7,4 @@ namespace ClassLibraryOperation.MerchandiseModel {
     public delegate void InsertMerchandiseModelCompletedEventHandler(object sender, InsertMerchandiseModelCompletedEventArgs e);
 
     public delegate void UpdateMerchandiseModelInfoCompletedEventHandler(object sender, UpdateMerchandiseModelInfoCompletedEventArgs e);
-
-    public partial class AsyncCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal AsyncCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
-    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
 }

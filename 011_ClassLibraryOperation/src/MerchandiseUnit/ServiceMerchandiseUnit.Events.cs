@@ -8,14 +8,6 @@ namespace ClassLibraryOperation.MerchandiseUnit {
 
     public delegate void UpdateMerchandiseUnitInfoCompletedEventHandler(object sender, UpdateMerchandiseUnitInfoCompletedEventArgs e);
 
-    public partial class AsyncCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal AsyncCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
     public partial class DeleteMerchandiseUnitCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal DeleteMerchandiseUnitCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
@@ -27,14 +19,6 @@ namespace ClassLibraryOperation.MerchandiseUnit {
     public partial class InsertMerchandiseUnitCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal InsertMerchandiseUnitCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
-    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
                 base(exception, cancelled, userState) {
             this.results = results;
         }

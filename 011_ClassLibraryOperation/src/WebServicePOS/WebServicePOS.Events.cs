@@ -428,14 +428,6 @@ namespace ClassLibraryOperation.WebServicePOS {
         }
     }
 
-    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
     public partial class NotifyDownloadBaseInfoCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
         private object[] results;
         internal NotifyDownloadBaseInfoCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :

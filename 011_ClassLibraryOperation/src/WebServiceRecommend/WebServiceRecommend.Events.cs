@@ -9,20 +9,4 @@ namespace ClassLibraryOperation.WebServiceRecommend {
     public delegate void LoadRecommendInfoCompletedEventHandler(object sender, LoadRecommendInfoCompletedEventArgs e);
 
     public delegate void SaveMYRecommenderInfoCompletedEventHandler(object sender, SaveMYRecommenderInfoCompletedEventArgs e);
-
-    public partial class AsyncCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal AsyncCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
-
-    public partial class InvokeCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
-        private object[] results;
-        internal InvokeCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) :
-                base(exception, cancelled, userState) {
-            this.results = results;
-        }
-    }
 }

@@ -1,4 +1,4 @@
-namespace ClassLibraryOperation.WebServiceUser {
+namespace ClassLibraryData.WebServiceUser {
     using System.Diagnostics;
     using System.Web.Services;
     using System.ComponentModel;

@@ -1,0 +1,66 @@
+using System;
+using System.Windows.Forms;
+using ClassLibraryData;
+using ClassLibraryUserInfo;
+
+namespace Main
+{
+	/// <summary>
+	/// 主窗口：基本信息菜单（ClassStaticData.Menu* 各项）与各功能窗口的菜单项
+	/// </summary>
+	public class FormMain : Form
+	{
+		private MenuStrip menuStrip = new MenuStrip();
+		private bool terminating = false;
+
+		public FormMain()
+		{
+			ToolStripMenuItem system = new ToolStripMenuItem("系统(&S)");
+			system.DropDownItems.Add("退出(&X)", null, delegate { Close(); });
+			ToolStripMenuItem baseInfo = new ToolStripMenuItem("基本信息(&B)");
+			ClassStaticData.MenuStaffInfo = new ToolStripMenuItem("员工信息");
+			ClassStaticData.MenuMerchandiseInfo = new ToolStripMenuItem("商品信息");
+			ClassStaticData.MenuStoreInfo = new ToolStripMenuItem("门店信息");
+			ClassStaticData.MenuWarehouseInfo = new ToolStripMenuItem("仓库信息");
+			ClassStaticData.MenuAccountInfo = new ToolStripMenuItem("资金账户");
+			ClassStaticData.MenuIncomeCategory = new ToolStripMenuItem("收入类别");
+			ClassStaticData.MenuPayoutCategory = new ToolStripMenuItem("支出类别");
+			ClassStaticData.MenuBargainer = new ToolStripMenuItem("往来单位");
+			ClassStaticData.MenuMemberInfo = new ToolStripMenuItem("会员信息");
+			ClassStaticData.MenuPOSCustomPayMethod = new ToolStripMenuItem("POS结算方式");
+			baseInfo.DropDownItems.AddRange(new ToolStripItem[] { ClassStaticData.MenuStaffInfo, ClassStaticData.MenuMerchandiseInfo,
+				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
+				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
+				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
+			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo });
+			Controls.Add(menuStrip);
+			MainMenuStrip = menuStrip;
+			IsMdiContainer = true;
+			Size = new System.Drawing.Size(1024, 700);
+			WindowState = FormWindowState.Maximized;
+
+			ClassUserInfo user = new ClassUserInfo(ClassStaticData.SystemParameter.UserInfoString);
+			Text = ClassStaticData.SystemParameter.CalneTraSCBHeader + ClassStaticData.SystemParameter.CalneTraShowVersion + " - ";
+			if (ClassStaticData.loginState == "已登录")
+				Text += user.UserID + "/" + user.UserName + "（" + user.StaffName + "）" + (ClassStaticData.effectiveDays <= 90 ? "    剩余有效天数：" + ClassStaticData.effectiveDays + "天" : "");
+			else
+				Text += ClassStaticData.loginState;
+			StatusStrip status = new StatusStrip();
+			status.Items.Add(Text);
+			Controls.Add(status);
+		}
+
+		/// <summary>
+		/// 退出时注销当前用户
+		/// </summary>
+		protected override void OnFormClosing(FormClosingEventArgs e)
+		{
+			base.OnFormClosing(e);
+			if (!terminating && ClassStaticData.loginState == "已登录")
+			{
+				terminating = true;
+				ClassStaticData.TerminateApplication();
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+#!/usr/bin/env bash
+# Builds, starts the stand-in server on 127.0.0.1:8080 (data in ./data) and the management program
+# under Xvfb against it; stops the server when the program ends.
+set -euo pipefail
+cd "$(dirname "$0")"
+dotnet build RetailClient.slnx -nologo -v q
+export MONO_IOMAP=all
+mono stubs/Server/bin/Server.dll 8080 data &
+server=$!
+trap 'kill $server' EXIT
+sleep 3
+cd Main/bin/Debug
+xvfb-run -a -s "-screen 0 1280x800x24" mono Main.exe
