@@ -8,8 +8,9 @@ packages="$(dotnet nuget locals global-packages --list | sed 's/^global-packages
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
 # The stand-in server for the tests, on its own port and a fresh data folder.
-export STANDIN_DATA="$(mktemp -d)" STANDIN_SERVER=127.0.0.1:8090
-mono stubs/Server/bin/Server.dll 8090 "$STANDIN_DATA" > "$STANDIN_DATA.log" 2>&1 &
+port=${STANDIN_PORT:-8090}
+export STANDIN_DATA="$(mktemp -d)" STANDIN_SERVER=127.0.0.1:$port
+mono stubs/Server/bin/Server.dll $port "$STANDIN_DATA" > "$STANDIN_DATA.log" 2>&1 &
 server=$!
 trap 'kill $server; rm -rf "$STANDIN_DATA" "$STANDIN_DATA.log"' EXIT
 for i in $(seq 1 30); do grep -q listening "$STANDIN_DATA.log" && break; sleep 1; done

@@ -80,7 +80,7 @@ public class ClassLibraryDataTests
     {
         // A one-shot SOAP answer standing for a server whose clock differs from this machine's.
         HttpListener listener = new HttpListener();
-        listener.Prefixes.Add("http://127.0.0.1:8093/");
+        listener.Prefixes.Add("http://127.0.0.1:" + (StandIn.Port + 3) + "/");
         listener.Start();
         ThreadPool.QueueUserWorkItem(delegate
         {
@@ -90,12 +90,12 @@ public class ClassLibraryDataTests
             context.Response.OutputStream.Write(body, 0, body.Length);
             context.Response.Close();
         });
-        ClassStaticData.SystemParameter.ServerAddress = "127.0.0.1:8093";
+        ClassStaticData.SystemParameter.ServerAddress = "127.0.0.1:" + (StandIn.Port + 3);
         Assert.Equal(new DateTime(2001, 2, 3, 4, 5, 6), ClassStaticData.GetServerDateTime());
         listener.Close();
 
         DateTime before = DateTime.Now;
-        ClassStaticData.SystemParameter.ServerAddress = "127.0.0.1:8094"; // nothing listens there
+        ClassStaticData.SystemParameter.ServerAddress = "127.0.0.1:" + (StandIn.Port + 4); // nothing listens there
         DateTime local = ClassStaticData.GetServerDateTime();
         Assert.InRange(local, before, DateTime.Now);
 
@@ -110,17 +110,7 @@ public class ClassLibraryDataTests
         string config = Path.GetTempFileName();
         File.WriteAllText(config, "<configuration><add key=\"IsRunningPOS\" value=\"是\"/></configuration>");
         ClassStaticData.AppConfigFileName = config;
-        // Closes the message box once it is up.
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 300 };
-        timer.Tick += delegate
-        {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                if (open.Modal)
-                    open.Close();
-        };
-        timer.Start();
-        ClassStaticData.ShowMessage("检测到同名员工登录，您已被迫下线。demo-node 10.0.0.1");
-        timer.Stop();
+        StandIn.WithDialogs(box => box.Close(), () => ClassStaticData.ShowMessage("检测到同名员工登录，您已被迫下线。demo-node 10.0.0.1"));
 
         string err = "", running = "";
         Assert.True(ClassXML.Read(config, "IsRunningPOS", ref running, ref err), err);

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -7,8 +10,49 @@ using Xunit;
 static class StandIn
 {
     public static readonly string Server = Environment.GetEnvironmentVariable("STANDIN_SERVER") ?? "127.0.0.1:8090";
+    public static readonly int Port = int.Parse(Server.Split(':')[1]);
     public static readonly string Data = Environment.GetEnvironmentVariable("STANDIN_DATA") ?? "";
     public const string User = "10001", Staff = "管理员", Password = "888888";
+
+    /// <summary>
+    /// Runs action; whenever a modal window (a message box, a pick dialog) is up meanwhile, hands it
+    /// to answer, which closes it (e.g. with Click(form, DialogResult.Yes)).
+    /// </summary>
+    public static void WithDialogs(Action<Form> answer, Action action)
+    {
+        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += delegate
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                if (open.Modal && open.Visible)
+                    answer(open);
+        };
+        timer.Start();
+        try { action(); }
+        finally { timer.Stop(); timer.Dispose(); }
+    }
+
+    /// <summary>Clicks the dialog's button that gives result (a message box's buttons are named after it).</summary>
+    public static void Click(Form dialog, DialogResult result)
+    {
+        List<Button> buttons = AllControls(dialog).OfType<Button>().ToList();
+        Button button = buttons.FirstOrDefault(b => b.Text.Replace("&", "") == result.ToString())
+            ?? buttons.FirstOrDefault(b => b.DialogResult == result);
+        if (button != null)
+            button.PerformClick();
+        else
+            dialog.DialogResult = result;
+    }
+
+    public static IEnumerable<Control> AllControls(Control parent)
+    {
+        foreach (Control child in parent.Controls)
+        {
+            yield return child;
+            foreach (Control grandChild in AllControls(child))
+                yield return grandChild;
+        }
+    }
 
     /// <summary>Signs the seeded staff member in and creates the business objects, as the start does.</summary>
     public static void SignIn()
