@@ -879,7 +879,6 @@ namespace ClassLibraryOperation.Staff
 				WS.Url = NewUrl;
 				
 				result = WS.UpdateStaffPermissionList(this.UserInfoString, StaffName, LoginName, functionList, ref ErrorMessage);
-				result = true;
 			}
 			catch (Exception ex)
 			{

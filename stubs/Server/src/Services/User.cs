@@ -10,7 +10,8 @@ namespace StandIn
     public class WebServiceUser : WebService
     {
         internal static readonly string[] StaffColumns = { "员工姓名", "登录名", "登录密码", "岗位", "允许修改单据", "允许选择经手人",
-            "允许修改票据时间", "允许操作其他员工票据", "允许查看敏感数据", "是否短信认证", "有效" };
+            "允许修改票据时间", "允许操作其他员工票据", "允许查看敏感数据", "是否短信认证", "有效",
+            "性别", "生日:DateTime", "身份证号", "住址", "电话", "备注", "POS营业员", "安全问题", "安全问题答案" };
 
         /// <summary>
         /// Checks the user, the staff member and the password it holds. The subscription deadline it
