@@ -8,10 +8,9 @@ namespace StandIn
 {
     /// <summary>
     /// Stands in for the vendor's staff service (WebServiceStaff.asmx): the staff members in table
-    /// 员工基本信息, the one sign-in checks (WebServiceUser.StaffColumns; 有效 = 否 marks a deleted
+    /// 员工基本信息, the one sign-in checks (WebServiceUser.StaffColumns; 是否在职 = 否 marks a deleted
     /// member, who can be reactivated), their function permissions (员工权限信息) and their
-    /// security questions. The client reads the login name as 登录名称 and the active flag as
-    /// 是否在职, so the lists it gets name those two columns so.
+    /// security questions.
     /// </summary>
     [WebService(Namespace = "http://tempuri.org/")]
     public class WebServiceStaff : WebService
@@ -36,17 +35,14 @@ namespace StandIn
         private static DataRow Find(DataTable table, string column, string value, bool activeOnly)
         {
             foreach (DataRow row in table.Rows)
-                if (Same(row[column], value) && !(activeOnly && row["有效"].ToString() == "否"))
+                if (Same(row[column], value) && !(activeOnly && row["是否在职"].ToString() == "否"))
                     return row;
             return null;
         }
 
         private static DataSet Result(DataTable table, IEnumerable<DataRow> rows)
         {
-            DataSet result = Store.Result(table, rows);
-            result.Tables[0].Columns["登录名"].ColumnName = "登录名称";
-            result.Tables[0].Columns["有效"].ColumnName = "是否在职";
-            return result;
+            return Store.Result(table, rows);
         }
 
         // A login name taken by another active member ("禁止登录" is shared by all who may not sign in).
@@ -54,7 +50,7 @@ namespace StandIn
         {
             if (loginName.Trim() == "" || loginName == "禁止登录")
                 return false;
-            DataRow other = Find(staff, "登录名", loginName, true);
+            DataRow other = Find(staff, "登录名称", loginName, true);
             return other != null && other != self;
         }
 
@@ -65,7 +61,7 @@ namespace StandIn
             lock (Store.Sync)
             {
                 DataTable staff = Staff(Store.UserID(UserInfoString));
-                return Result(staff, staff.Select("有效 <> '否'"));
+                return Result(staff, staff.Select("是否在职 <> '否'"));
             }
         }
 
@@ -85,7 +81,7 @@ namespace StandIn
                 DataRow row = staff.NewRow();
                 row["用户编号"] = userID;
                 row["员工姓名"] = StaffName.Trim();
-                row["登录名"] = LoginName;
+                row["登录名称"] = LoginName;
                 row["登录密码"] = Pwd;
                 row["允许修改单据"] = modifyPermission;
                 row["允许选择经手人"] = selectStaffPermission;
@@ -98,7 +94,7 @@ namespace StandIn
                 row["生日"] = Birthday;
                 row["住址"] = Address;
                 row["电话"] = Tel;
-                row["有效"] = IsPost;
+                row["是否在职"] = IsPost;
                 row["备注"] = Memo;
                 row["POS营业员"] = "是";
                 row["是否短信认证"] = IsMessageConfirm;
@@ -126,11 +122,11 @@ namespace StandIn
                 DataRow row = staff.NewRow();
                 row["用户编号"] = userID;
                 row["员工姓名"] = StaffName.Trim();
-                row["登录名"] = "禁止登录";
+                row["登录名称"] = "禁止登录";
                 row["岗位"] = "尚未设置岗位";
                 row["生日"] = new DateTime(2005, 1, 1);
                 row["备注"] = "系统自动增加项目";
-                row["有效"] = "是";
+                row["是否在职"] = "是";
                 staff.Rows.Add(row);
                 Store.Save(userID);
                 return true;
@@ -154,7 +150,7 @@ namespace StandIn
                 if (errorMessage != "")
                     return false;
                 Rename(userID, row, StaffName);
-                row["登录名"] = LoginName;
+                row["登录名称"] = LoginName;
                 row["电话"] = TelNo;
                 row["登录密码"] = Pwd;
                 row["允许修改单据"] = modifyPermission;
@@ -218,7 +214,7 @@ namespace StandIn
                     errorMessage = "登录名称已被使用。";
                 if (errorMessage != "")
                     return false;
-                row["登录名"] = NewLoginName;
+                row["登录名称"] = NewLoginName;
                 Store.Save(userID);
                 return true;
             }
@@ -243,7 +239,7 @@ namespace StandIn
             }
         }
 
-        /// <summary>Marks the member deleted (有效 = 否): sign-in refuses them, and they can be reactivated.</summary>
+        /// <summary>Marks the member deleted (是否在职 = 否): sign-in refuses them, and they can be reactivated.</summary>
         [WebMethod]
         public bool DeleteStaffInfo(string UserInfoString, string StaffName, ref string errorMessage)
         {
@@ -268,7 +264,7 @@ namespace StandIn
                     errorMessage = "管理员不能删除。";
                 if (errorMessage != "")
                     return false;
-                row["有效"] = active;
+                row["是否在职"] = active;
                 Store.Save(userID);
                 return true;
             }
@@ -290,7 +286,7 @@ namespace StandIn
         {
             lock (Store.Sync)
             {
-                return Find(Staff(Store.UserID(UserInfoString)), "登录名", LoginName, true) != null;
+                return Find(Staff(Store.UserID(UserInfoString)), "登录名称", LoginName, true) != null;
             }
         }
 

@@ -9,8 +9,8 @@ namespace StandIn
     [WebService(Namespace = "http://tempuri.org/")]
     public class WebServiceUser : WebService
     {
-        internal static readonly string[] StaffColumns = { "员工姓名", "登录名", "登录密码", "岗位", "允许修改单据", "允许选择经手人",
-            "允许修改票据时间", "允许操作其他员工票据", "允许查看敏感数据", "是否短信认证", "有效",
+        internal static readonly string[] StaffColumns = { "员工姓名", "登录名称", "登录密码", "岗位", "允许修改单据", "允许选择经手人",
+            "允许修改票据时间", "允许操作其他员工票据", "允许查看敏感数据", "是否短信认证", "是否在职",
             "性别", "生日:DateTime", "身份证号", "住址", "电话", "备注", "POS营业员", "安全问题", "安全问题答案" };
 
         /// <summary>
@@ -31,7 +31,7 @@ namespace StandIn
             {
                 DataRow[] users = Store.Table(UserID, "用户基本信息", "用户名称", "用户类型", "连锁类型").Select();
                 DataTable staff = Store.Table(UserID, "员工基本信息", StaffColumns);
-                DataRow[] found = staff.Select("员工姓名 = " + Store.Quote(StaffName) + " AND 有效 <> '否'");
+                DataRow[] found = staff.Select("员工姓名 = " + Store.Quote(StaffName) + " AND 是否在职 <> '否'");
                 if (users.Length == 0)
                     errorMessage = "用户编号不存在。";
                 else if (found.Length == 0)
