@@ -111,12 +111,12 @@ public class WarehouseTests
     }
 
     [Fact]
-    public void MaxAmountIsNoLimitWithoutAFigure()
+    public void MaxAmountIsTheAccountsFigure()
     {
         string err = "";
         ClassWarehouse w = Fresh();
-        // The seeded account holds no 最大仓库数, so there is no limit (0 would mean the call failed).
-        Assert.Equal(int.MaxValue, w.GetMaxWarehouseAmount("仓库", ref err));
+        Assert.Equal(3, w.GetMaxWarehouseAmount("仓库", ref err));
+        Assert.Equal(1, w.GetMaxWarehouseAmount("店铺", ref err));
         Assert.Equal("", err);
     }
 

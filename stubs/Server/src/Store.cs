@@ -85,11 +85,14 @@ namespace StandIn
             }
             if (created && seed.Tables.Contains(name))
             {
+                foreach (DataColumn column in seed.Tables[name].Columns)
+                    if (!table.Columns.Contains(column.ColumnName))
+                        table.Columns.Add(column.ColumnName).DefaultValue = "";
                 foreach (DataRow seedRow in seed.Tables[name].Select("用户编号 = '" + userID.Replace("'", "''") + "'"))
                 {
                     DataRow row = table.NewRow();
                     foreach (DataColumn column in seed.Tables[name].Columns)
-                        if (table.Columns.Contains(column.ColumnName) && seedRow[column].ToString() != "")
+                        if (seedRow[column].ToString() != "")
                             row[column.ColumnName] = seedRow[column];
                     table.Rows.Add(row);
                 }

@@ -188,7 +188,7 @@ namespace StandIn
 
         /// <summary>
         /// How many entries of the category the account may keep: the figure in its 用户基本信息
-        /// row, column 最大&lt;category&gt;数 (e.g. 最大店铺数); without one there is no limit.
+        /// row, column 最大&lt;category&gt;数 (e.g. 最大店铺数), as the account's edition allows; without one, none.
         /// </summary>
         [WebMethod]
         public int GetMaxWarehouseAmount(string UserInfoString, string WarehouseType, ref string errorMessage)
@@ -200,7 +200,7 @@ namespace StandIn
                 int amount;
                 if (users.Rows.Count > 0 && users.Columns.Contains(column) && int.TryParse(users.Rows[0][column].ToString(), out amount))
                     return amount;
-                return int.MaxValue;
+                return 0;
             }
         }
     }
