@@ -1285,6 +1285,7 @@ namespace ClassLibraryOperation
                         }
                         // The dialog gets a copy holding only the matched rows, so the master
                         // table is not changed by what the dialog shows.
+                        MerchandiseListSelectedRow = null;
                         FormChooseMerchandiseInMultiCode sp = new FormChooseMerchandiseInMultiCode(this, ds);
                         sp.ShowDialog();
                         FoundRow = MerchandiseListSelectedRow;

@@ -43,6 +43,7 @@ namespace ClassLibraryOperation
 			// 
 			// buttonChoose
 			// 
+			this.buttonChoose.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.buttonChoose.Location = new System.Drawing.Point(228, 335);
 			this.buttonChoose.Name = "buttonChoose";
 			this.buttonChoose.Size = new System.Drawing.Size(115, 23);
@@ -52,6 +53,7 @@ namespace ClassLibraryOperation
 			// 
 			// buttonCancel
 			// 
+			this.buttonCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
 			this.buttonCancel.Location = new System.Drawing.Point(369, 335);
 			this.buttonCancel.Name = "buttonCancel";
 			this.buttonCancel.Size = new System.Drawing.Size(115, 23);
@@ -100,7 +102,12 @@ namespace ClassLibraryOperation
 		private void buttonChoose_Click(object sender, System.EventArgs e)
 		{
 			if (dataGridViewList.CurrentRow != null)
-				ParentObject.MerchandiseListSelectedRow = ((DataRowView)dataGridViewList.CurrentRow.DataBoundItem).Row;
+			{
+				// 表格显示的是副本，返回商品列表中的同一行（按商品内码），与只找到一个商品时一样
+				DataRow chosen = ((DataRowView)dataGridViewList.CurrentRow.DataBoundItem).Row;
+				DataRow[] rows = ParentObject.MerchandiseListDS.Tables[0].Select("商品内码 = '" + chosen["商品内码"].ToString().Replace("'", "''") + "'");
+				ParentObject.MerchandiseListSelectedRow = rows.Length > 0 ? rows[0] : chosen;
+			}
 			this.DialogResult = DialogResult.OK;
 			this.Close();
 		}
