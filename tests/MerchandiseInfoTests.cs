@@ -162,15 +162,13 @@ public class MerchandiseInfoTests
     }
 
     [Fact]
-    public void TrackedPriceWithoutSalesIsTheRetailPrice()
+    public void TrackedPriceWithoutSalesIsZero()
     {
         ClassMerchandiseInfo info = Loaded();
         string tag = Tag(), err = "";
         string id = Add(info, "尺" + tag, "R" + tag, "0000", 7.5m);
-        Assert.Equal(7.5m, info.GetMerchandiseTrackPrice(id, "顾客" + tag, ref err));
+        Assert.Equal(0m, info.GetMerchandiseTrackPrice(id, "顾客" + tag, ref err));
         Assert.Equal("", err);
-        Assert.True(info.UpdateRetailPrice(id, 8m, ref err), err);
-        Assert.Equal(8m, info.GetMerchandiseTrackPrice(id, "顾客" + tag, ref err));
         Assert.Equal(0m, info.GetMerchandiseTrackPrice("无此商品" + tag, "顾客" + tag, ref err));
         Assert.Contains("不存在", err);
     }
@@ -214,17 +212,6 @@ public class MerchandiseInfoTests
 
     // The pick dialog runs on a thread of its own: a test that ended its thread's message loop
     // (Application.ExitThread, as the sign-out does) would make a dialog there close at once.
-    static void OnOwnThread(Action action)
-    {
-        ExceptionDispatchInfo error = null;
-        Thread thread = new Thread(() => { try { action(); } catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); } });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
-        if (error != null)
-            error.Throw();
-    }
-
     [Fact]
     public void DecodeByBarcodeKeywordAndShowName()
     {
@@ -238,11 +225,11 @@ public class MerchandiseInfoTests
 
         bool canceled = true;
         DataRow picked = null;
-        OnOwnThread(() => StandIn.WithDialogs(Choose("铅笔" + tag), () => picked = info.MerchandiseListDecode("笔" + tag, false, ref canceled)));
+        StandIn.WithDialogs(Choose("铅笔" + tag), () => picked = info.MerchandiseListDecode("笔" + tag, false, ref canceled));
         Assert.False(canceled);
         Assert.Same(info.GetMerchandiseInfo(second), picked);
 
-        OnOwnThread(() => StandIn.WithDialogs(form => StandIn.Click(form, DialogResult.Cancel), () => picked = info.MerchandiseListDecode("笔" + tag, false, ref canceled)));
+        StandIn.WithDialogs(form => StandIn.Click(form, DialogResult.Cancel), () => picked = info.MerchandiseListDecode("笔" + tag, false, ref canceled));
         Assert.True(canceled);
         Assert.Null(picked);
     }

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.ExceptionServices;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -15,21 +17,32 @@ static class StandIn
     public const string User = "10001", Staff = "管理员", Password = "888888";
 
     /// <summary>
-    /// Runs action; whenever a modal window (a message box, a pick dialog) is up meanwhile, hands it
-    /// to answer, which closes it (e.g. with Click(form, DialogResult.Yes)).
+    /// Runs action on a thread of its own (so that a sign-out's Application.ExitThread ends only
+    /// that thread's message loop); whenever a modal window (a message box, a pick dialog) is up
+    /// meanwhile, hands it to answer, which closes it (e.g. with Click(form, DialogResult.Yes)).
     /// </summary>
     public static void WithDialogs(Action<Form> answer, Action action)
     {
-        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
-        timer.Tick += delegate
+        ExceptionDispatchInfo error = null;
+        Thread thread = new Thread(() =>
         {
-            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
-                if (open.Modal && open.Visible)
-                    answer(open);
-        };
-        timer.Start();
-        try { action(); }
-        finally { timer.Stop(); timer.Dispose(); }
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                    if (open.Modal && open.Visible)
+                        answer(open);
+            };
+            timer.Start();
+            try { action(); }
+            catch (Exception e) { error = ExceptionDispatchInfo.Capture(e); }
+            finally { timer.Stop(); timer.Dispose(); }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null)
+            error.Throw();
     }
 
     /// <summary>Clicks the dialog's button that gives result (a message box's buttons are named after it).</summary>

@@ -234,7 +234,7 @@ namespace StandIn
 
         /// <summary>
         /// The price this customer paid for the product on the latest sales bill that has it; with
-        /// no such bill, the product's retail price.
+        /// no such bill, 0 (the client then uses the member or retail price).
         /// </summary>
         [WebMethod]
         public decimal GetMerchandiseTrackPrice(string UserInfoString, string merchandiseID, string customer, ref string errorMessage)
@@ -267,7 +267,7 @@ namespace StandIn
                             return price;
                     }
                 }
-                return product["零售价"] == DBNull.Value ? 0 : (decimal)product["零售价"];
+                return 0;
             }
         }
 
