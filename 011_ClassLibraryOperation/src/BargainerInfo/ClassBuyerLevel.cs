@@ -155,7 +155,7 @@ namespace ClassLibraryOperation.BargainerInfo
             CB.Items.Add("- 请选择 -");
             for (int i = 0; i < this.RowCount; i++)
             {
-                string str = BuyerLevelListDS.Tables[0].Rows[i]["客户级别"].ToString();
+                string str = BuyerLevelListDS.Tables[0].Rows[i]["等级名称"].ToString();
                 CB.Items.Add(str);
             }
             CB.EndUpdate();
@@ -184,7 +184,7 @@ namespace ClassLibraryOperation.BargainerInfo
             }
             for (int i = 0; i < this.RowCount; i++)
             {
-                string str = BuyerLevelListDS.Tables[0].Rows[i]["客户级别"].ToString();
+                string str = BuyerLevelListDS.Tables[0].Rows[i]["等级名称"].ToString();
                 CB.Items.Add(str);
             }
             CB.EndUpdate();
