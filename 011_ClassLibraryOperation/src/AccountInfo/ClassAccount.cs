@@ -210,7 +210,7 @@ namespace ClassLibraryOperation.AccountInfo
                 objProxy.Url = strUrl;
                 //通过Web服务添加账户
                 if (!objProxy.InsertAccountInfo(UserInfoString, ShortName, FullName, OpenDate, OpenBalance, OpenBank,
-                    Account, LinkMan, PhoneNo, Memo, 0, ref ErrorMessage))
+                    Account, LinkMan, PhoneNo, Memo, CurrentBalance, ref ErrorMessage))
                 {
                     
                     ErrorMessage = ErrorMessage + "错误代码：0505221818。新增资金账户基本信息失败。\n";
@@ -470,7 +470,7 @@ namespace ClassLibraryOperation.AccountInfo
                 this.AccountBalanceListDS.Merge(objProxy.GetMoneyAccountBalanceList(UserInfoString, ref ErrorMessage));
                 if (ErrorMessage != "")
                 {
-                    Loaded = false;
+                    BalanceListLoaded = false;
                     ErrorMessage = ErrorMessage + "错误代码：0508142257。装载资金账户余额列表失败。\n";
                     return blnSuccessful;
                 }
@@ -480,7 +480,7 @@ namespace ClassLibraryOperation.AccountInfo
             }
             catch (Exception e)
             {
-                Loaded = false;
+                BalanceListLoaded = false;
                 ErrorMessage = ErrorMessage + e.Message;
                 ErrorMessage = ErrorMessage + "错误代码：0508142258。装载资金账户余额列表失败。\n";
             }
@@ -518,7 +518,7 @@ namespace ClassLibraryOperation.AccountInfo
                 MoneyBookDS.Merge(objProxy.GetMoneyBook(UserInfoString, moneyAccountName, BeginDate, EndDate, ref ErrorMessage));
                 if (ErrorMessage != "")
                 {
-                    Loaded = false;
+                    MoneyBookLoaded = false;
                     ErrorMessage = ErrorMessage + "错误代码：0508151324。装载资金账户明细账失败。\n";
                     return blnSuccessful;
                 }
@@ -533,7 +533,7 @@ namespace ClassLibraryOperation.AccountInfo
             }
             catch (Exception e)
             {
-                Loaded = false;
+                MoneyBookLoaded = false;
                 ErrorMessage = ErrorMessage + e.Message;
                 ErrorMessage = ErrorMessage + "错误代码：0508151325。装载资金账户明细账失败。\n";
             }
@@ -670,7 +670,7 @@ namespace ClassLibraryOperation.AccountInfo
             }
             catch (Exception e)
             {
-                Loaded = false;
+                SummaryCategoryListLoaded = false;
                 ErrorMessage = ErrorMessage + e.Message;
                 ErrorMessage = ErrorMessage + "错误代码：0608181746。装载核算类别列表失败。\n";
             }
@@ -730,17 +730,19 @@ namespace ClassLibraryOperation.AccountInfo
                 MoneyBLBookDS.Merge(objProxy.GetMoneyBLBook(UserInfoString, BeginDate, EndDate, ref ErrorMessage));
                 if (ErrorMessage != "")
                 {
-                    Loaded = false;
+                    MoneyBLBookLoaded = false;
                     ErrorMessage = ErrorMessage + "错误代码：0508151324。装载资金账户明细账失败。\n";
                     return blnSuccessful;
                 }
                 MoneyBLBookRowCount = MoneyBLBookDS.Tables[0].Rows.Count;
                 MoneyBLBookLoaded = true;
+                MoneyBLBookBeginDate = BeginDate;
+                MoneyBLBookEndDate = EndDate;
                 blnSuccessful = true;
             }
             catch (Exception e)
             {
-                Loaded = false;
+                MoneyBLBookLoaded = false;
                 ErrorMessage = ErrorMessage + e.Message;
                 ErrorMessage = ErrorMessage + "错误代码：0508151325。装载资金账户明细账失败。\n";
             }
@@ -842,7 +844,7 @@ namespace ClassLibraryOperation.AccountInfo
                 this.MoneyBLBalanceListDS.Merge(objProxy.GetMoneyBLBalanceList(UserInfoString, ref ErrorMessage));
                 if (ErrorMessage != "")
                 {
-                    Loaded = false;
+                    MoneyBLBalanceListLoaded = false;
                     ErrorMessage = ErrorMessage + "错误代码：0610091700。装载资金往来余额列表失败。\n";
                     return blnSuccessful;
                 }
@@ -852,7 +854,7 @@ namespace ClassLibraryOperation.AccountInfo
             }
             catch (Exception e)
             {
-                Loaded = false;
+                MoneyBLBalanceListLoaded = false;
                 ErrorMessage = ErrorMessage + e.Message;
                 ErrorMessage = ErrorMessage + "错误代码：0610091701。装载资金往来余额列表失败。\n";
             }
