@@ -112,7 +112,7 @@ namespace StandIn
 
         private static string DateFilter(DateTime? upTo)
         {
-            return upTo == null ? "" : " AND 记账日期 < #" + upTo.Value.Date.AddDays(1).ToString("MM/dd/yyyy") + "#";
+            return upTo == null ? "" : " AND 记账日期 < #" + upTo.Value.Date.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#";
         }
 
         private static int NextNumber(DataTable journal)
