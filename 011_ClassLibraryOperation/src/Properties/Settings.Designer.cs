@@ -306,6 +306,16 @@ namespace ClassLibraryOperation.Properties {
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/SCBE00V2008Service/ServiceReturnLoanMoney.asmx")]
+        public string ClassLibraryOperation_ReturnLoanMoney_ServiceReturnLoanMoney {
+            get {
+                return ((string)(this["ClassLibraryOperation_ReturnLoanMoney_ServiceReturnLoanMoney"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SpecialSettingAttribute(global::System.Configuration.SpecialSetting.WebServiceUrl)]
         [global::System.Configuration.DefaultSettingValueAttribute("http://localhost/SCBE00V2008Service/ServiceAccount.asmx")]
         public string ClassLibraryOperation_ServiceAccount_ServiceAccount {
             get {
