@@ -335,17 +335,19 @@ namespace ClassLibraryOperation.DuePayout
 						this.BadDuePayoutBookRowCount = this.BadDuePayoutBookDS.Tables[0].Rows.Count;
 						this.BadDuePayoutBookLoaded= true;
 						ReturnFlag = true;
+						this.BadDuePayoutBookBeginDate = BeginDate;
+						this.BadDuePayoutBookEndDate = EndDate;
 					}
 					else
 					{
-						this.Loaded=false;
+						this.BadDuePayoutBookLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码："+"0607251640"+
 							"。"+"装载应付账款明细账失败。"+"\n";
 					}
 				}
 				catch(Exception Ex)
 				{
-					this.Loaded=false;
+					this.BadDuePayoutBookLoaded=false;
 					ErrorMessage=ErrorMessage+Ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码："+"0607251641"+
 						"。"+"装载应付账款明细账失败。"+"\n";
@@ -443,14 +445,14 @@ namespace ClassLibraryOperation.DuePayout
 					}
 					else
 					{
-						this.Loaded=false;
+						this.BalanceListLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码："+"0607251700"+
 							"。"+"装载应付账款余额列表失败。"+"\n";
 					}
 				}
 				catch(Exception Ex)
 				{
-					this.Loaded=false;
+					this.BalanceListLoaded=false;
 					ErrorMessage=ErrorMessage+Ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码："+"0607251701"+
 						"。"+"装载应付账款余额列表失败。"+"\n";

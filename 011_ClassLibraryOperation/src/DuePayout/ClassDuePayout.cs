@@ -366,18 +366,18 @@ namespace ClassLibraryOperation.DuePayout
                         DuePayoutBookRowCount = DuePayoutBookDS.Tables[0].Rows.Count;
                         DuePayoutBookLoaded = true;
                         Flag = true;
+                        DuePayoutBookBeginDate = BeginDate;
+                        DuePayoutBookEndDate = EndDate;
                     }
                     else
                     {
-                        // On failure this clears the voucher-list flag Loaded, not
-                        // DuePayoutBookLoaded, and the book's dates are never stored.
-                        Loaded = false;
+                        DuePayoutBookLoaded = false;
                         ErrorMessage = ErrorMessage + "错误代码：0607251640。装载应付账款明细账失败。\n";
                     }
                 }
                 catch (Exception e1)
                 {
-                    Loaded = false;
+                    DuePayoutBookLoaded = false;
                     ErrorMessage = ErrorMessage + e1.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0607251641。装载应付账款明细账失败。\n";
                 }
@@ -483,14 +483,13 @@ namespace ClassLibraryOperation.DuePayout
                     }
                     else
                     {
-                        // As in the ledger load, the voucher-list flag is what gets cleared here.
-                        Loaded = false;
+                        BalanceListLoaded = false;
                         ErrorMessage = ErrorMessage + "错误代码：0607251700。装载应付账款余额列表失败。\n";
                     }
                 }
                 catch (Exception e1)
                 {
-                    Loaded = false;
+                    BalanceListLoaded = false;
                     ErrorMessage = ErrorMessage + e1.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0607251701。装载应付账款余额列表失败。\n";
                 }

@@ -371,18 +371,20 @@ namespace ClassLibraryOperation.ReceivableIncome
 						BadReceivableIncomeBookRowCount=BadReceivableIncomeBookDS.Tables[0].Rows.Count;
 						BadReceivableIncomeBookLoaded=true;
 						wsReturn=true;
+						BadReceivableIncomeBookBeginDate=BeginDate;
+						BadReceivableIncomeBookEndDate=EndDate;
 					
 					}
 					else
 					{
-						Loaded=false;
+						BadReceivableIncomeBookLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码：0607251640。装载应收账款明细账失败。\n";
 					}
 
 				}
 				catch(Exception ex)
 				{
-					Loaded=false;
+					BadReceivableIncomeBookLoaded=false;
 					ErrorMessage=ErrorMessage+ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码：0607251641。装载应收账款明细账失败。\n";
 				}
@@ -499,14 +501,14 @@ namespace ClassLibraryOperation.ReceivableIncome
 					}
 					else
 					{
-						Loaded=false;
+						BalanceListLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码：0607251700。装载应收账款余额列表失败。\n";
 					}
 
 				}
 				catch(Exception ex)
 				{
-					Loaded=false;
+					BalanceListLoaded=false;
 					ErrorMessage=ErrorMessage+ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码：0607251701。装载应收账款余额列表失败。\n";
 				}

@@ -435,18 +435,18 @@ namespace ClassLibraryOperation.ReceivableIncome
 					ReceivableIncomeBookRowCount = ReceivableIncomeBookDS.Tables[0].Rows.Count;
 					ReceivableIncomeBookLoaded = true;
 					Success = true;
+					ReceivableIncomeBookBeginDate = BeginDate;
+					ReceivableIncomeBookEndDate = EndDate;
 				} // end of if
 				else 
 				{
-					// This clears the receipt list flag, not ReceivableIncomeBookLoaded; the
-					// ledger flag keeps its earlier value.
-					Loaded = false;
+					ReceivableIncomeBookLoaded = false;
 					ErrorMessage = ErrorMessage + "错误代码：0607251640。装载应收账款明细账失败。\n";
 				} // end of else
 			} // end of try 
 			catch (Exception e) 
 			{
-				Loaded = false;
+				ReceivableIncomeBookLoaded = false;
 				ErrorMessage = ErrorMessage + e.Message;
 				ErrorMessage = ErrorMessage + "错误代码：0607251641。装载应收账款明细账失败。\n";
 			} // end of catch
@@ -553,13 +553,13 @@ namespace ClassLibraryOperation.ReceivableIncome
 				} // end of if
 				else 
 				{
-					Loaded = false;
+					BalanceListLoaded = false;
 					ErrorMessage = ErrorMessage + "错误代码：0607251700。装载应收账款余额列表失败。\n";
 				} // end of else
 			} // end of try 
 			catch (Exception e) 
 			{
-				Loaded = false;
+				BalanceListLoaded = false;
 				ErrorMessage = ErrorMessage + e.Message;
 				ErrorMessage = ErrorMessage + "错误代码：0607251701。装载应收账款余额列表失败。\n";
 			} // end of catch
