@@ -123,11 +123,15 @@ public class PayableTests
         Assert.Equal(new object[] { Day.AddHours(8), "付货款", 300m, DBNull.Value, -400m },
             new[] { lines[0]["记账日期"], lines[0]["摘要"], lines[0]["付款金额"], lines[0]["应付金额"], lines[0]["余额"] });
         Assert.Equal(new object[] { 50m, -450m }, new[] { lines[1]["付款金额"], lines[1]["余额"] });
+        // Shown again from the cached ledger, the vendor's lines are the same.
+        Assert.True(payouts.GetDuePayoutBook(Day, Next, ref err), err);
+        payouts.GetDuePayoutBookByFilter(vendor);
+        Assert.Equal(new object[] { 300m, 50m }, payouts.DuePayoutBookDSByFilter.Tables[0].Select().Select(r => r["付款金额"]));
 
         Assert.True(writeOffs.GetBadDuePayoutBook(Day, Next, ref err), err);
         writeOffs.GetBadDuePayoutBookByFilter(vendor);
-        lines = writeOffs.BadDuePayoutBookDSByFilter.Tables[0].Select();
-        Assert.Equal(new object[] { 300m, 50m }, lines.Select(r => r["免除金额"]));
+        writeOffs.GetBadDuePayoutBookByFilter(vendor);
+        Assert.Equal(new object[] { 300m, 50m }, writeOffs.BadDuePayoutBookDSByFilter.Tables[0].Select().Select(r => r["免除金额"]));
 
         payouts.BalanceListLoaded = false;
         Assert.True(payouts.GetDuePayoutBalanceList(ref err), err);

@@ -115,8 +115,13 @@ public class ReceivableTests
         Assert.Equal(new object[] { Day.AddHours(8), "收货款", 200m, DBNull.Value, -220m },
             new[] { lines[0]["记账日期"], lines[0]["摘要"], lines[0]["收款金额"], lines[0]["应收金额"], lines[0]["余额"] });
         Assert.Equal(new object[] { 30m, -250m }, new[] { lines[1]["收款金额"], lines[1]["余额"] });
+        // Shown again from the cached ledger, the customer's lines are the same.
+        Assert.True(incomes.GetReceivableIncomeBook(Day, Next, ref err), err);
+        incomes.GetReceivableIncomeBookByFilter(buyer);
+        Assert.Equal(new object[] { 200m, 30m }, incomes.ReceivableIncomeBookDSByFilter.Tables[0].Select().Select(r => r["收款金额"]));
 
         Assert.True(writeOffs.GetBadReceivableIncomeBook(Day, Next, ref err), err);
+        writeOffs.GetBadReceivableIncomeBookByFilter(buyer);
         writeOffs.GetBadReceivableIncomeBookByFilter(buyer);
         Assert.Equal(new object[] { 200m, 30m }, writeOffs.BadReceivableIncomeBookDSByFilter.Tables[0].Select().Select(r => r["免除金额"]));
 

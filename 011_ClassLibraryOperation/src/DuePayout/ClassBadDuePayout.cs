@@ -363,16 +363,16 @@ namespace ClassLibraryOperation.DuePayout
 			// matches the empty name.
 			string VendorNameFilter = VendorName == null ? "" : VendorName.Replace("'", "''");
 			string CompareString="供货商简称='"+VendorNameFilter+"'";
-			BadDuePayoutBookDataRowTemp= this.BadDuePayoutBookDS.Tables[0].Select(CompareString);
+			BadDuePayoutBookDataRowTemp= this.BadDuePayoutBookDS.Tables[0].Copy().Select(CompareString);
 			this.BadDuePayoutBookDSByFilter.Clear();
 			// This is a schema-only copy. The Clear above empties the previous filter DataSet
 			// first.
 			this.BadDuePayoutBookDSByFilter=this.BadDuePayoutBookDS.Clone();
 			for(int i=0;i<BadDuePayoutBookDataRowTemp.Length;i++)
 			{
-				// Select returns the ledger's own rows, so the blanking below also alters
-				// BadDuePayoutBookDS before ImportRow copies each row. Rows that are not
-				// initialization rows need a parsable amount in the column tested.
+				// The rows come from a copy of the ledger, so the blanking below leaves
+				// BadDuePayoutBookDS as loaded. Rows that are not initialization rows need a
+				// parsable amount in the column tested.
 				string BusinessTypeTemp=BadDuePayoutBookDataRowTemp[i]["业务分类"].ToString();
 				// Initialization is tested first, so it wins even if the type also contains "付".
 				// Rows with "付" hide a zero 应付金额, and all others hide a zero 免除金额.

@@ -392,15 +392,15 @@ namespace ClassLibraryOperation.DuePayout
             // Single quotes are doubled so a supplier name with an apostrophe stays inside the
             // Select literal; null is treated as an empty name.
             string strExpr = "供货商简称='" + (VendorName ?? "").Replace("'", "''") + "'";
-            DR = DuePayoutBookDS.Tables[0].Select(strExpr);
+            DR = DuePayoutBookDS.Tables[0].Copy().Select(strExpr);
             DuePayoutBookDSByFilter.Clear();
             // Clone copies only the schema, so the filtered set starts with the same columns and
             // no rows; the Clear above works on the set that is then replaced.
             DuePayoutBookDSByFilter = DuePayoutBookDS.Clone();
             for (int i = 0; i < DR.Length; i++)
             {
-                // These edits write to rows of DuePayoutBookDS itself, since Select returns its
-                // own rows, so blanked amounts stay blank in the full ledger after filtering.
+                // These edits write to rows of a copy of the ledger, so DuePayoutBookDS keeps its
+                // amounts for the next filter.
                 string TempString = DR[i]["业务分类"].ToString();
                 // Order matters: a category holding "初始化" is matched first and clears both
                 // amounts, even if it also holds "付".
@@ -414,8 +414,7 @@ namespace ClassLibraryOperation.DuePayout
                 {
                     string TempString2 = DR[i]["应付金额"].ToString();
                     // decimal.Parse throws when the cell is DBNull or empty, because ToString then
-                    // yields an empty string; a row already blanked by an earlier filter call will
-                    // throw on the next call.
+                    // yields an empty string.
                     if (decimal.Parse(TempString2) == 0)
                     {
                         DR[i]["应付金额"] = System.DBNull.Value;

@@ -405,9 +405,9 @@ namespace ClassLibraryOperation.ReceivableIncome
 			string Filter="顾客='"+(BuyerName??"").Replace("'","''")+"'";
 			
 			
-			// Select returns the ledger's own rows. The edits below change the cached ledger as
-			// well as the filtered copy.
-			Finded=BadReceivableIncomeBookDS.Tables[0].Select(Filter);
+			// The rows come from a copy of the ledger. The edits below change the filtered copy
+			// only, not the cached ledger.
+			Finded=BadReceivableIncomeBookDS.Tables[0].Copy().Select(Filter);
 			
 			BadReceivableIncomeBookDSByFilter.Clear();
 			// Clone copies the schema but not the rows, so ImportRow has matching columns. This

@@ -463,7 +463,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 			DataRow[] tempRows;
 			// 过滤
 			string MyFilter = "顾客='" + (BuyerName ?? "").Replace("'", "''") + "'";
-			tempRows = ReceivableIncomeBookDS.Tables[0].Select(MyFilter);
+			tempRows = ReceivableIncomeBookDS.Tables[0].Copy().Select(MyFilter);
 			// 这里修改重复年初余额的问题。
 			// 方法是：把支出和年初金额复制到后台的数据集中，并删除重复的年初余额记录 
 			ReceivableIncomeBookDSByFilter.Clear();
@@ -477,8 +477,8 @@ namespace ClassLibraryOperation.ReceivableIncome
 				// shown as movements.
 				if (BussinessClassification.IndexOf("初始化") >=0 ) 
 				{
-					// These edits change the rows of ReceivableIncomeBookDS itself, since Select
-					// returns the source rows, not copies.
+					// These edits change rows of a copy of ReceivableIncomeBookDS, which keeps its
+					// amounts for the next filter.
 					tempRows[i]["应收金额"] = DBNull.Value;
 					tempRows[i]["收款金额"] = DBNull.Value;
 				} // end of if
