@@ -366,18 +366,18 @@ namespace ClassLibraryOperation.DuePayout
                         DuePayoutBookRowCount = DuePayoutBookDS.Tables[0].Rows.Count;
                         DuePayoutBookLoaded = true;
                         Flag = true;
+                        DuePayoutBookBeginDate = BeginDate;
+                        DuePayoutBookEndDate = EndDate;
                     }
                     else
                     {
-                        // On failure this clears the voucher-list flag Loaded, not
-                        // DuePayoutBookLoaded, and the book's dates are never stored.
-                        Loaded = false;
+                        DuePayoutBookLoaded = false;
                         ErrorMessage = ErrorMessage + "错误代码：0607251640。装载应付账款明细账失败。\n";
                     }
                 }
                 catch (Exception e1)
                 {
-                    Loaded = false;
+                    DuePayoutBookLoaded = false;
                     ErrorMessage = ErrorMessage + e1.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0607251641。装载应付账款明细账失败。\n";
                 }
@@ -392,15 +392,15 @@ namespace ClassLibraryOperation.DuePayout
             // Single quotes are doubled so a supplier name with an apostrophe stays inside the
             // Select literal; null is treated as an empty name.
             string strExpr = "供货商简称='" + (VendorName ?? "").Replace("'", "''") + "'";
-            DR = DuePayoutBookDS.Tables[0].Select(strExpr);
+            DR = DuePayoutBookDS.Tables[0].Copy().Select(strExpr);
             DuePayoutBookDSByFilter.Clear();
             // Clone copies only the schema, so the filtered set starts with the same columns and
             // no rows; the Clear above works on the set that is then replaced.
             DuePayoutBookDSByFilter = DuePayoutBookDS.Clone();
             for (int i = 0; i < DR.Length; i++)
             {
-                // These edits write to rows of DuePayoutBookDS itself, since Select returns its
-                // own rows, so blanked amounts stay blank in the full ledger after filtering.
+                // These edits write to rows of a copy of the ledger, so DuePayoutBookDS keeps its
+                // amounts for the next filter.
                 string TempString = DR[i]["业务分类"].ToString();
                 // Order matters: a category holding "初始化" is matched first and clears both
                 // amounts, even if it also holds "付".
@@ -414,8 +414,7 @@ namespace ClassLibraryOperation.DuePayout
                 {
                     string TempString2 = DR[i]["应付金额"].ToString();
                     // decimal.Parse throws when the cell is DBNull or empty, because ToString then
-                    // yields an empty string; a row already blanked by an earlier filter call will
-                    // throw on the next call.
+                    // yields an empty string.
                     if (decimal.Parse(TempString2) == 0)
                     {
                         DR[i]["应付金额"] = System.DBNull.Value;
@@ -483,14 +482,13 @@ namespace ClassLibraryOperation.DuePayout
                     }
                     else
                     {
-                        // As in the ledger load, the voucher-list flag is what gets cleared here.
-                        Loaded = false;
+                        BalanceListLoaded = false;
                         ErrorMessage = ErrorMessage + "错误代码：0607251700。装载应付账款余额列表失败。\n";
                     }
                 }
                 catch (Exception e1)
                 {
-                    Loaded = false;
+                    BalanceListLoaded = false;
                     ErrorMessage = ErrorMessage + e1.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0607251701。装载应付账款余额列表失败。\n";
                 }

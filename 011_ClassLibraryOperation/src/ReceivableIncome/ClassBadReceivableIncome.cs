@@ -371,18 +371,20 @@ namespace ClassLibraryOperation.ReceivableIncome
 						BadReceivableIncomeBookRowCount=BadReceivableIncomeBookDS.Tables[0].Rows.Count;
 						BadReceivableIncomeBookLoaded=true;
 						wsReturn=true;
+						BadReceivableIncomeBookBeginDate=BeginDate;
+						BadReceivableIncomeBookEndDate=EndDate;
 					
 					}
 					else
 					{
-						Loaded=false;
+						BadReceivableIncomeBookLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码：0607251640。装载应收账款明细账失败。\n";
 					}
 
 				}
 				catch(Exception ex)
 				{
-					Loaded=false;
+					BadReceivableIncomeBookLoaded=false;
 					ErrorMessage=ErrorMessage+ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码：0607251641。装载应收账款明细账失败。\n";
 				}
@@ -403,9 +405,9 @@ namespace ClassLibraryOperation.ReceivableIncome
 			string Filter="顾客='"+(BuyerName??"").Replace("'","''")+"'";
 			
 			
-			// Select returns the ledger's own rows. The edits below change the cached ledger as
-			// well as the filtered copy.
-			Finded=BadReceivableIncomeBookDS.Tables[0].Select(Filter);
+			// The rows come from a copy of the ledger. The edits below change the filtered copy
+			// only, not the cached ledger.
+			Finded=BadReceivableIncomeBookDS.Tables[0].Copy().Select(Filter);
 			
 			BadReceivableIncomeBookDSByFilter.Clear();
 			// Clone copies the schema but not the rows, so ImportRow has matching columns. This
@@ -499,14 +501,14 @@ namespace ClassLibraryOperation.ReceivableIncome
 					}
 					else
 					{
-						Loaded=false;
+						BalanceListLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码：0607251700。装载应收账款余额列表失败。\n";
 					}
 
 				}
 				catch(Exception ex)
 				{
-					Loaded=false;
+					BalanceListLoaded=false;
 					ErrorMessage=ErrorMessage+ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码：0607251701。装载应收账款余额列表失败。\n";
 				}

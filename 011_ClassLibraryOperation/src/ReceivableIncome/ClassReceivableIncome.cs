@@ -435,18 +435,18 @@ namespace ClassLibraryOperation.ReceivableIncome
 					ReceivableIncomeBookRowCount = ReceivableIncomeBookDS.Tables[0].Rows.Count;
 					ReceivableIncomeBookLoaded = true;
 					Success = true;
+					ReceivableIncomeBookBeginDate = BeginDate;
+					ReceivableIncomeBookEndDate = EndDate;
 				} // end of if
 				else 
 				{
-					// This clears the receipt list flag, not ReceivableIncomeBookLoaded; the
-					// ledger flag keeps its earlier value.
-					Loaded = false;
+					ReceivableIncomeBookLoaded = false;
 					ErrorMessage = ErrorMessage + "错误代码：0607251640。装载应收账款明细账失败。\n";
 				} // end of else
 			} // end of try 
 			catch (Exception e) 
 			{
-				Loaded = false;
+				ReceivableIncomeBookLoaded = false;
 				ErrorMessage = ErrorMessage + e.Message;
 				ErrorMessage = ErrorMessage + "错误代码：0607251641。装载应收账款明细账失败。\n";
 			} // end of catch
@@ -463,7 +463,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 			DataRow[] tempRows;
 			// 过滤
 			string MyFilter = "顾客='" + (BuyerName ?? "").Replace("'", "''") + "'";
-			tempRows = ReceivableIncomeBookDS.Tables[0].Select(MyFilter);
+			tempRows = ReceivableIncomeBookDS.Tables[0].Copy().Select(MyFilter);
 			// 这里修改重复年初余额的问题。
 			// 方法是：把支出和年初金额复制到后台的数据集中，并删除重复的年初余额记录 
 			ReceivableIncomeBookDSByFilter.Clear();
@@ -477,8 +477,8 @@ namespace ClassLibraryOperation.ReceivableIncome
 				// shown as movements.
 				if (BussinessClassification.IndexOf("初始化") >=0 ) 
 				{
-					// These edits change the rows of ReceivableIncomeBookDS itself, since Select
-					// returns the source rows, not copies.
+					// These edits change rows of a copy of ReceivableIncomeBookDS, which keeps its
+					// amounts for the next filter.
 					tempRows[i]["应收金额"] = DBNull.Value;
 					tempRows[i]["收款金额"] = DBNull.Value;
 				} // end of if
@@ -553,13 +553,13 @@ namespace ClassLibraryOperation.ReceivableIncome
 				} // end of if
 				else 
 				{
-					Loaded = false;
+					BalanceListLoaded = false;
 					ErrorMessage = ErrorMessage + "错误代码：0607251700。装载应收账款余额列表失败。\n";
 				} // end of else
 			} // end of try 
 			catch (Exception e) 
 			{
-				Loaded = false;
+				BalanceListLoaded = false;
 				ErrorMessage = ErrorMessage + e.Message;
 				ErrorMessage = ErrorMessage + "错误代码：0607251701。装载应收账款余额列表失败。\n";
 			} // end of catch
