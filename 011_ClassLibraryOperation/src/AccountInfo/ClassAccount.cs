@@ -759,7 +759,7 @@ namespace ClassLibraryOperation.AccountInfo
             // Single quotes are doubled so a name containing an apostrophe stays inside the Select
             // string literal. A null name is treated as empty.
             FilterExpress = "资金往来单位='" + (BargainerName ?? "").Replace("'", "''") + "'";
-            FilterRows = MoneyBLBookDS.Tables[0].Select(FilterExpress);
+            FilterRows = MoneyBLBookDS.Tables[0].Copy().Select(FilterExpress);
             MoneyBLBookDSByFilter.Clear();
             // Clone copies only the schema, giving an empty table whose columns match the rows
             // imported below. It replaces the object that was cleared on the line above.
@@ -769,8 +769,8 @@ namespace ClassLibraryOperation.AccountInfo
             //设置明细表的加减逻辑
             for (int i = 0; i < FilterRows.Length; i++)
             {
-                // The rows returned by Select are the cached rows themselves. Setting cells to
-                // DBNull here also changes MoneyBLBookDS, not only the filtered copy.
+                // The rows come from a copy of the cached ledger, so blanking cells here leaves
+                // MoneyBLBookDS as the server sent it.
                 string type = FilterRows[i]["业务分类"].ToString();
                 // The order of these tests decides the branch. "初始化" is checked first, so such a
                 // row has both amounts blanked whatever else its type contains. A type containing
