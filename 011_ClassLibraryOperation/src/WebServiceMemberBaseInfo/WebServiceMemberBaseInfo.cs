@@ -189,7 +189,7 @@ namespace ClassLibraryOperation.WebServiceMemberBaseInfo {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/InsertMemberBaseInfo", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool InsertMemberBaseInfo(string UserInfoString, string MID, string MemberName, string Password, string ID, string Sex, string Title, System.DateTime JoinDate, System.DateTime Birthday, string Email, string QQ, string MSN, string Tel, string MobTel, string PostCode, string Address, int TotalIntegral, int UsageIntegral, string MemberLevel, string Memo, string aidCode, string p21, System.DateTime validDate, ref string errorMessage) {
+        public bool InsertMemberBaseInfo(string UserInfoString, string MID, string MemberName, string Password, string ID, string Sex, string Title, System.DateTime JoinDate, System.DateTime Birthday, string Email, string QQ, string MSN, string Tel, string MobTel, string PostCode, string Address, int TotalIntegral, int UsageIntegral, string MemberLevel, string Memo, string aidCode, string Valid, System.DateTime validDate, ref string errorMessage) {
             object[] results = this.Invoke("InsertMemberBaseInfo", new object[] {
                         UserInfoString,
                         MID,
@@ -212,7 +212,7 @@ namespace ClassLibraryOperation.WebServiceMemberBaseInfo {
                         MemberLevel,
                         Memo,
                         aidCode,
-                        p21,
+                        Valid,
                         validDate,
                         errorMessage});
             errorMessage = ((string)(results[1]));
