@@ -370,7 +370,9 @@ namespace StandIn
             lock (Store.Sync)
             {
                 long max = 49, number;
-                foreach (DataRow row in List(Store.UserID(UserInfoString)).Rows)
+                string userID = Store.UserID(UserInfoString);
+                // Members keep their numbers in the same column of 会员基本信息.
+                foreach (DataRow row in List(userID).Rows.Cast<DataRow>().Concat(Store.Table(userID, "会员基本信息", "往来单位名称").Rows.Cast<DataRow>()))
                 {
                     string name = row["往来单位名称"].ToString();
                     if (name.Length == 8 && name.All(char.IsDigit) && long.TryParse(name, out number))
