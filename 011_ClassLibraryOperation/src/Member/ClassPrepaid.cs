@@ -347,17 +347,19 @@ namespace ClassLibraryOperation.Member
 						this.MemberPrepaidBookRowCount = this.MemberPrepaidBookDS.Tables[0].Rows.Count;
 						this.MemberPrepaidBookLoaded= true;
 						ReturnFlag = true;
+						this.MemberPrepaidBookBeginDate = BeginDate;
+						this.MemberPrepaidBookEndDate = EndDate;
 					}
 					else
 					{
-						this.Loaded=false;
+						this.MemberPrepaidBookLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码："+"0607251640"+
 							"。"+"装载会员卡储值明细账失败。"+"\n";
 					}
 				}
 				catch(Exception Ex)
 				{
-					this.Loaded=false;
+					this.MemberPrepaidBookLoaded=false;
 					ErrorMessage=ErrorMessage+Ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码："+"0607251641"+
 						"。"+"装载会员卡储值明细账失败。"+"\n";
@@ -373,17 +375,16 @@ namespace ClassLibraryOperation.Member
 			// null argument filters on the empty card number.
 			string MemberIDFilter = MemberID == null ? "" : MemberID.Replace("'", "''");
 			string CompareString="会员卡号='"+MemberIDFilter+"'";
-			MemberPrepaidBookDataRowTemp= this.MemberPrepaidBookDS.Tables[0].Select(CompareString);
+			MemberPrepaidBookDataRowTemp= this.MemberPrepaidBookDS.Tables[0].Copy().Select(CompareString);
 			this.MemberPrepaidBookDSByFilter.Clear();
 			// Clone copies the schema only. The Clear above empties the previous filter DataSet
 			// before it is replaced.
 			this.MemberPrepaidBookDSByFilter=this.MemberPrepaidBookDS.Clone();
 			for(int i=0;i<MemberPrepaidBookDataRowTemp.Length;i++)
 			{
-				// Select returns the ledger's own rows, so the blanking below also changes
-				// MemberPrepaidBookDS, not only the filtered copy. ImportRow then copies the
-				// edited values. Rows that are not initialization rows must hold a parsable amount
-				// in the column they test.
+				// The rows come from a copy of the ledger, so the blanking below leaves
+				// MemberPrepaidBookDS as loaded. Rows that are not initialization rows must hold a
+				// parsable amount in the column they test.
 				string BusinessTypeTemp=MemberPrepaidBookDataRowTemp[i]["业务分类"].ToString();
 				// Initialization rows show no amounts at all. Consumption rows hide a zero income,
 				// and all other rows hide a zero expense, so a zero on the unused side displays
@@ -458,14 +459,14 @@ namespace ClassLibraryOperation.Member
 					}
 					else
 					{
-						this.Loaded=false;
+						this.BalanceListLoaded=false;
 						ErrorMessage=ErrorMessage+"错误代码："+"0607251700"+
 							"。"+"装载应收账款余额列表失败。"+"\n";
 					}
 				}
 				catch(Exception Ex)
 				{
-					this.Loaded=false;
+					this.BalanceListLoaded=false;
 					ErrorMessage=ErrorMessage+Ex.Message;
 					ErrorMessage=ErrorMessage+"错误代码："+"0607251701"+
 						"。"+"装载应收账款余额列表失败。"+"\n";
