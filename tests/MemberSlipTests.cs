@@ -39,7 +39,7 @@ public class MemberSlipTests
         List<string> lines = new List<string>();
         string filter = "票据编号 = '" + billID + "'";
         if (data.Tables.Contains("会员积分流水"))
-            lines.AddRange(data.Tables["会员积分流水"].Select(filter).Select(r => "积分 " + r["会员编号"] + " " + Number(r["增加积分"]) + " " + Number(r["减少积分"])));
+            lines.AddRange(data.Tables["会员积分流水"].Select(filter).Select(r => "积分 " + r["会员编号"] + " " + Number(r["可用积分增加"]) + " " + Number(r["可用积分减少"])));
         if (data.Tables.Contains("资金流水"))
             lines.AddRange(data.Tables["资金流水"].Select(filter).Select(r => "资金 " + r["账户名称"] + " " + Number(r["收入金额"]) + " " + Number(r["支出金额"])));
         if (data.Tables.Contains("库存流水"))

@@ -38,7 +38,7 @@ namespace StandIn
             return Store.Table(userID, "会员基本信息", Columns);
         }
 
-        static DataTable Journal(string userID)
+        internal static DataTable Journal(string userID)
         {
             return Store.Table(userID, "会员积分流水", "流水号:Int32", "会员编号", "日期:DateTime", "业务分类", "票据编号", "摘要",
                 "总积分增加:Decimal", "总积分减少:Decimal", "可用积分增加:Decimal", "可用积分减少:Decimal");
@@ -118,7 +118,7 @@ namespace StandIn
             return rows.Length == 0 || !rows[0].Table.Columns.Contains(column) ? 0 : rows.Sum(r => Number(r[column]));
         }
 
-        static decimal PrepaidBalance(string userID, string MID)
+        internal static decimal PrepaidBalance(string userID, string MID)
         {
             DataRow[] topUps = TopUps(userID, MID);
             return Sum(topUps, "充值金额") - Sum(topUps, "消费金额")

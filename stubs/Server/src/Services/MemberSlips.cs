@@ -6,37 +6,25 @@ using System.Web.Services;
 namespace StandIn
 {
     /// <summary>
-    /// The member points journal 会员积分流水: one line per slip that changes a member's points
-    /// (增加积分 / 减少积分), under the slip's ID (票据编号). The member service computes points
-    /// from it.
+    /// The member points journal 会员积分流水 (the member service's: total and usable points, each
+    /// 增加/减少): one line per slip that changes a member's points, under the slip's ID (票据编号).
     /// </summary>
     static class MemberPoints
     {
-        public static DataTable Journal(string userID)
-        {
-            return Store.Table(userID, "会员积分流水", "会员编号", "记账日期:DateTime", "业务分类", "票据编号", "摘要",
-                "增加积分:Decimal", "减少积分:Decimal");
-        }
-
+        /// <summary>Points up or down; usableOnly for points spent on gifts, which leave the total as it is.</summary>
         public static void Post(string userID, string billID, string memberID, DateTime date, string category, string summary,
-            decimal increase, decimal decrease)
+            decimal increase, decimal decrease, bool usableOnly = false)
         {
-            DataRow line = Journal(userID).NewRow();
-            line["用户编号"] = userID;
-            line["会员编号"] = memberID;
-            line["记账日期"] = date;
-            line["业务分类"] = category;
-            line["票据编号"] = billID;
-            line["摘要"] = summary;
-            line["增加积分"] = increase;
-            line["减少积分"] = decrease;
-            line.Table.Rows.Add(line);
+            DataTable journal = WebServiceMemberBaseInfo.Journal(userID);
+            int number = journal.Select().Select(r => (int)r["流水号"]).DefaultIfEmpty(0).Max() + 1;
+            journal.Rows.Add(userID, number, memberID, date, category, billID, summary,
+                increase, usableOnly ? 0 : decrease, increase, decrease);
         }
 
         /// <summary>Takes a slip's lines out of the points journal and of the money and stock journals.</summary>
         public static void Remove(string userID, string billID)
         {
-            DataTable journal = Journal(userID);
+            DataTable journal = WebServiceMemberBaseInfo.Journal(userID);
             foreach (DataRow line in journal.Select("票据编号 = " + Store.Quote(billID)))
                 journal.Rows.Remove(line);
             Ledger.Remove(userID, billID);
@@ -285,14 +273,14 @@ namespace StandIn
             if ((level ?? "").Trim() == "" || !data.Tables.Contains("会员基本信息"))
                 return;
             DataTable members = data.Tables["会员基本信息"];
-            if (members.Columns.Contains("会员编号") && members.Columns.Contains("当前等级"))
-                foreach (DataRow member in members.Select("会员编号 = " + Store.Quote(memberID ?? "")))
+            if (members.Columns.Contains("往来单位名称") && members.Columns.Contains("当前等级"))
+                foreach (DataRow member in members.Select("往来单位名称 = " + Store.Quote(memberID ?? "")))
                     member["当前等级"] = level;
         }
 
-        static decimal Balance(DataTable slips, string memberID)
+        static decimal Balance(string userID, string memberID)
         {
-            return slips.Select("会员编号 = " + Store.Quote(memberID ?? "")).Sum(r => (decimal)r["充值金额"]);
+            return WebServiceMemberBaseInfo.PrepaidBalance(userID, memberID ?? "");
         }
 
         [WebMethod]
@@ -414,9 +402,9 @@ namespace StandIn
                 DataTable list = new DataTable("会员卡余额");
                 list.Columns.Add("会员卡号");
                 list.Columns.Add("余额", typeof(decimal));
-                DataTable slips = Slip.Rows(Store.UserID(UserInfoString));
-                foreach (string card in slips.Select().Select(r => r["会员编号"].ToString()).Distinct().OrderBy(c => c))
-                    list.Rows.Add(card, Balance(slips, card));
+                string userID = Store.UserID(UserInfoString);
+                foreach (string card in Slip.Rows(userID).Select().Select(r => r["会员编号"].ToString()).Distinct().OrderBy(c => c))
+                    list.Rows.Add(card, Balance(userID, card));
                 DataSet result = new DataSet();
                 result.Tables.Add(list);
                 return result;
@@ -428,7 +416,7 @@ namespace StandIn
         public decimal GetPrepaidBalance(string UserInfoString, string BargainerName, ref string errorMessage)
         {
             lock (Store.Sync)
-                return Balance(Slip.Rows(Store.UserID(UserInfoString)), BargainerName);
+                return Balance(Store.UserID(UserInfoString), BargainerName);
         }
     }
 
@@ -464,7 +452,7 @@ namespace StandIn
             string id = slip[Slip.Key].ToString(), staff = slip["经手人"].ToString(), summary = slip["备注"].ToString();
             DateTime date = (DateTime)slip["赠送日期"];
             MemberPoints.Remove(userID, id);
-            MemberPoints.Post(userID, id, slip["会员编号"].ToString(), date, Category, summary, 0, (decimal)slip["抵扣积分总数"]);
+            MemberPoints.Post(userID, id, slip["会员编号"].ToString(), date, Category, summary, 0, (decimal)slip["抵扣积分总数"], true);
             foreach (DataRow line in LinesOf(userID, id))
                 Ledger.StockOut(userID, id, line["商品内码"].ToString(), slip["仓库"].ToString(), date, Category, summary, (decimal)line["数量"], staff);
         }
