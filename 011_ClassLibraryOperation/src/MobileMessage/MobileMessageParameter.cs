@@ -22,10 +22,10 @@ namespace ClassLibraryOperation.MobileMessage
         /// </summary>
         private static string UserInfoString = "";
         public bool isLoad = false;
-        public bool KQMessageState = false;
+        public bool KQMessageState { get { string errorStr = ""; return getKQMessageState(ref errorStr); } }
         public bool isLoadKQSetInfo = false;
         private bool isLoadKQStaff = false;
-        public bool KQBindThisComputer = false;
+        public bool KQBindThisComputer { get { string errorStr = ""; return getKQBindState(ref errorStr); } }
         public bool ManageSaleMessageState = false;
 
         public bool isLoadManageSale = false;

@@ -19,13 +19,15 @@ namespace ClassLibraryOperation.Recommend
         public bool Loaded = false;
 
         public DataSet RecommendInfDS = new DataSet();
-        private string strSmtpServer = "mail.calnetra.com.cn";
-        private string strFrom = "calnetra@calnetra.com.cn";//发送人
-        private string strFromPass = "YOUR_SMTP_PASSWORD";//密码
+        // 发件服务器（“主机”或“主机:端口”）、发送人及其密码取自系统参数 RecommendMailServer、RecommendMailFrom、RecommendMailPassword
+        private ClassSystemParameter SystemParameter;
+        private string strSmtpServer = "";
+        private string strFrom = "";//发送人
+        private string strFromPass = "";//密码
 
         public ClassRecommend(ClassSystemParameter SystemParameter)
         {
-
+            this.SystemParameter = SystemParameter;
             ServerAddress = SystemParameter.ServerAddress;
             UserInfoString = SystemParameter.UserInfoString;
         }
@@ -179,7 +181,11 @@ namespace ClassLibraryOperation.Recommend
 
             try
             {
-                SmtpClient sc = new SmtpClient(this.strSmtpServer);//指定发件的smtp服务器地址
+                this.strSmtpServer = GetSystemParameter("RecommendMailServer");
+                this.strFrom = GetSystemParameter("RecommendMailFrom");
+                this.strFromPass = GetSystemParameter("RecommendMailPassword");
+                string[] server = this.strSmtpServer.Split(':');
+                SmtpClient sc = new SmtpClient(server[0], server.Length > 1 ? int.Parse(server[1]) : 25);//指定发件的smtp服务器地址
                 sc.UseDefaultCredentials = false;
                 sc.Credentials = new System.Net.NetworkCredential(this.strFrom, this.strFromPass);
                 sc.DeliveryMethod = SmtpDeliveryMethod.Network;//指定发送方式
@@ -205,6 +211,14 @@ namespace ClassLibraryOperation.Recommend
                 errorMessage = errorMessage + ex.ToString();
             }
             return R;
+        }
+
+
+        private String GetSystemParameter(String ParameterName)
+        {
+            DataRow[] DR = SystemParameter.ParameterListDS.Tables.Count == 0 ? new DataRow[0]
+                : SystemParameter.ParameterListDS.Tables[0].Select("参数名称='" + ParameterName + "'");
+            return DR.Length > 0 ? DR[0]["参数值"].ToString() : "";
         }
 
 
