@@ -30,7 +30,7 @@ namespace StandIn
         // The tables that hold bargainers themselves; every other table's columns named here refer
         // to a bargainer by name (the journals, bills).
         private static readonly string[] OwnTables = { "往来单位基本信息", "业务往来单位基本信息", "往来单位在线信息" };
-        private static readonly string[] References = { "往来单位名称", "往来单位", "顾客", "供货商", "供货商简称" };
+        private static readonly string[] References = { "往来单位名称", "往来单位", "顾客", "客户", "供货商", "供货商简称" };
 
         // Opening balances: counterparty journal lines of this bill ID and 业务分类.
         private const string Opening = "期初";
@@ -236,11 +236,11 @@ namespace StandIn
                 row["销售单编号"] = item.Item1["销售单编号"].ToString();
                 row["商品内码"] = Text(item.Item2, "商品内码");
                 row["商品名称"] = Text(item.Item2, "商品名称");
-                row["销售数量"] = item.Item3 * Number(item.Item2, "销售数量");
+                row["销售数量"] = Number(item.Item2, "销售数量");
                 if (withPrice)
                 {
                     row["销售单价"] = Number(item.Item2, "销售单价");
-                    row["金额"] = item.Item3 * Number(item.Item2, "金额");
+                    row["金额"] = Number(item.Item2, "金额");
                 }
                 table.Rows.Add(row);
             }
@@ -535,7 +535,7 @@ namespace StandIn
         public decimal GetCustomTotalMoney(string UserInfoString, string CustomName, DateTime DateFrom, DateTime DateTo, ref string errorMessage)
         {
             lock (Store.Sync)
-                return SalesLines(Store.UserID(UserInfoString), CustomName, DateFrom, DateTo).Sum(l => l.Item3 * Number(l.Item2, "金额"));
+                return SalesLines(Store.UserID(UserInfoString), CustomName, DateFrom, DateTo).Sum(l => Number(l.Item2, "金额"));
         }
 
         /// <summary>The goods the customer was given (sales lines of amount 0) in the range.</summary>
