@@ -163,7 +163,7 @@ namespace ClassLibraryOperation.CheckStorage {
         
         /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/UpdateCheckStorageDetail", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
-        public bool UpdateCheckStorageDetail(string UserInfoString, string CheckStorageID, string merchandiseID, string merchandiseName, decimal countAmount, decimal Amount, decimal DiffAmount, string p7, string p8, ref string errorMessage) {
+        public bool UpdateCheckStorageDetail(string UserInfoString, string CheckStorageID, string merchandiseID, string merchandiseName, decimal countAmount, decimal Amount, decimal DiffAmount, string CheckState, string AccountState, ref string errorMessage) {
             object[] results = this.Invoke("UpdateCheckStorageDetail", new object[] {
                         UserInfoString,
                         CheckStorageID,
@@ -172,8 +172,8 @@ namespace ClassLibraryOperation.CheckStorage {
                         countAmount,
                         Amount,
                         DiffAmount,
-                        p7,
-                        p8,
+                        CheckState,
+                        AccountState,
                         errorMessage});
             errorMessage = ((string)(results[1]));
             return ((bool)(results[0]));

@@ -40,8 +40,8 @@ namespace ClassLibraryOperation.MerchandiseStorage
         private string ServerAddress = "";
         private string UserInfoString = "";
         /// <summary>
-        /// Per-merchandise opening balances. This class never fills it, so the merchandise methods
-        /// below assume a caller has already placed a table at index 0.
+        /// Per-merchandise opening balances. This class never fills it; the merchandise methods
+        /// below patch it only when a caller has placed a table at index 0.
         /// </summary>
         public DataSet InitStorageBalanceListByMerchandiseDS = new DataSet();
         //构造函数
@@ -339,7 +339,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                                           ref string ErrorMessage)
         {
             bool Successful = false;
-            bool TestBool = false;
+            bool TestBool = InitStorageBalanceListByMerchandiseDS.Tables.Count == 0; // 未装载时无需更新本地数据
             ClassUserInfo UI = new ClassUserInfo(UserInfoString);
             //链接InitStorageBalance Web Services
             try
@@ -354,7 +354,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                 {
                     // This loop runs to Rows.Count, not RowCount, because RowCount counts only the
                     // header table.
-                    for (int i = 0; i < InitStorageBalanceListByMerchandiseDS.Tables[0].Rows.Count; i++)
+                    for (int i = 0; !TestBool && i < InitStorageBalanceListByMerchandiseDS.Tables[0].Rows.Count; i++)
                     {
                         if (InitStorageBalanceListByMerchandiseDS.Tables[0].Rows[i]["仓库"].ToString() == WarehouseName &&
                             InitStorageBalanceListByMerchandiseDS.Tables[0].Rows[i]["商品内码"].ToString() == merchandiseID)
@@ -413,17 +413,20 @@ namespace ClassLibraryOperation.MerchandiseStorage
                 //Insert InitStorageBalance
                 if (aboutInitStorageBalance.InsertMerchandiseInit(UserInfoString, WarehouseName, InitDate, merchandiseID, MerchandiseName, Unit, Price, Amount, ref ErrorMessage))
                 {
-                    DataRow NewRow;
-                    NewRow = InitStorageBalanceListByMerchandiseDS.Tables[0].NewRow();
-                    NewRow["用户编号"] = UI.UserID;
-                    NewRow["仓库"] = WarehouseName;
-                    NewRow["商品内码"] = merchandiseID;
-                    NewRow["商品名称"] = MerchandiseName;
-                    NewRow["计量单位"] = Unit;
-                    NewRow["单价"] = Price;
-                    NewRow["数量"] = Amount;
+                    if (InitStorageBalanceListByMerchandiseDS.Tables.Count > 0)
+                    {
+                        DataRow NewRow;
+                        NewRow = InitStorageBalanceListByMerchandiseDS.Tables[0].NewRow();
+                        NewRow["用户编号"] = UI.UserID;
+                        NewRow["仓库"] = WarehouseName;
+                        NewRow["商品内码"] = merchandiseID;
+                        NewRow["商品名称"] = MerchandiseName;
+                        NewRow["计量单位"] = Unit;
+                        NewRow["单价"] = Price;
+                        NewRow["数量"] = Amount;
 
-                    InitStorageBalanceListByMerchandiseDS.Tables[0].Rows.Add(NewRow);
+                        InitStorageBalanceListByMerchandiseDS.Tables[0].Rows.Add(NewRow);
+                    }
 
                     Successful = true;
                 }
@@ -447,7 +450,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                                           ref string ErrorMessage)
         {
             bool Successful = false;
-            bool TestBool = false;
+            bool TestBool = InitStorageBalanceListByMerchandiseDS.Tables.Count == 0; // 未装载时无需更新本地数据
             ClassUserInfo UI = new ClassUserInfo(UserInfoString);
             //链接InitStorageBalance Web Services
             try
@@ -460,7 +463,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                 //Delete InitStorageBalance
                 if (aboutInitStorageBalance.DeleteMerchandiseInit(UserInfoString, WarehouseName, merchandiseID, MerchandiseName, ref ErrorMessage))
                 {
-                    for (int i = 0; i < InitStorageBalanceListByMerchandiseDS.Tables[0].Rows.Count; i++)
+                    for (int i = 0; !TestBool && i < InitStorageBalanceListByMerchandiseDS.Tables[0].Rows.Count; i++)
                     {
                         if (InitStorageBalanceListByMerchandiseDS.Tables[0].Rows[i]["仓库"].ToString() == WarehouseName &&
                             InitStorageBalanceListByMerchandiseDS.Tables[0].Rows[i]["商品内码"].ToString() == merchandiseID)
