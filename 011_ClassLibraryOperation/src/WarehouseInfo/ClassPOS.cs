@@ -2123,7 +2123,7 @@ namespace ClassLibraryOperation.WarehouseInfo
 
                 OleDbDataAdapterTemp.Fill(LocalSellBaseDS);
 
-                OleDbDataAdapterTemp = new System.Data.OleDb.OleDbDataAdapter(@"SELECT * FROM POS销售单详细信息 WHERE 是否已记账='否'", OleDbConnectionTemp);
+                OleDbDataAdapterTemp = new System.Data.OleDb.OleDbDataAdapter(@"SELECT * FROM POS销售单详细信息 WHERE 是否已记账='否' AND 销售单编号 NOT IN (SELECT 销售单编号 FROM POS销售单基本信息 WHERE 结账状态='未结账')", OleDbConnectionTemp);
 
                 OleDbDataAdapterTemp.Fill(LocalSellDetailDS);
 
@@ -2154,9 +2154,10 @@ namespace ClassLibraryOperation.WarehouseInfo
         }
 
         /// <summary>
-        /// This marks booked every unbooked row for the user in all three tables. That includes
-        /// detail and payment rows of 未结账 bills, which LoadLocalDS never loaded. The three UPDATEs
-        /// run without a transaction, so a failure partway leaves the tables out of step.
+        /// This marks booked every unbooked row for the user in all three tables, except the header
+        /// and detail rows of 未结账 bills (which have no payment rows yet), which LoadLocalDS leaves
+        /// out too. The three UPDATEs run without a transaction, so a failure partway leaves the
+        /// tables out of step.
         /// </summary>
         private System.Boolean UpdateUploadState(System.String LocalConnectionString, System.String UserID, ref System.String ErrorMessage)
         {
@@ -2175,10 +2176,10 @@ namespace ClassLibraryOperation.WarehouseInfo
                 // keep exactly one ? placeholder.
                 OleDbCommandTemp.Parameters.AddWithValue("@UserID", UserID ?? "");
 
-                OleDbCommandTemp.CommandText = @"update POS销售单基本信息 set 是否已记账='是' where 用户编号=? and 是否已记账='否'";
+                OleDbCommandTemp.CommandText = @"update POS销售单基本信息 set 是否已记账='是' where 用户编号=? and 是否已记账='否' and 结账状态<>'未结账'";
                 OleDbCommandTemp.ExecuteNonQuery();
 
-                OleDbCommandTemp.CommandText = @"update POS销售单详细信息 set 是否已记账='是' where 用户编号=? and 是否已记账='否'";
+                OleDbCommandTemp.CommandText = @"update POS销售单详细信息 set 是否已记账='是' where 用户编号=? and 是否已记账='否' and 销售单编号 not in (select 销售单编号 from POS销售单基本信息 where 结账状态='未结账')";
                 OleDbCommandTemp.ExecuteNonQuery();
 
                 OleDbCommandTemp.CommandText = @"update POS销售单付款信息 set 是否已记账='是' where 用户编号=? and 是否已记账='否'";
