@@ -32,8 +32,9 @@ CREATE TABLE 往来单位基本信息 (用户编号 TEXT, 往来单位名称 TEX
     姓名 TEXT, 性别 TEXT, 入会日期 DATETIME, 身份证号 TEXT, 生日 DATETIME, MSN TEXT, QQ TEXT,
     应付账款初始化余额 DECIMAL, 应收账款初始化余额 DECIMAL, 资金往来初始化余额 DECIMAL, 是否为会员 TEXT);
 
--- Nothing reads its columns; only the (uncalled) member-level download fills it.
-CREATE TABLE 会员等级信息 (用户编号 TEXT, 会员等级 TEXT, 说明 TEXT);
+-- Nothing reads it locally; only the (uncalled) member-level download fills it, with the columns of
+-- the server's member levels.
+CREATE TABLE 会员等级信息 (用户编号 TEXT, 等级值 INT, 等级名称 TEXT, 积分线 DECIMAL, 积分比例 DECIMAL, 说明 TEXT);
 
 CREATE TABLE 商品会员价格信息 (用户编号 TEXT, 商品内码 TEXT, 商品名称 TEXT, 会员等级 TEXT, 会员价 DECIMAL);
 
