@@ -7,7 +7,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.Services;
-using ClassLibraryUserInfo;
 
 namespace StandIn
 {
