@@ -287,47 +287,6 @@ namespace StandIn
             }
         }
 
-        /// <summary>Adds the rows of LocalDS's first table to the user's table (columns added as needed), as the user's.</summary>
-        [WebMethod]
-        public bool UploadLocalData(string UserInfoString, string TableName, DataSet LocalDS, ref string errorMessage)
-        {
-            lock (Store.Sync)
-            {
-                string userID = Store.UserID(UserInfoString);
-                if (!Writable(TableName, ref errorMessage))
-                    return false;
-                if (LocalDS == null || LocalDS.Tables.Count == 0)
-                {
-                    errorMessage = "没有要上传的数据。";
-                    return false;
-                }
-                DataTable source = LocalDS.Tables[0];
-                DataTable table = Store.Table(userID, TableName, source.Columns.Cast<DataColumn>()
-                    .Select(c => c.DataType == typeof(string) ? c.ColumnName : c.ColumnName + ":" + c.DataType.Name).ToArray());
-                List<DataRow> rows = new List<DataRow>();
-                try
-                {
-                    foreach (DataRow row in source.Rows)
-                    {
-                        DataRow added = table.NewRow();
-                        foreach (DataColumn column in source.Columns)
-                            added[column.ColumnName] = row[column];
-                        added["用户编号"] = userID;
-                        rows.Add(added);
-                    }
-                }
-                catch (Exception e)
-                {
-                    errorMessage = "上传的数据有误：" + e.Message;
-                    return false;
-                }
-                foreach (DataRow row in rows)
-                    table.Rows.Add(row);
-                Store.Save(userID);
-                return true;
-            }
-        }
-
         /// <summary>Empties the user's table; a bill table's bills leave the journals with it.</summary>
         [WebMethod]
         public bool ClearTable(string UserInfoString, string MyTableName, ref string errorMessage)

@@ -17,6 +17,8 @@ namespace StandIn
         {
             lock (Store.Sync)
             {
+                if (!Writable(TableName, ref errorMessage))
+                    return false;
                 if (LocalDS == null || LocalDS.Tables.Count == 0)
                 {
                     errorMessage = "没有上传的数据。";
