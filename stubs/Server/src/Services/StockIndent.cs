@@ -22,14 +22,14 @@ namespace StandIn
         private const string Key = "进货订单编号", Category = "进货订单预付款";
 
         // The orders as a kind of slip (MemberSlips.cs): look-ups, lists, new IDs, inserts and rewrites.
-        static readonly MemberSlip Orders = new MemberSlip("进货订单基本信息", "进货订单", "JHDD", Key, "订货日期:DateTime", "供货商",
+        internal static readonly MemberSlip Orders = new MemberSlip("进货订单基本信息", "进货订单", "JHDD", Key, "订货日期:DateTime", "供货商",
             "总金额:Decimal", "预付款金额:Decimal", "货款支出账户", "经手人", "备注", "订单状态");
 
-        static readonly NumberedLines Lines = new NumberedLines("进货订单详细信息", "进货订单", Key, "商品内码", "商品名称", "计量单位",
+        internal static readonly NumberedLines Lines = new NumberedLines("进货订单详细信息", "进货订单", Key, "商品内码", "商品名称", "计量单位",
             "订货单价:Decimal", "订货数量:Decimal", "金额:Decimal", "仓库", "到货数量:Decimal");
 
         /// <summary>Rewrites the order's journal lines: its prepayment.</summary>
-        static void Post(string userID, DataRow order)
+        internal static void Post(string userID, DataRow order)
         {
             string id = order[Key].ToString(), vendor = order["供货商"].ToString(), staff = order["经手人"].ToString(), summary = order["备注"].ToString();
             DateTime date = (DateTime)order["订货日期"];

@@ -89,7 +89,7 @@ namespace StandIn
                 });
         }
 
-        static bool SameWarehouse(string from, string to, ref string errorMessage)
+        internal static bool SameWarehouse(string from, string to, ref string errorMessage)
         {
             if (!string.Equals(from, to, StringComparison.OrdinalIgnoreCase))
                 return false;

@@ -24,7 +24,7 @@ namespace StandIn
             new[] { "变幻单编号", "单内序号:Int32", "变幻类型", "仓库", "商品内码", "商品名称", "计量单位", "单价:Decimal", "数量:Decimal", "金额:Decimal",
                 "建议价:Decimal" });
 
-        static readonly LinedGoodsBill Model = new LinedGoodsBill("变幻单模板信息", "变幻单模板明细信息", "变幻单模板", "BHMB",
+        internal static readonly LinedGoodsBill Model = new LinedGoodsBill("变幻单模板信息", "变幻单模板明细信息", "变幻单模板", "BHMB",
             new[] { "模板编号", "模板名称", "备注" },
             new[] { "模板编号", "单内序号:Int32", "变幻类型", "仓库", "商品内码", "商品名称", "计量单位", "单价:Decimal", "数量:Decimal", "金额:Decimal" });
 
