@@ -107,12 +107,13 @@ namespace StandIn
 
         /// <summary>
         /// A DataSet holding a copy of the given rows (with the table's columns), as the client
-        /// receives lists.
+        /// receives lists: the table is named as a data adapter names it ("Table", then "Table1" ...).
         /// </summary>
-        public static DataSet Result(DataTable table, IEnumerable<DataRow> rows)
+        public static DataSet Result(DataTable table, IEnumerable<DataRow> rows, string name = "Table")
         {
             DataSet result = new DataSet();
             DataTable copy = table.Clone();
+            copy.TableName = name;
             foreach (DataRow row in rows)
                 copy.ImportRow(row);
             result.Tables.Add(copy);

@@ -99,7 +99,7 @@ namespace StandIn
                 DataSet result = DueBooks.List(Bills(userID), "摊销付款单编号", "付款日期", FromDate, BeforeDate);
                 DataTable lines = Lines(userID);
                 result.Tables.Add(Store.Result(lines, result.Tables[0].Rows.Cast<DataRow>()
-                    .SelectMany(bill => LinesOf(lines, bill["摊销付款单编号"].ToString()))).Tables[0].Copy());
+                    .SelectMany(bill => LinesOf(lines, bill["摊销付款单编号"].ToString())), "Table1").Tables[0].Copy());
                 return result;
             }
         }

@@ -80,7 +80,7 @@ namespace StandIn
             string userID = Store.UserID(UserInfoString);
             DataRow[] bills = InRange(userID, FromDate, BeforeDate);
             DataSet result = Store.Result(Bills(userID), bills);
-            result.Tables.Add(Store.Result(Lines(userID), bills.SelectMany(b => LinesOf(userID, b[Key].ToString()))).Tables[0].Copy());
+            result.Tables.Add(Store.Result(Lines(userID), bills.SelectMany(b => LinesOf(userID, b[Key].ToString())), "Table1").Tables[0].Copy());
             return result;
         }
 
