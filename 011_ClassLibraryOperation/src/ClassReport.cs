@@ -621,6 +621,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetCustomerSaleSumReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;
@@ -693,6 +694,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetManSaleSumReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;
@@ -726,6 +728,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetManSaleDetailReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;

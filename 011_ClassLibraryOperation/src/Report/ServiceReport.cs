@@ -17,6 +17,42 @@ namespace ClassLibraryOperation.Report {
         }
         
         /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetCustomerSaleSumReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetCustomerSaleSumReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetCustomerSaleSumReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetManSaleSumReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetManSaleSumReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetManSaleSumReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetManSaleDetailReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetManSaleDetailReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetManSaleDetailReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
         [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetAccountBalanceSummary", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public System.Data.DataSet GetAccountBalanceSummary(string UserInfoString, ref string errorMessage) {
             object[] results = this.Invoke("GetAccountBalanceSummary", new object[] {
