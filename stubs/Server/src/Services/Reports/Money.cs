@@ -481,7 +481,7 @@ namespace StandIn
                 .ToDictionary(g => g.Key, g => g.Sum(l => (decimal)l["出库金额"] - (decimal)l["入库金额"]));
             decimal sales = 0, costs = 0;
             foreach (string bills in new[] { "销售单基本信息", "POS销售单基本信息" })
-                foreach (DataRow bill in Rows(userID, bills, "", "").Where(b => Cell(b, "销售日期") != DBNull.Value && InRange(b["销售日期"], begin, end)))
+                foreach (DataRow bill in Rows(userID, bills, "", "").Where(b => Cell(b, "销售日期") is DateTime && InRange(b["销售日期"], begin, end)))
                 {
                     sales += Number(Cell(bill, "总金额")) - Number(Cell(bill, "免收金额"));
                     decimal goods;
