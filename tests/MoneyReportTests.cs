@@ -319,6 +319,5 @@ public class MoneyReportTests
         err = "";
         Assert.False(Report.LoadAccountReceivableSummary("127.0.0.1:1", UIS, DateTime.Today, DateTime.Today.AddDays(1), ref report, ref trade, ref lending, ref err));
         Assert.Contains("080321553", err);
-        err = "";
     }
 }
