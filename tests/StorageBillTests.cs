@@ -321,7 +321,7 @@ public class StorageBillTests
         err = "";
         DataSet all = new DataSet();
         Assert.True(r.LoadAllData(month, month.AddMonths(1), ref all, ref err), err);
-        Assert.Equal("反向", all.Tables["调拨单基本信息"].Select("调拨单编号 = '" + id + "'").Single()["备注"]);
+        Assert.Equal("反向", all.Tables[0].Select("调拨单编号 = '" + id + "'").Single()["备注"]);
         Assert.True(r.LoadRedeployInfo(id, ref err), err);
         Assert.True(r.Delete(id, ref err), err);
         Assert.False(r.LoadRedeployInfo(id, ref err));
