@@ -130,17 +130,23 @@ public class SalesReportTests
         Scene s = NewScene();
         DateTime from = s.Day, to = s.Day.AddDays(1);
         DataSet ds = new DataSet();
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleCustomerSummary(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Same(new[] { s.A + " 1 5 40 16 24", s.B + " 1 1 12 4 8" }, Summed(ds, "顾客"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleWarehouseSummary(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Warehouse + " 2 6 52 20 32" }, Summed(ds, "仓库"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleTypeList(StandIn.Server, Uis, 1, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Top + " 2 6 52 20 32" }, Summed(ds, "商品类别编号"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleTypeList(StandIn.Server, Uis, 2, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Top + " 1 2 10 4 6", s.Sub + " 2 4 42 16 26" }, Summed(ds, "商品类别编号"));
         Assert.Equal("茶杯", ds.Tables[0].Rows[1]["商品类别"]);
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleYearSummary(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Day.Year + " " + s.Day.Month + " 2 6 52 20 32" }, Summed(ds, "年份", "月份"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleYearReport(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Day.Year + " " + s.Day.Month + " 52" }, Lines(ds, "年份", "月份", "金额"));
 
@@ -148,34 +154,47 @@ public class SalesReportTests
         DataSet profit = new DataSet();
         Assert.True(Reports.LoadSaleProfitSummary(StandIn.Server, Uis, from, to, "商品", ref profit, ref err), err);
         Same(new[] { s.Cup + " 2 4 42 16 26", s.Pot + " 1 2 10 4 6" }, Summed(profit, "商品内码"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleProfitDetail(StandIn.Server, Uis, "类别", s.Sub, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Sale1 + " " + s.Cup + " 30 12 18", s.Sale2 + " " + s.Cup + " 12 4 8" }, Lines(ds, "销售单编号", "商品内码", "金额", "成本", "毛利"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleProfit(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { 12m, 4m, 4m }, ds.Tables[0].Rows.Cast<DataRow>().Select(r => (decimal)r["成本"]));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleProfitDetailByWarehosue(StandIn.Server, Uis, from, to, NewName("仓"), ref ds, ref err), err);
         Assert.Empty(ds.Tables[0].Rows);
 
         // One customer's goods, one goods' customers; discounts; what is still owed.
+        ds = new DataSet();
         Assert.True(Reports.LoadCustomerSaleAnalysis(StandIn.Server, Uis, s.A, from, to, ref ds, ref err), err);
         Same(new[] { s.Cup + " 3 30", s.Pot + " 2 10" }, Lines(ds, "商品内码", "销售数量", "金额"));
+        ds = new DataSet();
         Assert.True(Reports.LoadMerchandiseSaleAnalysis(StandIn.Server, Uis, s.Cup, from, to, ref ds, ref err), err);
         Same(new[] { s.A + " 3 30 18", s.B + " 1 12 8" }, Lines(ds, "顾客", "销售数量", "金额", "毛利"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleDiscount(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Sale1 + " " + s.Cup + " 12 10 3 6" }, Lines(ds, "销售单编号", "商品内码", "零售价", "销售单价", "销售数量", "折扣金额"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleCustomerDetail(StandIn.Server, Uis, s.B, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Sale2 + " " + s.Cup + " 12" }, Lines(ds, "销售单编号", "商品内码", "金额"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleWarehouseDetail(StandIn.Server, Uis, s.Warehouse, from, to, ref ds, ref err), err);
         Assert.Equal(3, ds.Tables[0].Rows.Count);
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleList(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Sale1 + " 40 0", s.Sale2 + " 12 12" }, Lines(ds, "销售单编号", "总金额", "未收金额"));
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleNoPay(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Sale2 + " " + s.B + " 12" }, Lines(ds, "销售单编号", "顾客", "未收金额"));
+        ds = new DataSet();
         Assert.True(Reports.LoadNoPaySale(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Assert.Equal(new[] { s.Sale2 }, Lines(ds, "销售单编号"));
+        ds = new DataSet();
         Assert.True(Reports.LoadCustomerList(StandIn.Server, Uis, ref ds, ref err), err);
-        Assert.Subset(new[] { s.A, s.B }.ToHashSet(), Lines(ds, "顾客").ToHashSet());
+        Assert.Superset(new[] { s.A, s.B }.ToHashSet(), Lines(ds, "顾客").ToHashSet());
+        ds = new DataSet();
         Assert.True(Reports.LoadGoodsList(StandIn.Server, Uis, ref ds, ref err), err);
-        Assert.Subset(new[] { s.Cup, s.Pot }.ToHashSet(), Lines(ds, "商品内码").ToHashSet());
+        Assert.Superset(new[] { s.Cup, s.Pot }.ToHashSet(), Lines(ds, "商品内码").ToHashSet());
 
         // The report object's loaders, one after another on its one DataSet.
         ClassReport report = ClassStaticData.StockReport;
@@ -206,6 +225,7 @@ public class SalesReportTests
     {
         Scene s = NewScene();
         DataSet ds = new DataSet();
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleBillBYID(StandIn.Server, Uis, s.Sale1, ref ds, ref err), err);
         Assert.Equal(new[] { s.A + " " + s.A + " 1 " + s.Cup + " 茶杯 12", s.A + " " + s.A + " 2 " + s.Pot + " " + s.TopName + " 4" },
             Lines(ds, "顾客", "往来单位名称", "单内序号", "商品内码", "商品类别", "成本"));
@@ -215,6 +235,7 @@ public class SalesReportTests
         string order = orders.GetNewSellIndentID(ref err);
         Assert.True(orders.Load(s.Day, s.Day.AddDays(1), ref err), err);
         Assert.True(orders.Add(order, s.Day, s.Warehouse, s.B, 100m, 30m, "现金", s.T, "订", "未执行", ref err), err);
+        ds = new DataSet();
         Assert.True(Reports.LoadXSDDBYID(StandIn.Server, Uis, order, ref ds, ref err), err);
         Assert.Equal(new[] { order + " " + s.B + " 30" }, Lines(ds, "销售订单编号", "客户", "预付款金额"));
 
@@ -222,6 +243,7 @@ public class SalesReportTests
         string income = incomes.GetNewReceivableIncomeID(ref err);
         Assert.True(incomes.Load(s.Day, s.Day.AddDays(1), ref err), err);
         Assert.True(incomes.Add(income, s.Day, s.B, 12m, "收货款", "现金", s.T, ref err), err);
+        ds = new DataSet();
         Assert.True(Reports.LoadManageYSKSKDInfoBYID(StandIn.Server, Uis, income, ref ds, ref err), err);
         Assert.Equal(new[] { s.B + " 12" }, Lines(ds, "顾客", "收款金额"));
 
@@ -231,6 +253,7 @@ public class SalesReportTests
         err = "";
         Assert.False(Reports.LoadXSDDBYID(StandIn.Server, Uis, NewName("XSDD"), ref ds, ref err));
         err = "";
+        ds = new DataSet();
         Assert.True(Reports.LoadYSKSKDInfoBYID(StandIn.Server, Uis, NewName("POS"), ref ds, ref err));
         Assert.Contains("不存在", err);
         Assert.Empty(ds.Tables[0].Rows);
@@ -244,12 +267,15 @@ public class SalesReportTests
         DateTime from = s.Day, to = s.Day.AddDays(1);
         AddSale(ClassStaticData.Sell, s.Day.AddHours(11), "退货", s.Warehouse, s.B, -12m, 0m, s.T, Item(s.Cup, 12m, 12m, -1m));
         DataSet ds = new DataSet();
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleCustomerSummary(StandIn.Server, Uis, from, to, ref ds, ref err), err);
         Same(new[] { s.A + " 1 5 40 16 24", s.B + " 2 0 0 0 0" }, Summed(ds, "顾客"));
 
         // A day without sales gives empty reports; a range before its start as well.
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleList(StandIn.Server, Uis, to, to.AddDays(1), ref ds, ref err), err);
         Assert.Empty(ds.Tables[0].Rows);
+        ds = new DataSet();
         Assert.True(Reports.LoadSaleYearReport(StandIn.Server, Uis, to, from, ref ds, ref err), err);
         Assert.Empty(ds.Tables[0].Rows);
 
