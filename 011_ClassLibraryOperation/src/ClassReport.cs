@@ -360,6 +360,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetStock(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;
@@ -393,6 +394,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetStockDetail(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;
@@ -426,9 +428,10 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DSDetail.Clear();
+                DSDetail.Merge(d.GetStockDetailOne(PName, StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
-                    RowCount = DS.Tables[0].Rows.Count;
+                    RowCount = DSDetail.Tables[0].Rows.Count;
                     Loaded = true;
                     Flag = true;
                 }
@@ -459,6 +462,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DSGHSGH.Clear();
+                DSGHSGH.Merge(d.GetGHSGH(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DSGHSGH.Tables[0].Rows.Count;
@@ -491,6 +495,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DSGHSGHReport.Clear();
+                DSGHSGHReport.Merge(d.GetGHSGHReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DSGHSGHReport.Tables[0].Rows.Count;
@@ -523,6 +528,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetGHSGHMXReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;
@@ -555,6 +561,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetJSRHZReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;
@@ -587,6 +594,7 @@ namespace ClassLibraryOperation
                 d.Url = result;
                 d.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 DS.Clear();
+                DS.Merge(d.GetJSRMXReport(StartDateTime, EndDateTime, UserInfoString, ref ErrorMessage));
                 if (ErrorMessage == "")
                 {
                     RowCount = DS.Tables[0].Rows.Count;

@@ -369,5 +369,102 @@ namespace ClassLibraryOperation.Report {
             errorMessage = ((string)(results[1]));
             return ((System.Data.DataSet)(results[0]));
         }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetStock", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetStock(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetStock", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetStockDetail", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetStockDetail(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetStockDetail", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetStockDetailOne", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetStockDetailOne(string PName, System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetStockDetailOne", new object[] {
+                        PName,
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetGHSGH", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetGHSGH(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetGHSGH", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetGHSGHReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetGHSGHReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetGHSGHReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetGHSGHMXReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetGHSGHMXReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetGHSGHMXReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetJSRHZReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetJSRHZReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetJSRHZReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
+        
+        /// <remarks/>
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://tempuri.org/GetJSRMXReport", RequestNamespace="http://tempuri.org/", ResponseNamespace="http://tempuri.org/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        public System.Data.DataSet GetJSRMXReport(System.DateTime StartDateTime, System.DateTime EndDateTime, string UserInfoString, ref string errorMessage) {
+            object[] results = this.Invoke("GetJSRMXReport", new object[] {
+                        StartDateTime,
+                        EndDateTime,
+                        UserInfoString,
+                        errorMessage});
+            errorMessage = ((string)(results[1]));
+            return ((System.Data.DataSet)(results[0]));
+        }
     }
 }
