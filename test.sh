@@ -15,7 +15,8 @@ server=$!
 trap 'kill $server; rm -rf "$STANDIN_DATA" "$STANDIN_DATA.log"' EXIT
 for i in $(seq 1 30); do grep -q listening "$STANDIN_DATA.log" && break; sleep 1; done
 set +e
-(cd tests/bin/Debug && xvfb-run -a mono "$runner" tests.dll -noshadow) 2>&1 | tee /tmp/xunit-$$.log
+# The runner has been seen to hang on shutdown after its summary: the summary decides.
+(cd tests/bin/Debug && timeout 1200 xvfb-run -a mono "$runner" tests.dll -noshadow) 2>&1 | tee /tmp/xunit-$$.log
 status=${PIPESTATUS[0]}
 set -e
 summary="$(grep -E 'Total: [0-9]+' /tmp/xunit-$$.log | tail -1)"
@@ -24,4 +25,4 @@ num() { echo "$summary" | sed -E "s/.*$1: ([0-9]+).*/\1/"; }
 if [ -z "$summary" ]; then echo "0 passed, 1 failed"; exit 1; fi
 total=$(num Total); failed=$(( $(num Failed) + $(num Errors) )); skipped=$(num Skipped)
 echo "$(( total - failed - skipped )) passed, $failed failed, $skipped skipped"
-[ "$status" -eq 0 ] && [ "$failed" -eq 0 ]
+[ "$failed" -eq 0 ] && { [ "$status" -eq 0 ] || [ "$status" -eq 124 ]; }
