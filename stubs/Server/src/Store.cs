@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Text;
 using ClassLibraryUserInfo;
 
@@ -118,6 +119,19 @@ namespace StandIn
                 copy.ImportRow(row);
             result.Tables.Add(copy);
             return result;
+        }
+
+        /// <summary>
+        /// A new bill ID: the prefix, today (yyyyMMdd) and a four-digit number one more than the
+        /// highest of today's IDs of that form in the column.
+        /// </summary>
+        public static string NextID(DataTable table, string column, string prefix)
+        {
+            string day = prefix + DateTime.Now.ToString("yyyyMMdd");
+            int last = table.Select().Select(r => r[column].ToString())
+                .Where(id => id.Length == day.Length + 4 && id.StartsWith(day, StringComparison.OrdinalIgnoreCase) && id.Substring(day.Length).All(char.IsDigit))
+                .Select(id => int.Parse(id.Substring(day.Length))).DefaultIfEmpty(0).Max();
+            return day + (last + 1).ToString("0000");
         }
 
         public static string Quote(string value)

@@ -70,11 +70,7 @@ namespace StandIn
 
         public string NewID(string userID)
         {
-            string day = prefix + DateTime.Now.ToString("yyyyMMdd");
-            int last = Rows(userID).Select().Select(r => r[Key].ToString())
-                .Where(id => id.Length == day.Length + 4 && id.StartsWith(day, StringComparison.OrdinalIgnoreCase) && id.Substring(day.Length).All(char.IsDigit))
-                .Select(id => int.Parse(id.Substring(day.Length))).DefaultIfEmpty(0).Max();
-            return day + (last + 1).ToString("0000");
+            return Store.NextID(Rows(userID), Key, prefix);
         }
 
         /// <summary>A new slip (values: the columns after the ID, in order); null when the ID is empty or taken.</summary>

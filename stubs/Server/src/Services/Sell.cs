@@ -47,11 +47,7 @@ namespace StandIn
         /// <summary>The next ID of the day: THD… for a return (a category naming 退货), XSD… otherwise.</summary>
         public static string NewID(string userID, string category)
         {
-            string day = ((category ?? "").Contains("退货") ? "THD" : "XSD") + DateTime.Now.ToString("yyyyMMdd");
-            int last = BillTable(userID).AsEnumerable().Select(r => r["销售单编号"].ToString())
-                .Where(id => id.Length == day.Length + 4 && id.StartsWith(day, StringComparison.OrdinalIgnoreCase) && id.Substring(day.Length).All(char.IsDigit))
-                .Select(id => int.Parse(id.Substring(day.Length))).DefaultIfEmpty(0).Max();
-            return day + (last + 1).ToString("0000");
+            return Store.NextID(BillTable(userID), "销售单编号", ((category ?? "").Contains("退货") ? "THD" : "XSD"));
         }
 
         public static void SetBill(DataRow row, DateTime date, string category, string warehouse, string buyer, decimal money,

@@ -198,11 +198,7 @@ namespace StandIn
         {
             lock (Store.Sync)
             {
-                string day = "XSDD" + DateTime.Now.ToString("yyyyMMdd");
-                int last = SellIndents.BillTable(Store.UserID(UserInfoString)).AsEnumerable().Select(r => r["销售订单编号"].ToString())
-                    .Where(id => id.Length == day.Length + 4 && id.StartsWith(day, StringComparison.OrdinalIgnoreCase) && id.Substring(day.Length).All(char.IsDigit))
-                    .Select(id => int.Parse(id.Substring(day.Length))).DefaultIfEmpty(0).Max();
-                return day + (last + 1).ToString("0000");
+                return Store.NextID(SellIndents.BillTable(Store.UserID(UserInfoString)), "销售订单编号", "XSDD");
             }
         }
 

@@ -102,12 +102,7 @@ namespace StandIn
 
         public string NewID(string UserInfoString)
         {
-            string day = prefix + DateTime.Now.ToString("yyyyMMdd");
-            int last = Bills(Store.UserID(UserInfoString)).AsEnumerable()
-                .Select(r => r[Key].ToString())
-                .Where(id => id.Length == day.Length + 4 && id.StartsWith(day, StringComparison.OrdinalIgnoreCase) && id.Substring(day.Length).All(char.IsDigit))
-                .Select(id => int.Parse(id.Substring(day.Length))).DefaultIfEmpty(0).Max();
-            return day + (last + 1).ToString("0000");
+            return Store.NextID(Bills(Store.UserID(UserInfoString)), Key, prefix);
         }
 
         public bool Exists(string UserInfoString, string id)
