@@ -21,7 +21,7 @@ public class MiscServiceTests
 {
     // Signs in, then hands the business objects a new user (the same staff member) whose stand-in
     // data start as given: written before the stand-in first reads that user.
-    static string NewUser(DataSet data = null)
+    internal static string NewUser(DataSet data = null)
     {
         StandIn.SignIn();
         ClassUserInfo user = new ClassUserInfo(ClassStaticData.SystemParameter.UserInfoString);
@@ -48,7 +48,7 @@ public class MiscServiceTests
         return data;
     }
 
-    static DataSet Data(params DataTable[] tables)
+    internal static DataSet Data(params DataTable[] tables)
     {
         DataSet data = new DataSet("Data");
         data.Tables.AddRange(tables);
@@ -56,7 +56,7 @@ public class MiscServiceTests
     }
 
     // Columns as "名称" or "名称:Int32"; one object[] per row.
-    static DataTable Table(string name, string columns, params object[][] rows)
+    internal static DataTable Table(string name, string columns, params object[][] rows)
     {
         DataTable table = new DataTable(name);
         foreach (string[] column in columns.Split(',').Select(c => c.Split(':')))

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 namespace ClassLibraryMerchandiseInfo
 {

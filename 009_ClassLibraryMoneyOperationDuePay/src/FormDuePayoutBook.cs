@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Windows.Forms;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using ExoticControls;
 using ClassLibraryCommon;
 using ClassLibraryData;

@@ -9,7 +9,7 @@ namespace ClassLibraryMonitor
     /// <summary>
     /// 店面视频监控
     /// </summary>
-    public class FrmMonitor : WinFormsUI.Docking.DockContent
+    public class FrmMonitor : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         /// <summary>
         /// 数据源

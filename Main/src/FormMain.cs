@@ -32,7 +32,9 @@ namespace Main
 				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
 				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
 				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
-			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo });
+			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
+			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
+			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, office });
 			Controls.Add(menuStrip);
 			MainMenuStrip = menuStrip;
 			IsMdiContainer = true;
@@ -48,6 +50,15 @@ namespace Main
 			StatusStrip status = new StatusStrip();
 			status.Items.Add(Text);
 			Controls.Add(status);
+		}
+
+		/// <summary>
+		/// 将功能窗口作为主窗口的子窗口打开
+		/// </summary>
+		public void OpenScreen(Form screen)
+		{
+			screen.MdiParent = this;
+			screen.Show();
 		}
 
 		/// <summary>

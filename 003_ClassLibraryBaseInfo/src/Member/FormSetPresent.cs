@@ -12,7 +12,7 @@ namespace ClassLibraryBaseInfo.Member
 	/// <summary>
 	/// FormSetPresent 的摘要说明。
 	/// </summary>
-	public class FormSetPresent : WinFormsUI.Docking.DockContent
+	public class FormSetPresent : WeifenLuo.WinFormsUI.Docking.DockContent
 	{
 		private System.Windows.Forms.TreeView treeViewMerchandise;
 		private System.Windows.Forms.Button buttonAdd;

@@ -13,7 +13,7 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
     /// <summary>
     /// 商品库存
     /// </summary>
-    public class FormMerchandiseStorage1 : WinFormsUI.Docking.DockContent
+    public class FormMerchandiseStorage1 : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.ComboBox comboBoxKeyWord;

@@ -11,7 +11,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
     /// Stock ledger summary window. It keeps the summary level and up to nine drill levels, with
     /// one layout entry per level in HVState.
     /// </summary>
-    public class FormMerchandiseStorageSummary : WinFormsUI.Docking.DockContent
+    public class FormMerchandiseStorageSummary : WeifenLuo.WinFormsUI.Docking.DockContent
     {
         private int MouseX;
         private int MouseY;

@@ -8,7 +8,7 @@ using Microsoft.Reporting.WinForms;
 
 using ClassLibraryHelp.Help;
 using WinFormsUI.Winform;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 
 using ClassLibraryData;
 using ClassLibraryUserInfo;

@@ -4,7 +4,7 @@ using System.Data;
 using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
 using ClassLibraryHelp.Help;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using ClassLibraryData;
 using ClassLibraryCommon;
 using ClassLibraryOperation.Report;

@@ -5,7 +5,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using WinFormsUI.Docking;
+using WeifenLuo.WinFormsUI.Docking;
 using ExoticControls;
 
 namespace ClassLibraryReport.Report.TALREFENReport.WinForm
