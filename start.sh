@@ -4,7 +4,7 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build RetailClient.slnx -nologo -v q
-export MONO_IOMAP=all
+export MONO_IOMAP=all FONTCONFIG_FILE="$PWD/fonts.conf"
 mono stubs/Server/bin/Server.dll 8080 data &
 server=$!
 trap 'kill $server' EXIT

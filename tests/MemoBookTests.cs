@@ -35,14 +35,15 @@ public class MemoBookTests
 
     /// <summary>
     /// Opens the memo book from the main window's menu entry, lets it load and hands it to action,
-    /// while answer closes the modal windows; then disposes the windows (a dialog left to the
-    /// finalizer would find its owner gone).
+    /// while answer closes the modal windows; then disposes the windows it opened (a dialog left to
+    /// the finalizer would find its owner gone).
     /// </summary>
     static void WithMemoBook(Action<Form> answer, Action<FormMemoMain> action)
     {
         List<Form> dialogs = new List<Form>();
         StandIn.WithDialogs(form => { dialogs.Add(form); answer(form); }, () =>
         {
+            List<Form> open = Application.OpenForms.Cast<Form>().ToList();
             Main.FormMain main = new Main.FormMain();
             try
             {
@@ -55,9 +56,8 @@ public class MemoBookTests
             }
             finally
             {
-                foreach (Form form in dialogs.Concat(Application.OpenForms.OfType<FormFind>().ToList()))
+                foreach (Form form in dialogs.Concat(Application.OpenForms.Cast<Form>().Except(open).ToList()))
                     form.Dispose();
-                main.Dispose();
             }
         });
     }
@@ -111,6 +111,9 @@ public class MemoBookTests
             Assert.Contains(morning, calendar.BoldedDates);
             Assert.Contains(later, calendar.BoldedDates);
             Assert.DoesNotContain(beyond, calendar.BoldedDates);
+            DataGridView grid = Field<DataGridView>(book, "dataGridViewList");
+            Assert.Equal(grid.ClientSize.Width - grid.RowHeadersWidth - SystemInformation.VerticalScrollBarWidth,
+                grid.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width));
 
             Press(book, "buttonNew");
             Assert.Equal(new[] { "开晨会", "给供应商回电话" }, Listed(book).OrderBy(t => t == "给供应商回电话"));

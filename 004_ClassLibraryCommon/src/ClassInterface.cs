@@ -20,29 +20,36 @@ namespace ClassLibraryCommon
 		}
 
 		/// <summary>
-		/// 调整数据列表：最后一个可见列占满列表余下的宽度
+		/// 调整数据列表：按各可见列现有宽度的比例缩放，使其正好占满列表的宽度
 		/// </summary>
 		public static void ResizeDataGridView(ref DataGridView Grid)
 		{
-			DataGridViewColumn last = Grid.Columns.GetLastColumn(DataGridViewElementStates.Visible, DataGridViewElementStates.None);
-			if (last == null)
+			int total = 0;
+			DataGridViewColumn last = null;
+			foreach (DataGridViewColumn column in Grid.Columns)
+			{
+				if (column.Visible)
+				{
+					total += column.Width;
+					last = column;
+				}
+			}
+			int width = Grid.ClientSize.Width - (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - SystemInformation.VerticalScrollBarWidth;
+			if (total <= 0 || width <= 0)
 			{
 				return;
 			}
 
-			int width = Grid.ClientSize.Width - (Grid.RowHeadersVisible ? Grid.RowHeadersWidth : 0) - SystemInformation.VerticalScrollBarWidth;
+			int rest = width;
 			foreach (DataGridViewColumn column in Grid.Columns)
 			{
 				if (column.Visible && column != last)
 				{
-					width -= column.Width;
+					column.Width = column.Width * width / total;
+					rest -= column.Width;
 				}
 			}
-
-			if (width >= last.MinimumWidth)
-			{
-				last.Width = width;
-			}
+			last.Width = System.Math.Max(rest, last.MinimumWidth);
 		}
 
 		/// <summary>

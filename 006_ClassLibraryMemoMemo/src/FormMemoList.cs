@@ -31,6 +31,8 @@ namespace ClassLibraryMemo.Memo
             dataGridViewList.AllowUserToAddRows = false;
             dataGridViewList.MultiSelect = false;
             dataGridViewList.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            dataGridViewList.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            dataGridViewList.DefaultCellStyle.Format = "yyyy-MM-dd HH:mm";
             dataGridViewList.CellDoubleClick += new DataGridViewCellEventHandler(dataGridViewList_CellDoubleClick);
             buttonOK.SetBounds(470, 370, 75, 23);
             buttonOK.Text = "确定&O";
@@ -50,7 +52,6 @@ namespace ClassLibraryMemo.Memo
                 DataView memoView = new DataView(memoDS.Tables[0], "", "时间", DataViewRowState.CurrentRows);
                 memoView.RowFilter = "时间 >= #" + startDate.ToString("MM/dd/yyyy") + "# AND 时间 < #" + startDate.AddMonths(3).ToString("MM/dd/yyyy") + "#";
                 dataGridViewList.DataSource = memoView.ToTable(false, "时间", "记事员工", "记事内容");
-                dataGridViewList.Columns["时间"].DefaultCellStyle.Format = "yyyy-MM-dd HH:mm";
             }
             else
             {

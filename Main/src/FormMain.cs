@@ -70,6 +70,9 @@ namespace Main
 			if (!terminating && ClassStaticData.loginState == "已登录")
 			{
 				terminating = true;
+				// 子窗口先关闭：注销后退出线程时，Mono 关闭已脱离主窗口的子窗口会出错
+				foreach (Form child in MdiChildren)
+					child.Close();
 				ClassStaticData.TerminateApplication();
 			}
 		}
