@@ -1,10 +1,12 @@
 #!/usr/bin/env bash
 # Builds, starts the stand-in server on 127.0.0.1:8080 (data in ./data) and the management program
-# under Xvfb against it; stops the server when the program ends.
+# under Xvfb against it; stops the server when the program ends. Pages printed go to the stand-in
+# printer (stubs/Printer/printer.sh).
 set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build RetailClient.slnx -nologo -v q
 export MONO_IOMAP=all
+bash stubs/Printer/printer.sh
 mono stubs/Server/bin/Server.dll 8080 data &
 server=$!
 trap 'kill $server' EXIT

@@ -7,6 +7,7 @@ dotnet build RetailClient.slnx -nologo -v q
 packages="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')"
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 export MONO_IOMAP=all
+bash stubs/Printer/printer.sh
 # The stand-in server for the tests, on its own port and a fresh data folder.
 port=${STANDIN_PORT:-8090}
 export STANDIN_DATA="$(mktemp -d)" STANDIN_SERVER=127.0.0.1:$port
