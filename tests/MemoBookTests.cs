@@ -12,11 +12,6 @@ using Xunit;
 /// <summary>The memo book (006) as the main window opens it, driven as a user would.</summary>
 public class MemoBookTests
 {
-    static T Field<T>(object form, string name)
-    {
-        return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
-    }
-
     /// <summary>A fresh user with memos of its staff (or of another staff member) at the given times.</summary>
     static void NewUserWithMemos(params Tuple<DateTime, string, string>[] memos)
     {
@@ -33,49 +28,25 @@ public class MemoBookTests
         return Tuple.Create(time, text, staff);
     }
 
-    /// <summary>
-    /// Opens the memo book from the main window's menu entry, lets it load and hands it to action,
-    /// while answer closes the modal windows; then disposes the windows it opened (a dialog left to
-    /// the finalizer would find its owner gone).
-    /// </summary>
     static void WithMemoBook(Action<Form> answer, Action<FormMemoMain> action)
     {
-        List<Form> dialogs = new List<Form>();
-        StandIn.WithDialogs(form => { dialogs.Add(form); answer(form); }, () =>
-        {
-            List<Form> open = Application.OpenForms.Cast<Form>().ToList();
-            Main.FormMain main = new Main.FormMain();
-            try
-            {
-                main.Show();
-                main.MainMenuStrip.Items.OfType<ToolStripMenuItem>().SelectMany(m => m.DropDownItems.OfType<ToolStripMenuItem>())
-                    .Single(i => i.Text == "记事中心").PerformClick();
-                FormMemoMain book = main.MdiChildren.OfType<FormMemoMain>().Single();
-                Application.DoEvents();
-                action(book);
-            }
-            finally
-            {
-                foreach (Form form in dialogs.Concat(Application.OpenForms.Cast<Form>().Except(open).ToList()))
-                    form.Dispose();
-            }
-        });
+        StandIn.WithScreen("记事中心", answer, action);
     }
 
     static string[] Listed(FormMemoMain book)
     {
-        return Field<DataGridView>(book, "dataGridViewList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["记事内容"].Value.ToString()).ToArray();
+        return StandIn.Field<DataGridView>(book, "dataGridViewList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["记事内容"].Value.ToString()).ToArray();
     }
 
     static void Select(FormMemoMain book, string text)
     {
-        DataGridView grid = Field<DataGridView>(book, "dataGridViewList");
+        DataGridView grid = StandIn.Field<DataGridView>(book, "dataGridViewList");
         grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells["记事内容"].Value.ToString() == text).Cells[0];
     }
 
     static void Press(FormMemoMain book, string button)
     {
-        Field<Button>(book, button).PerformClick();
+        StandIn.Field<Button>(book, button).PerformClick();
     }
 
     static string[] Stored(DateTime from, DateTime to)
@@ -106,12 +77,12 @@ public class MemoBookTests
         NewUserWithMemos(Memo(morning, "开晨会"), Memo(later, "盘点"), Memo(beyond, "年检"));
         WithMemoBook(Type("给供应商回电话"), book =>
         {
-            MonthCalendar calendar = Field<MonthCalendar>(book, "monthCalendar");
+            MonthCalendar calendar = StandIn.Field<MonthCalendar>(book, "monthCalendar");
             Assert.Equal(new[] { "开晨会" }, Listed(book));
             Assert.Contains(morning, calendar.BoldedDates);
             Assert.Contains(later, calendar.BoldedDates);
             Assert.DoesNotContain(beyond, calendar.BoldedDates);
-            DataGridView grid = Field<DataGridView>(book, "dataGridViewList");
+            DataGridView grid = StandIn.Field<DataGridView>(book, "dataGridViewList");
             Assert.Equal(grid.ClientSize.Width - grid.RowHeadersWidth - SystemInformation.VerticalScrollBarWidth,
                 grid.Columns.Cast<DataGridViewColumn>().Sum(c => c.Width));
 
@@ -162,7 +133,7 @@ public class MemoBookTests
         List<string> boxes = new List<string>();
         WithMemoBook(box => { boxes.Add(box.Text); StandIn.Click(box, DialogResult.OK); }, book =>
         {
-            MonthCalendar calendar = Field<MonthCalendar>(book, "monthCalendar");
+            MonthCalendar calendar = StandIn.Field<MonthCalendar>(book, "monthCalendar");
             Press(book, "buttonFind");
             FormFind find = Application.OpenForms.OfType<FormFind>().Single(f => f.Visible);
             StandIn.AllControls(find).OfType<TextBox>().Single().Text = "物流";
@@ -171,10 +142,10 @@ public class MemoBookTests
 
             next.PerformClick();
             Assert.Equal(first.Date, calendar.SelectionStart.Date);
-            Assert.Equal("联系物流公司", Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
+            Assert.Equal("联系物流公司", StandIn.Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
             next.PerformClick();
             Assert.Equal(second.Date, calendar.SelectionStart.Date);
-            Assert.Equal("续签物流合同", Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
+            Assert.Equal("续签物流合同", StandIn.Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
             Assert.Empty(boxes);
             next.PerformClick();
             Assert.Equal(new[] { "查找记事" }, boxes);
@@ -197,7 +168,7 @@ public class MemoBookTests
         }, book =>
         {
             Press(book, "buttonList");
-            Assert.Equal(picked.Date, Field<MonthCalendar>(book, "monthCalendar").SelectionStart.Date);
+            Assert.Equal(picked.Date, StandIn.Field<MonthCalendar>(book, "monthCalendar").SelectionStart.Date);
             Assert.Equal(new[] { "交房租" }, Listed(book));
             Assert.Equal(picked, book.choosedDate);
         });

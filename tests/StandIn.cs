@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
@@ -43,6 +44,50 @@ static class StandIn
         thread.Join();
         if (error != null)
             error.Throw();
+    }
+
+    /// <summary>
+    /// Opens the screen of the main window's menu entry as a user clicks it, lets it load and hands
+    /// it to action, while answer closes the modal windows (as WithDialogs); then disposes the
+    /// windows it opened (a dialog left to the finalizer would find its owner gone).
+    /// </summary>
+    public static void WithScreen<T>(string entry, Action<Form> answer, Action<T> action) where T : Form
+    {
+        List<Form> dialogs = new List<Form>();
+        WithDialogs(form => { dialogs.Add(form); answer(form); }, () =>
+        {
+            List<Form> open = Application.OpenForms.Cast<Form>().ToList();
+            Main.FormMain main = new Main.FormMain();
+            try
+            {
+                main.Show();
+                Items(main.MainMenuStrip.Items).Single(i => i.Text == entry).PerformClick();
+                T screen = main.MdiChildren.OfType<T>().Single();
+                Application.DoEvents();
+                action(screen);
+            }
+            finally
+            {
+                foreach (Form form in dialogs.Concat(Application.OpenForms.Cast<Form>().Except(open).ToList()))
+                    form.Dispose();
+            }
+        });
+    }
+
+    /// <summary>A form's control or other field, public or not.</summary>
+    public static T Field<T>(object form, string name)
+    {
+        return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(form);
+    }
+
+    static IEnumerable<ToolStripMenuItem> Items(ToolStripItemCollection items)
+    {
+        foreach (ToolStripMenuItem item in items.OfType<ToolStripMenuItem>())
+        {
+            yield return item;
+            foreach (ToolStripMenuItem child in Items(item.DropDownItems))
+                yield return child;
+        }
     }
 
     /// <summary>Clicks the dialog's button that gives result (a message box's buttons are named after it).</summary>
