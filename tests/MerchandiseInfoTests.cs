@@ -35,7 +35,7 @@ public class MerchandiseInfoTests
         return info;
     }
 
-    static string Add(ClassMerchandiseInfo info, string name, string code, string category, decimal retail, string barCode = "",
+    internal static string Add(ClassMerchandiseInfo info, string name, string code, string category, decimal retail, string barCode = "",
         string vendor = "", string saleState = "正在销售")
     {
         string err = "";
@@ -44,7 +44,7 @@ public class MerchandiseInfoTests
         return info.GetMerchandiseID(name, code, ref err);
     }
 
-    static string AddCategory(ClassMerchandiseInfo info, string parentCode, string name)
+    internal static string AddCategory(ClassMerchandiseInfo info, string parentCode, string name)
     {
         string err = "";
         string code = info.GetNewCategoryCode("总店", parentCode);
