@@ -32,9 +32,11 @@ namespace Main
 				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
 				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
 				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
+			ToolStripMenuItem money = new ToolStripMenuItem("资金管理(&F)");
+			money.DropDownItems.Add("应付款明细账", null, delegate { OpenScreen(new ClassLibraryMoneyOperation.DuePayout.FormDuePayoutBook()); });
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
 			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
-			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, office });
+			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, money, office });
 			Controls.Add(menuStrip);
 			MainMenuStrip = menuStrip;
 			IsMdiContainer = true;
