@@ -32,6 +32,8 @@ namespace Main
 				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
 				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
 				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
+			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMemberInfo) + 1,
+				new ToolStripMenuItem("赠品设置", null, delegate { OpenScreen(new ClassLibraryBaseInfo.Member.FormSetPresent()); }));
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
 			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
 			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, office });
