@@ -25,9 +25,13 @@ public class MerchandiseInfoTests
         return fresh;
     }
 
-    static ClassMerchandiseInfo Loaded()
+    /// <summary>The goods lists of the seeded user, or of a fresh one (MiscServiceTests.NewUser).</summary>
+    internal static ClassMerchandiseInfo Loaded(bool newUser = false)
     {
-        StandIn.SignIn();
+        if (newUser)
+            MiscServiceTests.NewUser();
+        else
+            StandIn.SignIn();
         ClassMerchandiseInfo info = ClassStaticData.MerchandiseInfo;
         string err = "";
         Assert.True(info.MerchandiseListLoad("是", ref err), err);
@@ -35,16 +39,16 @@ public class MerchandiseInfoTests
         return info;
     }
 
-    static string Add(ClassMerchandiseInfo info, string name, string code, string category, decimal retail, string barCode = "",
-        string vendor = "", string saleState = "正在销售")
+    internal static string Add(ClassMerchandiseInfo info, string name, string code, string category, decimal retail, string barCode = "",
+        string vendor = "", string saleState = "正在销售", string mainSubType = "主")
     {
         string err = "";
-        Assert.True(info.MerchandiseListAdd(name, code, category, category, "个", "", "红", "A4", "", vendor, "", "否", "主", "否", 0m,
+        Assert.True(info.MerchandiseListAdd(name, code, category, category, "个", "", "红", "A4", "", vendor, "", "否", mainSubType, "否", 0m,
             5m, retail, retail / 2, "否", 0m, 0m, barCode, "", "", "否", "否", "", "否", "", "", saleState, ref err), err);
         return info.GetMerchandiseID(name, code, ref err);
     }
 
-    static string AddCategory(ClassMerchandiseInfo info, string parentCode, string name)
+    internal static string AddCategory(ClassMerchandiseInfo info, string parentCode, string name)
     {
         string err = "";
         string code = info.GetNewCategoryCode("总店", parentCode);
