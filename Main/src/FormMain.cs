@@ -32,6 +32,8 @@ namespace Main
 				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
 				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
 				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
+			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMemberInfo) + 1,
+				new ToolStripMenuItem("赠品设置", null, delegate { OpenScreen(new ClassLibraryBaseInfo.Member.FormSetPresent()); }));
 			ToolStripMenuItem money = new ToolStripMenuItem("资金管理(&F)");
 			money.DropDownItems.Add("应付款明细账", null, delegate { OpenScreen(new ClassLibraryMoneyOperation.DuePayout.FormDuePayoutBook()); });
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
