@@ -32,6 +32,7 @@ namespace Main
 				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
 				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
 				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
+			ClassStaticData.MenuStaffInfo.Click += delegate { OpenScreen(new ClassLibraryBaseInfo.StaffInfo.FormStaffInfo("管理")); };
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
 			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
 			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, office });
