@@ -110,7 +110,7 @@ public class ClassLibraryCommonTests
     {
         ClassWaitMessage wait = new ClassWaitMessage("正在读取数据");
         wait.Show();
-        Form form = Application.OpenForms.OfType<FormWaitMessage>().Single();
+        Form form = Application.OpenForms.OfType<FormWaitMessage>().Single(f => f.Visible);
         Assert.True(form.Visible);
         Assert.Equal("正在读取数据", form.Controls[0].Text);
         wait.Hide();
