@@ -3043,6 +3043,10 @@ namespace ClassLibraryMerchandiseInfo
                 }
                 
             }
+            else
+            {
+                isOK = Function == "多行修改" ? UpdateMultiMerchandiseInfo(ref ErrorMessage) : UpdateMerchandiseInfo(ref ErrorMessage);
+            }
 
             // The snapshot is retaken here, before the list updates, so it reflects what was just
             // saved. A failed list update below only shows a message and does not change the
@@ -3173,21 +3177,24 @@ namespace ClassLibraryMerchandiseInfo
         }       
 
         /// <summary>
-        /// 新增一条商品基本信息
+        /// 新增一条商品基本信息（“修改”、“管理修改”时改为修改正在修改的商品）
         /// </summary>
         private bool InsertMerchandiseInfo(string Size,string Color,ref string ErrorMessage)
         {
             // Inserts one row for one size and colour pair. The code for the row comes from
             // getNewMerchandiseCode on each call, not from the code box. Each variant therefore
             // asks for its own code, and that code can be empty after a warning. Placeholder texts
-            // in the lists are stored as empty.
+            // in the lists are stored as empty. An edit keeps the code box's code and the
+            // product's own size and colour, and rewrites the product found by the name and code
+            // it was opened with.
             bool isOK = false;
+            bool modify = Function == "修改" || Function == "管理修改";
 
             // 该商品的名称
             string Name = textBoxMerchandiseName.Text.Trim();
             
             // 该商品的编号
-            string Code = getNewMerchandiseCode();
+            string Code = modify ? textBoxMerchandiseCode.Text.Trim() : getNewMerchandiseCode();
 
             // 该商品的商品计量单位
             string Unit = comboBoxUnit.Text.Trim();
@@ -3352,7 +3359,10 @@ namespace ClassLibraryMerchandiseInfo
 
             // 该商品的说明
             string memo = richTextBoxMemo.Text.Trim();
-            if(ClassStaticData.MerchandiseInfo.MerchandiseListAdd(Name, Code, currentCategoryCode, currentCategoryCode, Unit, Size, Color, specification,
+            if (modify ? ClassStaticData.MerchandiseInfo.MerchandiseListUpdate(OperatingMerchandiseName, Name, OperatingMerchandiseCode, Code, currentCategoryCode, currentCategoryCode, Unit, Size, Color, specification,
+                    model, Vendor, Band, Apart, Alert, AlertCount, REFCost, RetailPrice, MinPrice, IntegralState, IntegralPrice, IntegralRate, BarCode, storageCode, mnemonicString, ManageSN, WeightSellMerchandise,
+                    PLU, ServiceMerchandise, memo, "", "正在销售", ref ErrorMessage)
+                : ClassStaticData.MerchandiseInfo.MerchandiseListAdd(Name, Code, currentCategoryCode, currentCategoryCode, Unit, Size, Color, specification,
                 model,Vendor,Band, Apart, "主", Alert, AlertCount, REFCost, RetailPrice, MinPrice, IntegralState, IntegralPrice, IntegralRate, BarCode, storageCode, mnemonicString, ManageSN, WeightSellMerchandise,
                 PLU,ServiceMerchandise, memo, "", "正在销售", ref ErrorMessage))
             {
@@ -3374,8 +3384,10 @@ namespace ClassLibraryMerchandiseInfo
         /// </summary>
         private bool UpdateMerchandiseInfo(ref string ErrorMessage)
         {
-            bool isOK = false;
-            return isOK;
+            // 尺码和颜色不在修改界面上，保留该商品原来的值
+            System.Data.DataRow row = ClassStaticData.MerchandiseInfo.GetMerchandiseInfo(
+                ClassStaticData.MerchandiseInfo.GetMerchandiseID(OperatingMerchandiseName, OperatingMerchandiseCode, ref ErrorMessage));
+            return InsertMerchandiseInfo(row["尺码"].ToString(), row["颜色"].ToString(), ref ErrorMessage);
         }
 
         /// <summary>
@@ -4562,7 +4574,7 @@ namespace ClassLibraryMerchandiseInfo
                 // loop goes on with the rest, and ErrorMessage collects the messages.
                 if (!ClassStaticData.MerchandiseInfo.MerchandiseListUpdate(ShortName, ShortName, MerchandiseCode, MerchandiseCode, currentCategoryCode, Category, CurrentUnit, Size, Color, CurrentSpecification, CurrentModel, CurrentVendor, CurrentBand, Apart, CurrentAlert, NewAlertCount,
                     NewREFCost, NewRetailPrice, NewMinPrice, CurrentIntegralState, NewIntegralPrice, NewIntegralRate, BarCode, StorageCode, AidCode, CurrentManageSN, CurrentWeightSellMerchandise,
-                    PLU, CurrentService, CurrentMemo, "", "", ref ErrorMessage))
+                    PLU, CurrentService, CurrentMemo, "", "正在销售", ref ErrorMessage))
                 {
                     isOK = false;
 

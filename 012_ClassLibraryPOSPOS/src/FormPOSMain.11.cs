@@ -14,7 +14,6 @@ using ClassLibraryCommon;
 using ClassLibraryUserInfo.LKUsers;
 using ClassLibraryBaseInfo;
 
-using ClassLibraryMerchandiseInfo.MerchandiseInfo;
 using ClassLibraryHelp.Help;
 using ClassLibraryReport.Report;
 using ClassLibraryMessagerCenter.Message;

@@ -13,7 +13,6 @@ using ClassLibraryMessagerCenter.Message;
 using ClassLibraryCommon.PublicSet;
 using ClassLibraryBaseInfo.FormBaseInfo;
 using ClassLibraryUserInfo.FormUserInfo;
-using ClassLibraryMerchandiseInfo.FormMerchandiseInfo;
 using ClassLibraryMerchandiseInfo;
 
 

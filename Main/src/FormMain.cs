@@ -33,6 +33,7 @@ namespace Main
 				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
 				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
 			ClassStaticData.MenuStaffInfo.Click += delegate { OpenScreen(new ClassLibraryBaseInfo.StaffInfo.FormStaffInfo("管理")); };
+			ClassStaticData.MenuMerchandiseInfo.Click += delegate { OpenScreen(new ClassLibraryMerchandiseInfo.FormMerchandiseInfo()); };
 			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMemberInfo) + 1,
 				new ToolStripMenuItem("赠品设置", null, delegate { OpenScreen(new ClassLibraryBaseInfo.Member.FormSetPresent()); }));
 			ToolStripMenuItem money = new ToolStripMenuItem("资金管理(&F)");

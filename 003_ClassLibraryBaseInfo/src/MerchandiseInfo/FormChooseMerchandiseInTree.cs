@@ -61,19 +61,7 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
 		private void FillTree(string DefaultCategoryCode)
 		{
 			TreeNode root = treeViewMerchandise.Nodes.Add(ClassStaticData.MerchandiseInfo.merchandiseTreeRootNodeName);
-			Dictionary<string, TreeNode> categoryNodes = new Dictionary<string, TreeNode>();
-			DataRow[] categories = ClassStaticData.MerchandiseInfo.CategoryListDS.Tables[0].Select("", "类别编号");
-			foreach (DataRow category in categories)
-			{
-				string code = category["类别编号"].ToString();
-				TreeNode parent = root;
-				for (int length = code.Length - 1; length > 0 && parent == root; length--)
-				{
-					categoryNodes.TryGetValue(code.Substring(0, length), out parent);
-					parent = parent ?? root;
-				}
-				categoryNodes[code] = parent.Nodes.Add(code, category["商品类别"].ToString());
-			}
+			Dictionary<string, TreeNode> categoryNodes = AddCategoryNodes(root);
 
 			foreach (DataRow merchandise in ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Rows)
 			{
@@ -94,6 +82,27 @@ namespace ClassLibraryBaseInfo.MerchandiseInfo
 				defaultNode.Expand();
 				treeViewMerchandise.SelectedNode = defaultNode;
 			}
+		}
+
+		/// <summary>
+		/// 在根节点下按类别编号的前缀关系（上级编号是下级编号的前缀）加入已装载的商品类别，节点名为类别编号；返回类别编号到节点的对照
+		/// </summary>
+		public static Dictionary<string, TreeNode> AddCategoryNodes(TreeNode root)
+		{
+			Dictionary<string, TreeNode> categoryNodes = new Dictionary<string, TreeNode>();
+			DataRow[] categories = ClassStaticData.MerchandiseInfo.CategoryListDS.Tables[0].Select("", "类别编号");
+			foreach (DataRow category in categories)
+			{
+				string code = category["类别编号"].ToString();
+				TreeNode parent = root;
+				for (int length = code.Length - 1; length > 0 && parent == root; length--)
+				{
+					categoryNodes.TryGetValue(code.Substring(0, length), out parent);
+					parent = parent ?? root;
+				}
+				categoryNodes[code] = parent.Nodes.Add(code, category["商品类别"].ToString());
+			}
+			return categoryNodes;
 		}
 
 		private void treeViewMerchandise_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
