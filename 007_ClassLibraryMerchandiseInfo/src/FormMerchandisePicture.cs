@@ -1,0 +1,51 @@
+using System;
+using System.Windows.Forms;
+using ClassLibraryData;
+
+namespace ClassLibraryMerchandiseInfo
+{
+    /// <summary>
+    /// 显示商品图片（本地文件路径或 http 地址）
+    /// </summary>
+    public class FormMerchandisePicture : Form
+    {
+        private PictureBox pictureBoxMerchandise = new PictureBox();
+        private string url;
+
+        /// <param name="url">图片的文件路径或 http 地址</param>
+        public FormMerchandisePicture(string url)
+        {
+            this.url = url;
+            Text = "商品图片";
+            ClientSize = new System.Drawing.Size(480, 400);
+            StartPosition = FormStartPosition.CenterParent;
+            ShowInTaskbar = false;
+            Button buttonClose = new Button();
+            buttonClose.Text = "关闭";
+            buttonClose.DialogResult = DialogResult.Cancel;
+            buttonClose.Dock = DockStyle.Bottom;
+            pictureBoxMerchandise.Dock = DockStyle.Fill;
+            pictureBoxMerchandise.SizeMode = PictureBoxSizeMode.Zoom;
+            Controls.Add(pictureBoxMerchandise);
+            Controls.Add(buttonClose);
+            CancelButton = buttonClose;
+        }
+
+        /// <summary>
+        /// 装载图片，失败时提示原因
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            try
+            {
+                pictureBoxMerchandise.Load(url);
+            }
+            catch (Exception exception)
+            {
+                ClassStaticData.ShowMessage(this, "无法显示商品图片“" + url + "”：\n" + exception.Message, "显示商品图片失败",
+                    MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            }
+        }
+    }
+}
