@@ -35,16 +35,8 @@ public class StaffListTests
         {
             if (form is FormInputStaffInfo)
             {
-                // Filled after the timer's tick (its timer does not tick again meanwhile), so that
-                // the dialog's own message boxes are answered too. Under Xvfb, with no window
-                // manager, a shown dialog is never activated: OnActivated stands in for that.
-                Action<FormInputStaffInfo> fill = Fill;
                 if (filled.Add(form))
-                    form.BeginInvoke((MethodInvoker)(() =>
-                    {
-                        typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
-                        fill((FormInputStaffInfo)form);
-                    }));
+                    StandIn.FillActivated(form, Fill);
                 return;
             }
             Boxes.Add(form.Text);

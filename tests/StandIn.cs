@@ -74,6 +74,20 @@ static class StandIn
         });
     }
 
+    /// <summary>
+    /// Hands a shown dialog to fill after the answering timer's tick (the timer does not tick again
+    /// while its handler runs, so the dialog's own message boxes are answered meanwhile), first
+    /// raising OnActivated: under Xvfb, with no window manager, a shown dialog is never activated.
+    /// </summary>
+    public static void FillActivated<T>(Form form, Action<T> fill) where T : Form
+    {
+        form.BeginInvoke((MethodInvoker)(() =>
+        {
+            typeof(Form).GetMethod("OnActivated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { EventArgs.Empty });
+            fill((T)form);
+        }));
+    }
+
     /// <summary>A form's control or other field, public or not.</summary>
     public static T Field<T>(object form, string name)
     {
