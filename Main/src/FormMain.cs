@@ -35,6 +35,8 @@ namespace Main
 			ClassStaticData.MenuStaffInfo.Click += delegate { OpenScreen(new ClassLibraryBaseInfo.StaffInfo.FormStaffInfo("管理")); };
 			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMemberInfo) + 1,
 				new ToolStripMenuItem("赠品设置", null, delegate { OpenScreen(new ClassLibraryBaseInfo.Member.FormSetPresent()); }));
+			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMerchandiseInfo) + 1,
+				new ToolStripMenuItem("计量单位", null, delegate { OpenScreen(new ClassLibraryMerchandiseInfo.FormMerchandiseUnitInfo()); }));
 			ToolStripMenuItem money = new ToolStripMenuItem("资金管理(&F)");
 			money.DropDownItems.Add("应付款明细账", null, delegate { OpenScreen(new ClassLibraryMoneyOperation.DuePayout.FormDuePayoutBook()); });
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
