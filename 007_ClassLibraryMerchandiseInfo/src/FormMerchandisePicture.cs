@@ -7,28 +7,18 @@ namespace ClassLibraryMerchandiseInfo
     /// <summary>
     /// 显示商品图片（本地文件路径或 http 地址）
     /// </summary>
-    public class FormMerchandisePicture : Form
+    public class FormMerchandisePicture : FormView
     {
         private PictureBox pictureBoxMerchandise = new PictureBox();
         private string url;
 
         /// <param name="url">图片的文件路径或 http 地址</param>
         public FormMerchandisePicture(string url)
+            : base("商品图片")
         {
             this.url = url;
-            Text = "商品图片";
-            ClientSize = new System.Drawing.Size(480, 400);
-            StartPosition = FormStartPosition.CenterParent;
-            ShowInTaskbar = false;
-            Button buttonClose = new Button();
-            buttonClose.Text = "关闭";
-            buttonClose.DialogResult = DialogResult.Cancel;
-            buttonClose.Dock = DockStyle.Bottom;
-            pictureBoxMerchandise.Dock = DockStyle.Fill;
             pictureBoxMerchandise.SizeMode = PictureBoxSizeMode.Zoom;
-            Controls.Add(pictureBoxMerchandise);
-            Controls.Add(buttonClose);
-            CancelButton = buttonClose;
+            ShowContent(pictureBoxMerchandise);
         }
 
         /// <summary>
