@@ -12,27 +12,11 @@ using Xunit;
 /// <summary>The goods list (007 FormMerchandiseInfo) from the main window's 商品信息, and the goods dialog it opens, driven as a user would.</summary>
 public class MerchandiseDialogTests
 {
-    /// <summary>
-    /// Hands each goods dialog once to the current fill (StandIn.FillActivated); answers yes to 提示
-    /// boxes, no to saving on close (确认), and records their texts.
-    /// </summary>
-    class Answer
+    /// <summary>Answers yes to 提示 boxes and no to saving on close (确认).</summary>
+    static StandIn.Answers<FormInputMerchandiseInfo2> NewAnswer()
     {
-        public Action<Form> Fill;
-        public List<string> Texts = new List<string>();
-        HashSet<Form> filled = new HashSet<Form>();
-
-        public void To(Form form)
-        {
-            if (form is FormInputMerchandiseInfo2)
-            {
-                if (filled.Add(form))
-                    StandIn.FillActivated(form, Fill);
-                return;
-            }
-            Texts.Add(StandIn.Field<string>(form, "msgbox_text"));
-            StandIn.Click(form, form.Text == "确认" ? DialogResult.No : form.Text == "提示" ? DialogResult.Yes : DialogResult.OK);
-        }
+        return new StandIn.Answers<FormInputMerchandiseInfo2>(caption =>
+            caption == "确认" ? DialogResult.No : caption == "提示" ? DialogResult.Yes : DialogResult.OK);
     }
 
     static void Invoke(object target, string method, params object[] args)
@@ -61,7 +45,7 @@ public class MerchandiseDialogTests
         return category;
     }
 
-    static void WithList(Answer answer, string category, Action<FormMerchandiseInfo> action)
+    static void WithList(StandIn.Answers<FormInputMerchandiseInfo2> answer, string category, Action<FormMerchandiseInfo> action)
     {
         StandIn.WithScreen<FormMerchandiseInfo>("商品信息", answer.To, list =>
         {
@@ -114,7 +98,7 @@ public class MerchandiseDialogTests
     public void AddsOneGoodsRowPerCheckedSizeAndColourAndRefusesANameAndCodeInUse()
     {
         string category = NewUserWithGoods();
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputMerchandiseInfo2> answer = NewAnswer();
         WithList(answer, category, list =>
         {
             answer.Fill = input =>
@@ -159,7 +143,7 @@ public class MerchandiseDialogTests
     public void CopiesGoodsAndFillsTheMnemonicCodeFromTheName()
     {
         string category = NewUserWithGoods("苹果", "P1", 8m);
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputMerchandiseInfo2> answer = NewAnswer();
         string copied = "", aidCode = "";
         WithList(answer, category, list =>
         {
@@ -186,7 +170,7 @@ public class MerchandiseDialogTests
     public void EditsOneGoodsAndSeveralAtOnce()
     {
         string category = NewUserWithGoods("苹果", "P1", 8m, "梨", "P2", 6m, "桃", "P3", 7m);
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputMerchandiseInfo2> answer = NewAnswer();
         string title = "";
         WithList(answer, category, list =>
         {
@@ -227,7 +211,7 @@ public class MerchandiseDialogTests
         string madePLU = "";
         try
         {
-            Answer answer = new Answer();
+            StandIn.Answers<FormInputMerchandiseInfo2> answer = NewAnswer();
             WithList(answer, category, list =>
             {
                 foreach (string name in new[] { "猪肉", "牛肉" })
@@ -270,7 +254,7 @@ public class MerchandiseDialogTests
         xl.Items.Add("XL", true);
         Assert.True(ClassStaticData.MerchandiseSize.Load(ref err) && ClassStaticData.MerchandiseSize.UpdateList(xl, ref err)
             && ClassStaticData.MerchandiseColor.Load(ref err) && ClassStaticData.MerchandiseColor.Add("黑", "", ref err), err);
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputMerchandiseInfo2> answer = NewAnswer();
         List<int> left = new List<int>();
         WithList(answer, category, list =>
         {

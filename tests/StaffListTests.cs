@@ -21,31 +21,14 @@ public class StaffListTests
             new object[] { "收银员", "收银员", "1111", "员工", "是" })));
     }
 
-    /// <summary>
-    /// Hands each staff dialog once to the current fill; answers the message boxes by their caption
-    /// (yes to reactivating a name and to deleting, no to saving on close) and records caption and text.
-    /// </summary>
-    class Answer
+    /// <summary>Answers yes to reactivating a name and to deleting, no to saving on close.</summary>
+    static StandIn.Answers<FormInputStaffInfo> NewAnswer()
     {
-        public Action<FormInputStaffInfo> Fill;
-        public List<string> Boxes = new List<string>(), Texts = new List<string>();
-        HashSet<Form> filled = new HashSet<Form>();
-
-        public void To(Form form)
-        {
-            if (form is FormInputStaffInfo)
-            {
-                if (filled.Add(form))
-                    StandIn.FillActivated(form, Fill);
-                return;
-            }
-            Boxes.Add(form.Text);
-            Texts.Add(StandIn.Field<string>(form, "msgbox_text"));
-            StandIn.Click(form, form.Text == "确认" ? DialogResult.No : form.Text == "员工姓名重复" || form.Text == "请确认删除" ? DialogResult.Yes : DialogResult.OK);
-        }
+        return new StandIn.Answers<FormInputStaffInfo>(caption =>
+            caption == "确认" ? DialogResult.No : caption == "员工姓名重复" || caption == "请确认删除" ? DialogResult.Yes : DialogResult.OK);
     }
 
-    static void WithStaffList(Answer answer, Action<FormStaffInfo> action)
+    static void WithStaffList(StandIn.Answers<FormInputStaffInfo> answer, Action<FormStaffInfo> action)
     {
         StandIn.WithScreen<FormStaffInfo>("员工信息", answer.To, action);
     }
@@ -97,7 +80,7 @@ public class StaffListTests
     public void AddsAStaffMemberWithEveryFunctionRefusesANameInUseAndReactivatesADeletedOne()
     {
         NewUserWithStaff();
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputStaffInfo> answer = NewAnswer();
         WithStaffList(answer, list =>
         {
             answer.Fill = Save("小李", "5555");
@@ -136,7 +119,7 @@ public class StaffListTests
     {
         NewUserWithStaff();
         string before = ClassStaticData.SystemParameter.UserInfoString;
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputStaffInfo> answer = NewAnswer();
         WithStaffList(answer, list =>
         {
             answer.Fill = input => { StandIn.Field<TextBox>(input, "textBoxTelNo").Text = "13900000001"; Press(input, "buttonSaveQuit"); };
@@ -160,7 +143,7 @@ public class StaffListTests
     public void TestMessageIsRefusedForWantOfBalance()
     {
         NewUserWithStaff();
-        Answer answer = new Answer();
+        StandIn.Answers<FormInputStaffInfo> answer = NewAnswer();
         answer.Fill = input =>
         {
             StandIn.Field<TextBox>(input, "textBoxTelNo").Text = "13900000002";

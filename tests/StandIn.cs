@@ -88,6 +88,37 @@ static class StandIn
         }));
     }
 
+    /// <summary>
+    /// Answers a screen's modal windows: hands each dialog of type T once to the current Fill
+    /// (through FillActivated), and closes each message box with the button reply gives for its
+    /// caption, recording caption and text (Mono's message box keeps its text in msgbox_text).
+    /// </summary>
+    public class Answers<T> where T : Form
+    {
+        public Action<T> Fill;
+        public List<string> Boxes = new List<string>(), Texts = new List<string>();
+        readonly Func<string, DialogResult> reply;
+        readonly HashSet<Form> filled = new HashSet<Form>();
+
+        public Answers(Func<string, DialogResult> reply)
+        {
+            this.reply = reply;
+        }
+
+        public void To(Form form)
+        {
+            if (form is T)
+            {
+                if (filled.Add(form))
+                    FillActivated(form, Fill);
+                return;
+            }
+            Boxes.Add(form.Text);
+            Texts.Add(Field<string>(form, "msgbox_text"));
+            Click(form, reply(form.Text));
+        }
+    }
+
     /// <summary>A form's control or other field, public or not.</summary>
     public static T Field<T>(object form, string name)
     {
