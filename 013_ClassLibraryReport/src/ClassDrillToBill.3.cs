@@ -14,7 +14,7 @@ namespace ClassLibraryReport
     /// <summary>
     /// 报表钻取到单据
     /// </summary>
-    public class ClassDrillToBill
+    public partial class ClassDrillToBill
     {
         /// <summary>
         /// 钻取到付款单
@@ -426,10 +426,9 @@ namespace ClassLibraryReport
                     //设置报表的参数
                     localReport.SetParameters(paras);
 
-                    // This typed dataset comes from a different namespace than the ones used for
-                    // the blank bills below. All of them are bound under the same data source
-                    // name, so their first tables must share the column layout the report expects.
-                    ClassLibraryReport.Report.DataSetPOSSaleDetail ds = new ClassLibraryReport.Report.DataSetPOSSaleDetail();
+                    // The blank bills below bind the same typed dataset under the same data
+                    // source name, so the report sees one column layout.
+                    ClassLibraryReport.Report.TALREFENReport.DS.DataSetPOSSaleDetail ds = new ClassLibraryReport.Report.TALREFENReport.DS.DataSetPOSSaleDetail();
                     // Every loaded row becomes one detail line in the report dataset. The source
                     // retail price column is mapped onto the report's original unit price column.
                     for (int j = 0; j < aDataSet.Tables[0].Rows.Count; j++)

@@ -1,6 +1,5 @@
 namespace ClassLibraryReport
 {
-    using ClassLibraryBaseInfo.BaseInfoDS;
     using ClassLibraryCommon;
     using ClassLibraryData;
     using ClassLibraryOperation.Report;

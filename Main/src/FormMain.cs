@@ -42,7 +42,12 @@ namespace Main
 			money.DropDownItems.Add("应付款明细账", null, delegate { OpenScreen(new ClassLibraryMoneyOperation.DuePayout.FormDuePayoutBook()); });
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
 			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
-			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, money, office });
+			ToolStripMenuItem report = new ToolStripMenuItem("报表(&R)");
+			report.DropDownItems.Add("员工业绩汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStaffAchievementSummary()); });
+			report.DropDownItems.Add("员工业绩明细表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStaffAchievementDetail()); });
+			report.DropDownItems.Add("商品类别库存汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStorageTypeSummary()); });
+			report.DropDownItems.Add("库存账汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormMerchandiseStorageSummary()); });
+			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, money, office, report });
 			Controls.Add(menuStrip);
 			MainMenuStrip = menuStrip;
 			IsMdiContainer = true;

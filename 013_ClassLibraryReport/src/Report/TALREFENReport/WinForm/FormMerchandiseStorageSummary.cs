@@ -519,63 +519,63 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
                         case "销售出库":
                         case "退货入库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToManageSaleBill(this, localReport, strBillID);
+                            ClassDrillToBill.drillToManageSaleBill(this, localReport, strBillID);
                             //钻入到销售出库单、或者退货入库单
                             break;
                         case "POS销售出库":
                         case "POS退货入库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToPOSSaleBill(this, localReport, strBillID);
+                            ClassDrillToBill.drillToPOSSaleBill(this, localReport, strBillID);
                             //钻入到POS销售出库单、或者POS退货入库单
                             break;
                         case "进货入库":
                         case "退货出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToJHD(this, localReport, strBillID);//钻入到进货单
+                            ClassDrillToBill.drillToJHD(this, localReport, strBillID);//钻入到进货单
                             break;
                         case "借入商品入库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToSPJRD(this, localReport, strBillID);//钻入到商品借入单
+                            ClassDrillToBill.drillToSPJRD(this, localReport, strBillID);//钻入到商品借入单
                             break;
                         case "还出商品出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToSPHCD(this, localReport, strBillID);//钻入到商品还出单
+                            ClassDrillToBill.drillToSPHCD(this, localReport, strBillID);//钻入到商品还出单
                             break;
                         case "借出商品出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToSPJCD(this, localReport, strBillID);//钻入到商品借出单
+                            ClassDrillToBill.drillToSPJCD(this, localReport, strBillID);//钻入到商品借出单
                             break;
                         case "还入商品入库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToSPHRD(this, localReport, strBillID);//钻入到商品还入单
+                            ClassDrillToBill.drillToSPHRD(this, localReport, strBillID);//钻入到商品还入单
                             break;
                         case "变幻入库":
                         case "变幻出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToBHD(this, localReport, strBillID);//钻入到商品变幻单
+                            ClassDrillToBill.drillToBHD(this, localReport, strBillID);//钻入到商品变幻单
                             break;
                         case "盘点报盈入库":
                         case "盘点报亏出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToPDD(this, localReport, strBillID);//钻入到盘点单
+                            ClassDrillToBill.drillToPDD(this, localReport, strBillID);//钻入到盘点单
                             break;
                         case "报盈入库":
                         case "报亏出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToYKD(this, localReport, strBillID);//钻入到报溢单
+                            ClassDrillToBill.drillToYKD(this, localReport, strBillID);//钻入到报溢单
                             break;
                         case "调拨入库":
                         case "调拨出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToDBD(this, localReport, strBillID);//钻入到调拨单
+                            ClassDrillToBill.drillToDBD(this, localReport, strBillID);//钻入到调拨单
                             break;
                         case "赠品出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToZPD(this, localReport, strBillID);//钻入到赠品单
+                            ClassDrillToBill.drillToZPD(this, localReport, strBillID);//钻入到赠品单
                             break;
                         case "领用出库":
                             HVState[drillDeep] = "竖版级";
-                            ClassLibraryReport.Report.TALREFENReport.WinForm.ClassDrillToBill.drillToLYD(this, localReport, strBillID);//钻入到领用单
+                            ClassDrillToBill.drillToLYD(this, localReport, strBillID);//钻入到领用单
                             break;
                         default:
                             break;

@@ -1,4 +1,3 @@
- using ClassLibraryBaseInfo.Report.TALREFENReport.WinForm;
 
 namespace ClassLibraryReport.Report.TALREFENReport.WinForm
 {

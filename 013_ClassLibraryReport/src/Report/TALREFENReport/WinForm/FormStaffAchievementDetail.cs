@@ -7,12 +7,10 @@ using ClassLibraryCommon;
 using Microsoft.Reporting.WinForms;
 
 using ClassLibraryHelp.Help;
-using WinFormsUI.Winform;
 using WeifenLuo.WinFormsUI.Docking;
 
 using ClassLibraryData;
 using ClassLibraryUserInfo;
-using ClassLibraryData.ClassDataParameter;
 using System.Globalization;
 
 namespace ClassLibraryReport.Report.TALREFENReport.WinForm
