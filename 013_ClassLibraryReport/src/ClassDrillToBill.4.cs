@@ -45,7 +45,7 @@ namespace ClassLibraryReport
         /// <summary>钻取到调拨单</summary>
         public static void drillToDBD(IWin32Window OwnerForm, LocalReport localReport, string paraValue)
         {
-            drillToBill(OwnerForm, localReport, paraValue, "调拨单", ClassReport.LoadDBDByID, "调拨日期", "调入仓库", null, null, null);
+            drillToBill(OwnerForm, localReport, paraValue, "调拨单", ClassReport.LoadDBDByID, "调拨日期", "调入仓库", "调拨总金额", null, null);
         }
 
         /// <summary>钻取到变幻单</summary>
@@ -83,7 +83,7 @@ namespace ClassLibraryReport
         /// <summary>钻取到赠品单</summary>
         public static void drillToZPD(IWin32Window OwnerForm, LocalReport localReport, string paraValue)
         {
-            drillToBill(OwnerForm, localReport, paraValue, "赠品单", ClassReport.LoadMemberPresentBillBYID, "赠送日期", "会员卡号", null, null, null);
+            drillToBill(OwnerForm, localReport, paraValue, "赠品单", ClassReport.LoadMemberPresentBillBYID, "赠送日期", "会员编号", null, null, null);
         }
 
         /// <summary>钻取到领用单</summary>
@@ -96,7 +96,7 @@ namespace ClassLibraryReport
         public static void drillToSKD(IWin32Window OwnerForm, LocalReport localReport, string paraValue, string billType)
         {
             if (billType == "POS收应收款")
-                drillToBill(OwnerForm, localReport, paraValue, "应收账款收款单", ClassReport.LoadYSKSKDInfoBYID, "收款日期", "顾客", "收款金额", null, null);
+                drillToBill(OwnerForm, localReport, paraValue, "应收账款收款单", ClassReport.LoadYSKSKDInfoBYID, "销售日期", "顾客", "总金额", null, null);
             else
                 drillToBill(OwnerForm, localReport, paraValue, "应收账款收款单", ClassReport.LoadManageYSKSKDInfoBYID, "收款日期", "顾客", "收款金额", null, null);
         }
@@ -128,7 +128,8 @@ namespace ClassLibraryReport
             bool showMoney = costColumns == null || ClassStaticData.currentStaffViewCostPermission;
             if (loaded)
             {
-                aDataSet = ClassStaticData.MerchandiseInfo.RebuildMerchandiseName(aDataSet, ClassStaticData.SystemParameter.MerchandiseNameMode);
+                if (aDataSet.Tables[0].Columns.Contains("商品名称"))
+                    aDataSet = ClassStaticData.MerchandiseInfo.RebuildMerchandiseName(aDataSet, ClassStaticData.SystemParameter.MerchandiseNameMode);
                 if (!showMoney)
                     ClearCost(ref aDataSet, costColumns);
             }
