@@ -17,7 +17,7 @@ using Xunit;
 /// </summary>
 public class POSSalesTests : IDisposable
 {
-    const string User = StandIn.User, Cashier = "收银员甲", Store = "门店仓";
+    internal const string User = StandIn.User, Cashier = "收银员甲", Store = "门店仓";
     static readonly DateTime Today = DateTime.Today, Tomorrow = Today.AddDays(1);
     static readonly string Day = DateTime.Now.ToString("yyyyMMdd");
 
@@ -25,8 +25,8 @@ public class POSSalesTests : IDisposable
     static readonly Type Sqlite = Type.GetType(
         "Mono.Data.Sqlite.SqliteConnection, Mono.Data.Sqlite, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756", true);
 
-    readonly string till = NewName("T").Substring(0, 6).ToUpper(), file, db;
-    readonly ClassPOS pos;
+    internal readonly string till = NewName("T").Substring(0, 6).ToUpper(), file, db;
+    internal readonly ClassPOS pos;
     string err = "";
 
     public POSSalesTests()
@@ -69,7 +69,7 @@ public class POSSalesTests : IDisposable
     }
 
     /// <summary>A bill as the till writes it: a new ID, its header, then its lines and payments.</summary>
-    string Sell(string kind, string state, decimal income, string buyer, string cashier, params string[] linesAndPays)
+    internal string Sell(string kind, string state, decimal income, string buyer, string cashier, params string[] linesAndPays)
     {
         string id = pos.GetNewSellID(db, User, till, ref err);
         Write(Insert("POS销售单基本信息", User, id, Today.AddHours(9), kind, till, Store, buyer, income, state, 0m, income, cashier,
@@ -78,12 +78,12 @@ public class POSSalesTests : IDisposable
         return id;
     }
 
-    static string Line(int number, string item, decimal quantity, decimal price)
+    internal static string Line(int number, string item, decimal quantity, decimal price)
     {
         return Insert("POS销售单详细信息", User, "@", number, item, "商品", "个", price, price, quantity, quantity * price, "", "否", "");
     }
 
-    static string Pay(int number, string method, string account, decimal paid, decimal change = 0)
+    internal static string Pay(int number, string method, string account, decimal paid, decimal change = 0)
     {
         return Insert("POS销售单付款信息", User, "@", number, method, "", account, paid, change, "否");
     }

@@ -14,7 +14,7 @@ using Xunit;
 
 public class SellTests
 {
-    static readonly DateTime Day = DateTime.Today.AddDays(-6), Next = Day.AddDays(1);
+    internal static readonly DateTime Day = DateTime.Today.AddDays(-6), Next = Day.AddDays(1);
 
     /// <summary>The stand-in's test-only web method that gives an order its lines (the client's order-line screen is missing).</summary>
     [WebServiceBinding(Name = "WebServiceSellIndentSoap", Namespace = "http://tempuri.org/")]
@@ -72,7 +72,7 @@ public class SellTests
     }
 
     /// <summary>A new sale (or return) with its lines: (item, quantity, price, serial numbers).</summary>
-    static string NewSale(ClassSell sell, DateTime date, string category, string buyer, decimal money, decimal gather, string account,
+    internal static string NewSale(ClassSell sell, DateTime date, string category, string buyer, decimal money, decimal gather, string account,
         params Tuple<string, decimal, decimal, string>[] items)
     {
         string err = "";
@@ -84,7 +84,7 @@ public class SellTests
         return id;
     }
 
-    static Tuple<string, decimal, decimal, string> Item(string id, decimal quantity, decimal price, string serials = "")
+    internal static Tuple<string, decimal, decimal, string> Item(string id, decimal quantity, decimal price, string serials = "")
     {
         return Tuple.Create(id, quantity, price, serials);
     }
@@ -250,7 +250,7 @@ public class SellTests
         Assert.True(other.Delete(later, ref err), err);
     }
 
-    static string NewOrder(ClassSellIndent indent, string buyer, decimal total, decimal paid, params Tuple<string, decimal, decimal, string>[] items)
+    internal static string NewOrder(ClassSellIndent indent, string buyer, decimal total, decimal paid, params Tuple<string, decimal, decimal, string>[] items)
     {
         string err = "";
         string id = indent.GetNewSellIndentID(ref err);
