@@ -195,9 +195,9 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
                 return;
             }
             startDate = DTFrom.Value;
-            // The server receives the day after DTTo, so a DTTo of 23:59:59 on the 31st is sent as
-            // 23:59:59 on the 1st.
-            stopDate = DTTo.Value.AddDays(1);
+            // The server receives the midnight after DTTo's day, whatever time a quick range gives
+            // DTTo, so a DTTo of 23:59:59 on the 31st is sent as 00:00 on the 1st.
+            stopDate = DTTo.Value.Date.AddDays(1);
             InitReport();
             // After InitReport the viewer shows the top-level report again, so the drill state is
             // reset to match.

@@ -247,10 +247,9 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
             //重置Report的数据源和内容
             InitReport();
             startDate = DTFrom.Value;
-            // The loader gets the To value plus one day, so rows on the last chosen day fall
-            // inside the range. Quick ranges set To to 23:59:59, which pushes the bound to
-            // 23:59:59 of the following day.
-            stopDate = DTTo.Value.AddDays(1);
+            // The loader gets the midnight after the To day, so rows on the last chosen day fall
+            // inside the range and none of the next day's, whatever time a quick range gives To.
+            stopDate = DTTo.Value.Date.AddDays(1);
             drillTo = "横版级";
             // Reset cleared the drill history, so the depth starts again at the summary level.
             drillDeep = 0;
