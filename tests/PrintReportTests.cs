@@ -38,7 +38,7 @@ public class PrintReportTests
     }
 
     /// <summary>The job that print sends lands as one PDF page of that size holding the page image.</summary>
-    private static void AssertPrinted(Action print, double width, double height)
+    internal static void AssertPrinted(Action print, double width, double height)
     {
         string[] before = Directory.Exists(Folder) ? Directory.GetFiles(Folder) : new string[0];
         print();

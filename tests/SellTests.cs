@@ -72,7 +72,7 @@ public class SellTests
     }
 
     /// <summary>A new sale (or return) with its lines: (item, quantity, price, serial numbers).</summary>
-    static string NewSale(ClassSell sell, DateTime date, string category, string buyer, decimal money, decimal gather, string account,
+    internal static string NewSale(ClassSell sell, DateTime date, string category, string buyer, decimal money, decimal gather, string account,
         params Tuple<string, decimal, decimal, string>[] items)
     {
         string err = "";
@@ -84,7 +84,7 @@ public class SellTests
         return id;
     }
 
-    static Tuple<string, decimal, decimal, string> Item(string id, decimal quantity, decimal price, string serials = "")
+    internal static Tuple<string, decimal, decimal, string> Item(string id, decimal quantity, decimal price, string serials = "")
     {
         return Tuple.Create(id, quantity, price, serials);
     }

@@ -34,7 +34,7 @@ public class StockReportTests
     }
 
     /// <summary>A new goods category under the parent (the tree's root for a top one), its code.</summary>
-    static string NewCategory(string parent, string name)
+    internal static string NewCategory(string parent, string name)
     {
         ClassLibraryOperation.ClassMerchandiseInfo info = ClassStaticData.MerchandiseInfo;
         Assert.True(info.CategoryListLoad(ref err), err);
@@ -45,7 +45,7 @@ public class StockReportTests
     }
 
     /// <summary>A new product in the category, with its stock alert (预警数量) on when alert is above 0; its 商品内码.</summary>
-    static string NewGoods(string name, string category, decimal alert = 0m)
+    internal static string NewGoods(string name, string category, decimal alert = 0m)
     {
         string code = "C" + TransformAndLoanTests.Tag();
         Assert.True(ClassStaticData.MerchandiseInfo.MerchandiseListLoad("是", ref err), err);
@@ -55,7 +55,7 @@ public class StockReportTests
     }
 
     /// <summary>A paid purchase of (item, quantity, price) lines into the warehouse; its ID.</summary>
-    static string Purchase(DateTime day, string vendor, string warehouse, params Tuple<string, decimal, decimal>[] items)
+    internal static string Purchase(DateTime day, string vendor, string warehouse, params Tuple<string, decimal, decimal>[] items)
     {
         ClassStock stock = ClassStaticData.Stock;
         Assert.True(stock.Load(day, day.AddDays(1), ref err), err);
@@ -69,7 +69,7 @@ public class StockReportTests
         return id;
     }
 
-    static string Sale(DateTime day, string buyer, string warehouse, string item, decimal quantity, decimal price)
+    internal static string Sale(DateTime day, string buyer, string warehouse, string item, decimal quantity, decimal price)
     {
         ClassSell sell = ClassStaticData.Sell;
         Assert.True(sell.Load(day, day.AddDays(1), ref err), err);
@@ -81,7 +81,7 @@ public class StockReportTests
         return id;
     }
 
-    static string Transfer(DateTime day, string from, string to, string item, decimal quantity)
+    internal static string Transfer(DateTime day, string from, string to, string item, decimal quantity)
     {
         ClassRedeploy redeploy = ClassStaticData.Redeploy;
         Assert.True(redeploy.Load(day, day.AddDays(1), ref err), err);
@@ -130,7 +130,7 @@ public class StockReportTests
         return id;
     }
 
-    static Tuple<string, decimal, decimal> Line(string item, decimal quantity, decimal price)
+    internal static Tuple<string, decimal, decimal> Line(string item, decimal quantity, decimal price)
     {
         return Tuple.Create(item, quantity, price);
     }
