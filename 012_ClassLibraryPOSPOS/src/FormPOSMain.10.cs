@@ -9,13 +9,7 @@ namespace ClassLibraryPOS.POS
     using ClassLibraryData;
     using ClassLibraryOperation.POSPrinter;
     using ClassLibraryUserInfo;
-    using ClassLibraryBaseInfo.Bargainer;
-    using ClassLibraryData.MemberBaseInfo;
-    using ClassLibraryData.POS;
-    using ClassLibraryData.CustomBox;
     using ClassLibraryOperation.POSLED;
-    using MessagerCenter;
-    using ClassLibraryData.CostCurrent;
     using Microsoft.Reporting.WinForms;
     using ClassLibraryReport.Report.TALREFENReport.WinForm;
 

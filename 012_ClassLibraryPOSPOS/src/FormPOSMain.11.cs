@@ -11,7 +11,6 @@ using System.Data.OleDb;
 
 using ClassLibraryData;
 using ClassLibraryCommon;
-using ClassLibraryUserInfo.LKUsers;
 using ClassLibraryBaseInfo;
 
 using ClassLibraryHelp.Help;

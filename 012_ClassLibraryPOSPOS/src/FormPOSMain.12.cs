@@ -8,11 +8,7 @@ using ClassLibraryData;
 using ClassLibraryAD;
 using ClassLibraryOperation;
 using ClassLibraryOperation.Message;
-using ClassLibraryReport.Sell.SellReport;
 using ClassLibraryMessagerCenter.Message;
-using ClassLibraryCommon.PublicSet;
-using ClassLibraryBaseInfo.FormBaseInfo;
-using ClassLibraryUserInfo.FormUserInfo;
 using ClassLibraryMerchandiseInfo;
 
 

@@ -10,11 +10,9 @@ using ClassLibraryCommon;
 using ClassLibraryOperation;
 using ClassLibraryOperation.POSLED;
 using ClassLibraryBaseInfo;
-using ClassLibraryBaseInfo.BasicInfo;
 using ClassLibraryMerchandiseInfo;
 using ClassLibraryAD;
 using ClassLibraryPOS;
-using ClassLibraryBaseInfo.BasicInfo.Operating;
 
 namespace ClassLibraryPOS.POS
 {

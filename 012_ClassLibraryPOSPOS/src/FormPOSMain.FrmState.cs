@@ -10,12 +10,9 @@ using System.Threading;
 using System.Security.Cryptography;
 using ClassLibraryOperation;
 using ClassLibraryData;
-using ClassLibraryBaseInfo.Logic;
 using ClassLibraryBaseInfo;
 using ClassLibraryPOS.POS;
-using ClassLibraryOperation.Info;
 using ClassLibraryMerchandiseInfo;
-using ClassLibraryData.PosSystem.MemberInfo;
 
 namespace ClassLibraryPOS.POS
 {
