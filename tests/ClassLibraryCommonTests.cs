@@ -86,6 +86,8 @@ public class ClassLibraryCommonTests
         File.WriteAllText(file, "<configuration><add key=\"POSID\" value=\"1\"/></configuration>");
         string err = "", value = "";
         Assert.True(ClassXML.Write(file, "ServerAddress", "127.0.0.1:8080", ref err));
+        // A new key is added without an error left behind (the till's first start binds only then).
+        Assert.Equal("", err);
         Assert.True(ClassXML.Write(file, "POSID", "2", ref err));
         Assert.True(ClassXML.Write(file, "IsRunningPOS", false, ref err));
         Assert.True(ClassXML.Read(file, "ServerAddress", ref value, ref err));

@@ -207,7 +207,8 @@ namespace ClassLibraryCommon
 				XmlNodeList xnl = xx.SelectSingleNode("configuration").ChildNodes;
 				// Read, Update and AddNode each load FileName on their own, and Update and AddNode
 				// save it.
-				if(Read (FileName,KeyName,ref tmp,ref ErrMessage))
+				string readMessage="";
+				if(Read (FileName,KeyName,ref tmp,ref readMessage))
 				{//有此节点，则更新该节点
 					Update (FileName,KeyName,KeyValue,ref ErrMessage);
 				}

@@ -47,7 +47,8 @@ namespace Main
 			report.DropDownItems.Add("员工业绩明细表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStaffAchievementDetail()); });
 			report.DropDownItems.Add("商品类别库存汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStorageTypeSummary()); });
 			report.DropDownItems.Add("库存账汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormMerchandiseStorageSummary()); });
-			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, money, office, report });
+			ToolStripMenuItem pos = new ToolStripMenuItem("收款机", null, delegate { OpenPOS(); });
+			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, money, office, report, pos });
 			Controls.Add(menuStrip);
 			MainMenuStrip = menuStrip;
 			IsMdiContainer = true;
@@ -72,6 +73,16 @@ namespace Main
 		{
 			screen.MdiParent = this;
 			screen.Show();
+		}
+
+		/// <summary>
+		/// 将收款机作为独立窗口打开（未登录时收款机以临时销售状态运行）；运行期间配置文件中 IsRunningPOS 为“是”，收款机关闭时写回“否”
+		/// </summary>
+		public void OpenPOS()
+		{
+			string errorMessage = "";
+			ClassLibraryCommon.ClassXML.Write(ClassStaticData.AppConfigFileName, "IsRunningPOS", "是", ref errorMessage);
+			new ClassLibraryPOS.POS.FormPOSMain().Show();
 		}
 
 		/// <summary>
