@@ -12,4 +12,4 @@ server=$!
 trap 'kill $server' EXIT
 sleep 3
 cd Main/bin/Debug
-xvfb-run -a -s "-screen 0 1280x800x24" mono Main.exe
+xvfb-run -a -s "-screen 0 1280x1024x24" mono Main.exe
