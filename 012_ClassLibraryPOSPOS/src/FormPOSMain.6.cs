@@ -42,6 +42,7 @@ namespace ClassLibraryPOS.POS
             {
                 if (ErrorMessage == "")
                 {
+                    MemberName = "";
                     // IsValidMID can return true and still set an error message. That message
                     // means the range check could not be completed, so it is shown instead of
                     // offering to add the member.
