@@ -47,3 +47,11 @@ intptr_t CreateFile(const char *name, uint32_t access, uint32_t share, int32_t s
         return -1;
     return *(intptr_t *)mono_object_unbox(handle);
 }
+
+/* kernel32's CloseHandle, which the till calls on the cash drawer's port after closing the
+ * FileStream it wrapped around the handle (and so the handle with it): like Windows for a handle
+ * already closed, it closes nothing and answers FALSE. */
+int32_t CloseHandle(intptr_t handle)
+{
+    return 0;
+}
