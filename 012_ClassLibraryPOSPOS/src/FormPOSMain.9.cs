@@ -250,7 +250,7 @@ namespace ClassLibraryPOS.POS
                     // printer on that port.
                     IntPtr printerHandleInt = CreateFile("PRN", System.IO.FileAccess.Write, System.IO.FileShare.Write, 0, System.IO.FileMode.Open, 0, System.IntPtr.Zero);
                     printerHandle = new Microsoft.Win32.SafeHandles.SafeFileHandle(printerHandleInt, true);
-                    StreamWriter printerStreamWriter = new StreamWriter(new FileStream(printerHandle, FileAccess.Write));
+                    StreamWriter printerStreamWriter = new StreamWriter(new FileStream(printerHandle, FileAccess.Write), System.Text.Encoding.GetEncoding(28591));
                     string commandString = "";
                     // The command string is split on the configured separators, and empty pieces
                     // are dropped. An integer piece becomes the character with that code. Any

@@ -193,7 +193,12 @@ namespace System.Data.OleDb
 
         public object GetValue(int ordinal)
         {
-            return Jet(reader.GetValue(ordinal));
+            object value = reader.GetValue(ordinal);
+            // A whole number in a column of no declared type is a sum of money (SQLite answers a
+            // sum of whole amounts as an integer), which Jet answers as a decimal.
+            if (value is long && reader.GetDataTypeName(ordinal) == "")
+                return (decimal)(long)value;
+            return Jet(value);
         }
 
         public string GetString(int ordinal)

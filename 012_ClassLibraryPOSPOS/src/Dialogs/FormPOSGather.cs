@@ -17,8 +17,9 @@ namespace ClassLibraryPOS.POS
         private string CustomID;
         private string SellID;
         private string SalesName;
-        private TextBox textBoxMoney = new TextBox();
-        private ComboBox comboBoxPayMethod = new ComboBox();
+        protected Label labelInformation = new Label();
+        protected TextBox textBoxMoney = new TextBox();
+        protected ComboBox comboBoxPayMethod = new ComboBox();
         private TextBox textBoxOperationID = new TextBox();
 
         /// <param name="ParentWindow">收款机主窗口</param>
@@ -44,7 +45,6 @@ namespace ClassLibraryPOS.POS
             MinimizeBox = false;
             Font = new Font(Font.FontFamily, 10.5f);
 
-            Label labelInformation = new Label();
             labelInformation.Text = "单号：" + SellID + "\n" + Information;
             labelInformation.SetBounds(10, 10, 340, 80);
             Label labelMoney = new Label();

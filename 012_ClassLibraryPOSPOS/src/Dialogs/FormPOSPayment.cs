@@ -23,8 +23,8 @@ namespace ClassLibraryPOS.POS
         private string CheckOutState;
         // 退货单的金额为负数：窗口里显示和输入的都是绝对值，写入时再乘以这个符号
         private decimal Sign;
-        private TextBox textBoxFreeMoney = new TextBox();
-        private DataGridView dataGridViewPay = new DataGridView();
+        protected TextBox textBoxFreeMoney = new TextBox();
+        protected DataGridView dataGridViewPay = new DataGridView();
         private Label labelNeedMoney = new Label();
         private Label labelPaiedMoney = new Label();
         private Label labelChangeMoney = new Label();

@@ -13,7 +13,8 @@ namespace StandIn
     /// from the points journal 会员积分流水 (total and usable points, each 增加/减少, one line per
     /// bill under its 业务分类 and 票据编号; opening points are lines of 业务分类 "期初", cleared
     /// points of "清零"). Prepaid balances come from the top-up slips (会员充值单基本信息: 充值金额
-    /// less 消费金额) when that table exists, less what was cleared (会员储值清零). Levels are
+    /// less 消费金额) when that table exists and the tills' uploaded top-ups less their card
+    /// payments, less what was cleared (会员储值清零). Levels are
     /// 会员等级信息 (等级名称, 积分线): graded by total points (消费金额), total top-ups (充值金额)
     /// or prepaid balance (储值余额); other modes leave levels alone. The points rule is kept as the
     /// user's system parameters (系统参数信息). Card numbers follow the client's rules: 8 characters
@@ -121,7 +122,11 @@ namespace StandIn
         internal static decimal PrepaidBalance(string userID, string MID)
         {
             DataRow[] topUps = TopUps(userID, MID);
-            return Sum(topUps, "充值金额") - Sum(topUps, "消费金额")
+            // The tills' top-ups and card payments (their uploaded bills), as the prepaid reports count them.
+            decimal tills = POSAndMemberReports.PrepaidFlows(userID)
+                .Where(f => (string)f[0] == MID && ((string)f[2] == "POS会员卡充值" || (string)f[2] == "会员卡消费"))
+                .Sum(f => (decimal)f[5] - (decimal)f[6]);
+            return Sum(topUps, "充值金额") - Sum(topUps, "消费金额") + tills
                 - PrepaidCleared(userID).Select("会员编号 = " + Store.Quote(MID)).Sum(r => (decimal)r["金额"]);
         }
 
