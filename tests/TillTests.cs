@@ -196,6 +196,14 @@ internal static class Till
         public List<string> Boxes = new List<string>(), Texts = new List<string>(), Titles = new List<string>();
         readonly List<KeyValuePair<Type, Action<Form>>> fills = new List<KeyValuePair<Type, Action<Form>>>();
         readonly HashSet<Form> filled = new HashSet<Form>();
+        readonly Dictionary<string, DialogResult> replies = new Dictionary<string, DialogResult>();
+
+        /// <summary>Closes the message boxes of that caption with result instead of Reply's.</summary>
+        public Answers Answer(string caption, DialogResult result)
+        {
+            replies[caption] = result;
+            return this;
+        }
 
         public Answers Fill<T>(Action<T> fill) where T : Form
         {
@@ -218,7 +226,7 @@ internal static class Till
             FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
             Boxes.Add(form.Text);
             Texts.Add(text == null ? form.GetType().Name : (string)text.GetValue(form));
-            StandIn.Click(form, Reply(form.Text));
+            StandIn.Click(form, replies.ContainsKey(form.Text) ? replies[form.Text] : Reply(form.Text));
         }
     }
 

@@ -16,7 +16,7 @@ namespace ClassLibraryPOS.POS
     /// </summary>
     public class FormPOSPayment : Form
     {
-        protected FormPOSMain ParentWindow;
+        private FormPOSMain ParentWindow;
         private decimal TotalMoney;
         private bool IsMemberBuying;
         private decimal MemberPrepaidBalance;
