@@ -16,7 +16,7 @@ public class TillLibrariesTests
                 + "每天最多点击数:Int32,费用状态,单播费用:Decimal,点击费用:Decimal,单播返点:Decimal,点击返点:Decimal",
                 new object[] { 1, "A1", "K1", "S1", 5, 1, "正常", 0.1m, 0.5m, 0m, 0m }),
             MiscServiceTests.Table("广告内容", "广告编号,广告类型,标题文字,广告文字,广告颜色,链接", new object[] { "A1", "1", "新品", "春装上市", "蓝", "a1.example" }));
-        Till.Open(form => StandIn.Click(form, Till.Reply(form.Text)), till =>
+        Till.Open(new Till.Answers().To, till =>
         {
             ToolStripStatusLabel ad = StandIn.Field<ToolStripStatusLabel>(till, "toolStripStatusLabelAD");
             Assert.Equal(new object[] { "新品  春装上市", "Blue", "a1.example" }, new object[] { ad.Text, ad.ForeColor.Name, FormPOSMain.CurrentLink });

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -18,7 +17,7 @@ public class TillLookupTests
 {
     const string Member = "88880001", NewMember = "88880002";
     readonly string tag = Guid.NewGuid().ToString("N").Substring(0, 6), cup;
-    readonly Replies replies = new Replies();
+    readonly Till.Answers answers = new Till.Answers();
 
     /// <summary>
     /// A fresh user whose till sells online and shows the summary; its customer 老客户 (助记码 LKH), its member 王五 (金卡,
@@ -30,8 +29,8 @@ public class TillLookupTests
         Till.NewUser(new[] { "MemberFunctionState", "开启" });
         Assert.True(ClassStaticData.POS.Update(Till.POSID, "总店", "否", "是", "否", "是", "是", "现金", "否", "否", "张三", "", "LPT1", "COM1", "",
             "", "", "", "", "", "", Till.LowPricePassword, "POS", "否", "", "是", Till.PracticePassword, "2", "否", "否", "0", ref err), err);
-        cup = Goods("茶杯" + tag, 12m);
-        Goods("钢笔" + tag, 8m);
+        cup = Till.Goods("茶杯" + tag, 12m, 6m);
+        Till.Goods("钢笔" + tag, 8m, 4m);
         Assert.True(ClassStaticData.Bargainer.Load("%", "%", "%", "%", ref err), err);
         Assert.True(ClassStaticData.Bargainer.Add("老客户" + tag, "否", "是", "否", "否", "", "", DateTime.Today, DateTime.Today, "", "", "", "",
             "LKH", "", "", "", "", "", "", "", "", "", "", ref err), err);
@@ -40,73 +39,6 @@ public class TillLookupTests
         Assert.True(ClassStaticData.MemberPrice.Add(cup, "茶杯" + tag, "金卡", 9m, ref err), err);
         Assert.True(ClassStaticData.MemberBaseInfo.Add(Member, "王五", "", "", "男", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "",
             100, 80, "金卡", "", "", new DateTime(2999, 12, 31), ref err), err);
-    }
-
-    static string Goods(string name, decimal retail)
-    {
-        string err = "";
-        Assert.True(ClassStaticData.MerchandiseInfo.MerchandiseListLoad("是", ref err), err);
-        Assert.True(ClassStaticData.MerchandiseInfo.MerchandiseListAdd(name, name, "0000", "0000", "个", "", "", "", "", "", "", "否", "主", "否", 0m,
-            retail / 2, retail, retail / 2, "否", 0m, 0m, "", "", "", "否", "否", "", "否", "", "", "正在销售", ref err), err);
-        return ClassStaticData.MerchandiseInfo.GetMerchandiseID(name, name, ref err);
-    }
-
-    /// <summary>
-    /// Answers the till's modal windows: a dialog of a type given to On once to its fill (through
-    /// FillActivated), a message box with the reply for its caption (Till.Reply unless set in
-    /// Reply), each caption recorded.
-    /// </summary>
-    class Replies
-    {
-        public readonly List<string> Boxes = new List<string>();
-        public readonly Dictionary<string, DialogResult> Reply = new Dictionary<string, DialogResult>();
-        readonly Dictionary<Type, Action<Form>> fills = new Dictionary<Type, Action<Form>>();
-        readonly HashSet<Form> filled = new HashSet<Form>();
-
-        public void On<T>(Action<T> fill) where T : Form
-        {
-            fills[typeof(T)] = form => fill((T)form);
-        }
-
-        public void To(Form form)
-        {
-            Action<Form> fill;
-            if (fills.TryGetValue(form.GetType(), out fill))
-            {
-                if (filled.Add(form))
-                    StandIn.FillActivated<Form>(form, fill);
-                return;
-            }
-            Boxes.Add(form.Text);
-            DialogResult reply;
-            StandIn.Click(form, Reply.TryGetValue(form.Text, out reply) ? reply : Till.Reply(form.Text));
-        }
-    }
-
-    static void Raise(Control control, string method, EventArgs e)
-    {
-        typeof(Control).GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
-    }
-
-    static void Key(FormPOSMain till, Keys keys)
-    {
-        Raise(till, "OnKeyDown", new KeyEventArgs(keys));
-        Application.DoEvents();
-    }
-
-    /// <summary>Types text into the till's box and presses Enter there.</summary>
-    static void Type(FormPOSMain till, string box, string text)
-    {
-        TextBox textBox = StandIn.Field<TextBox>(till, box);
-        textBox.Focus();
-        textBox.Text = text;
-        Raise(textBox, "OnKeyPress", new KeyPressEventArgs('\r'));
-        Application.DoEvents();
-    }
-
-    static Button ButtonOf(Form form, string text)
-    {
-        return StandIn.AllControls(form).OfType<Button>().Single(b => b.Text == text);
     }
 
     static string[] Column(DataGridView grid, string column)
@@ -120,24 +52,12 @@ public class TillLookupTests
         return item + tag + " - " + item + tag;
     }
 
-    /// <summary>The bill's lines in the till's grid: name, price, quantity.</summary>
-    static string[] Lines(FormPOSMain till)
-    {
-        return till.dataGridViewDetail.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["商品名称"].Value + " "
-            + Convert.ToDecimal(r.Cells["销售单价"].Value).ToString("0.##") + " " + Convert.ToDecimal(r.Cells["销售数量"].Value).ToString("0.##")).ToArray();
-    }
-
     /// <summary>Sells the item on a new bill (F1 first leaves the bill before it held); the new bill's ID.</summary>
     string Sell(FormPOSMain till, string item)
     {
-        Key(till, Keys.F1);
-        Type(till, "textBoxMerchandiseCode", item);
+        Till.Key(till, Keys.F1);
+        Till.Enter(till, "textBoxMerchandiseCode", item);
         return till.textBoxSellID.Text;
-    }
-
-    static string Header(FormPOSMain till, string sellID, string column)
-    {
-        return Till.Local(till, "SELECT " + column + " FROM POS销售单基本信息 WHERE 销售单编号='" + sellID + "'").Rows[0][0].ToString();
     }
 
     /// <summary>Marks the bill settled (已结账, its takings its total) in the till's local database, as checking out does.</summary>
@@ -149,55 +69,50 @@ public class TillLookupTests
     [Fact]
     public void CustomersAndMembersGoOnTheBillAndMembersBuyAtTheirPrice()
     {
-        replies.Reply["是否需要新增客户信息"] = DialogResult.Yes;
-        replies.On<FormPOSAddBuyer>(form =>
+        answers.Answer("是否需要新增客户信息", DialogResult.Yes).Fill<FormPOSAddBuyer>(form =>
         {
             StandIn.Field<TextBox>(form, "textBoxPhone").Text = "13900000000";
             ((Button)form.AcceptButton).PerformClick();
-        });
-        replies.On<FormPOSAddMember>(form =>
+        }).Fill<FormPOSAddMember>(form =>
         {
             StandIn.Field<TextBox>(form, "textBoxName").Text = "赵六";
             StandIn.Field<ComboBox>(form, "comboBoxLevel").SelectedItem = "金卡";
             ((Button)form.AcceptButton).PerformClick();
-        });
-        replies.On<FormFindMember2>(form =>
+        }).Fill<FormFindMember2>(form =>
         {
             StandIn.Field<TextBox>(form, "textBoxKeyword").Text = "王五";
             ((Button)form.AcceptButton).PerformClick();
-            ButtonOf(form, "选择").PerformClick();
+            StandIn.AllControls(form).OfType<Button>().Single(b => b.Text == "选择").PerformClick();
         });
-        string sellID = "";
-        Till.Open(replies.To, till =>
+        Till.Open(answers.To, till =>
         {
             // A customer by his mnemonic code; an unknown one added.
-            Type(till, "textBoxCustom", "LKH");
+            Till.Enter(till, "textBoxCustom", "LKH");
             Assert.Equal("老客户" + tag, till.textBoxCustom.Text);
-            Type(till, "textBoxCustom", "新客户" + tag);
+            Till.Enter(till, "textBoxCustom", "新客户" + tag);
             Assert.Equal("新客户" + tag, till.textBoxCustom.Text);
             Assert.False(till.labelMemberInfo.Visible);
 
             // An unknown member card not added leaves no member on the bill; one added does.
-            replies.Reply["是否需要新增会员信息"] = DialogResult.No;
-            Type(till, "textBoxCustom", NewMember);
+            answers.Answer("是否需要新增会员信息", DialogResult.No);
+            Till.Enter(till, "textBoxCustom", NewMember);
             Assert.Equal("", till.textBoxCustom.Text);
             Assert.False(till.labelMemberInfo.Visible);
             Assert.False(till.IsMemberBuying);
-            replies.Reply["是否需要新增会员信息"] = DialogResult.Yes;
-            Type(till, "textBoxCustom", NewMember);
+            answers.Answer("是否需要新增会员信息", DialogResult.Yes);
+            Till.Enter(till, "textBoxCustom", NewMember);
             Assert.Equal("赵六[金卡]", till.labelMemberInfo.Text);
 
             // A member found (Ctrl+F8) buys at his level's price.
-            Key(till, Keys.Control | Keys.F8);
+            Till.Key(till, Keys.Control | Keys.F8);
             Assert.Equal(Member, till.textBoxCustom.Text);
             Assert.Equal("王五[金卡]", till.labelMemberInfo.Text);
-            Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
-            Type(till, "textBoxMerchandiseCode", "钢笔" + tag);
-            Assert.Equal(new[] { Shown("茶杯") + " 9 1", Shown("钢笔") + " 8 1" }, Lines(till));
-            sellID = till.textBoxSellID.Text;
-            Assert.Equal(Member, Header(till, sellID, "顾客"));
+            Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
+            Till.Enter(till, "textBoxMerchandiseCode", "钢笔" + tag);
+            Assert.Equal(new[] { Shown("茶杯") + " 9 1 9", Shown("钢笔") + " 8 1 8" }, Till.Grid(till));
+            Assert.Equal(Member, Till.Local(till, "SELECT 顾客 FROM POS销售单基本信息 WHERE 销售单编号='" + till.textBoxSellID.Text + "'").Rows[0][0]);
         });
-        Assert.Equal(new[] { "连接顾显失败", "是否需要新增客户信息", "是否需要新增会员信息", "是否需要新增会员信息", "是否处理挂单的销售单" }, replies.Boxes);
+        Assert.Equal(new[] { "连接顾显失败", "是否需要新增客户信息", "是否需要新增会员信息", "是否需要新增会员信息", "是否处理挂单的销售单" }, answers.Boxes);
 
         string err = "";
         ClassLibraryOperation.BargainerInfo.ClassBargainer bargainers = new ClassLibraryOperation.BargainerInfo.ClassBargainer(ClassStaticData.SystemParameter);
@@ -214,29 +129,30 @@ public class TillLookupTests
     {
         string first = "", second = "";
         List<string[]> listed = new List<string[]>();
-        replies.On<FormChooseHungUpSellID>(form =>
+        Action<FormChooseHungUpSellID> choose = form =>
         {
             DataGridView list = StandIn.Field<DataGridView>(form, "dataGridViewList");
             listed.Add(Column(list, "销售单编号"));
             list.CurrentCell = list[0, listed.Count - 1];
             ((Button)form.AcceptButton).PerformClick();
-        });
-        Till.Open(replies.To, till =>
+        };
+        answers.Fill(choose).Fill(choose);
+        Till.Open(answers.To, till =>
         {
             first = till.textBoxSellID.Text;
-            Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
+            Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
             second = Sell(till, "钢笔" + tag);
-            Key(till, Keys.F9);
+            Till.Key(till, Keys.F9);
             Assert.Equal(first, till.textBoxSellID.Text);
-            Assert.Equal(new[] { Shown("茶杯") + " 12 1" }, Lines(till));
+            Assert.Equal(new[] { Shown("茶杯") + " 12 1 12" }, Till.Grid(till));
 
             // Quitting offers the held bills; taking the offer keeps the till open on the one chosen.
-            replies.Reply["是否处理挂单的销售单"] = DialogResult.Yes;
+            answers.Answer("是否处理挂单的销售单", DialogResult.Yes);
             till.Close();
             Assert.False(till.IsDisposed);
             Assert.Equal(second, till.textBoxSellID.Text);
-            Assert.Equal(new[] { Shown("钢笔") + " 8 1" }, Lines(till));
-            replies.Reply["是否处理挂单的销售单"] = DialogResult.No;
+            Assert.Equal(new[] { Shown("钢笔") + " 8 1 8" }, Till.Grid(till));
+            answers.Answer("是否处理挂单的销售单", DialogResult.No);
         });
         Assert.Equal(new[] { new[] { first, second }, new[] { first, second } }, listed);
     }
@@ -245,32 +161,32 @@ public class TillLookupTests
     public void BillListAndPageKeysOpenTheTillsBills()
     {
         string[] listed = null;
-        replies.On<FormChooseSellID>(form =>
+        answers.Fill<FormChooseSellID>(form =>
         {
             DataGridView list = StandIn.Field<DataGridView>(form, "dataGridViewList");
             listed = Column(list, "销售单编号");
             list.CurrentCell = list[0, 1];
             ((Button)form.AcceptButton).PerformClick();
         });
-        Till.Open(replies.To, till =>
+        Till.Open(answers.To, till =>
         {
             string first = till.textBoxSellID.Text;
-            Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
+            Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
             string second = Sell(till, "钢笔" + tag);
-            Key(till, Keys.F1);
-            Key(till, Keys.Control | Keys.F12);
+            Till.Key(till, Keys.F1);
+            Till.Key(till, Keys.Control | Keys.F12);
             Assert.Equal(new[] { second, first }, listed);
             Assert.Equal(first, till.textBoxSellID.Text);
-            Assert.Equal(new[] { Shown("茶杯") + " 12 1" }, Lines(till));
-            Key(till, Keys.PageDown);
+            Assert.Equal(new[] { Shown("茶杯") + " 12 1 12" }, Till.Grid(till));
+            Till.Key(till, Keys.PageDown);
             Assert.Equal(second, till.textBoxSellID.Text);
-            Assert.Equal(new[] { Shown("钢笔") + " 8 1" }, Lines(till));
-            Key(till, Keys.PageUp);
+            Assert.Equal(new[] { Shown("钢笔") + " 8 1 8" }, Till.Grid(till));
+            Till.Key(till, Keys.PageUp);
             Assert.Equal(first, till.textBoxSellID.Text);
-            Key(till, Keys.PageUp);
+            Till.Key(till, Keys.PageUp);
             Assert.Equal(first, till.textBoxSellID.Text);
         });
-        Assert.Contains("提示信息", replies.Boxes);
+        Assert.Contains("提示信息", answers.Boxes);
     }
 
     [Fact]
@@ -282,15 +198,15 @@ public class TillLookupTests
         try
         {
             string first = "";
-            Till.Open(replies.To, till =>
+            Till.Open(answers.To, till =>
             {
                 first = till.textBoxSellID.Text;
-                Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
+                Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
                 Settle(till, first);
-                Key(till, Keys.F1);
-                Key(till, Keys.PageUp);
+                Till.Key(till, Keys.F1);
+                Till.Key(till, Keys.PageUp);
                 Assert.Equal(first, till.textBoxSellID.Text);
-                Key(till, Keys.F12);
+                Till.Key(till, Keys.F12);
                 Assert.NotEqual(first, till.textBoxSellID.Text);
             });
             string receipt = Encoding.GetEncoding(936).GetString(File.ReadAllBytes(Path.Combine(folder, "LPT1")));
@@ -308,18 +224,18 @@ public class TillLookupTests
     public void SummaryShowsTheCashiersTakingsOfToday()
     {
         string[] sums = null;
-        replies.On<FormPOSShowSummary>(form =>
+        answers.Fill<FormPOSShowSummary>(form =>
         {
             sums = Enumerable.Range(0, 9).Select(i => form.Controls["labelSum" + i].Text).ToArray();
             StandIn.Click(form, DialogResult.Cancel);
         });
-        Till.Open(replies.To, till =>
+        Till.Open(answers.To, till =>
         {
             string first = till.textBoxSellID.Text;
-            Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
+            Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
             Settle(till, first);
             Sell(till, "钢笔" + tag);
-            Key(till, Keys.Alt | Keys.F4);
+            Till.Key(till, Keys.Alt | Keys.F4);
         });
         Assert.Equal(new[] { "12.00元", "0.00元", "12.00元", "0.00元", "12.00元", "0.00元", "0.00元", "12.00元", "0.00元" }, sums);
     }
@@ -333,39 +249,37 @@ public class TillLookupTests
         TransformAndLoanTests.BorrowIn(DateTime.Today, "总店", cup, 10m, 5m);
         string[] points = null, history = null;
         string stock = "";
-        replies.On<FormIntegral>(form =>
+        answers.Fill<FormIntegral>(form =>
         {
             points = new[] { "labelName", "labelLevel", "labelTotalIntegral", "labelUsageIntegral" }.Select(l => StandIn.Field<Label>(form, l).Text).ToArray();
             StandIn.Click(form, DialogResult.Cancel);
-        });
-        replies.On<FormCustomPriceHistory>(form =>
+        }).Fill<FormCustomPriceHistory>(form =>
         {
             DataGridView list = StandIn.Field<DataGridView>(form, "dataGridViewList");
-            history = list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["销售单编号"].Value + " " + Convert.ToDecimal(r.Cells["销售单价"].Value).ToString("0.##")).ToArray();
+            history = list.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["销售单编号"].Value + " " + Till.N(r.Cells["销售单价"].Value)).ToArray();
             StandIn.Click(form, DialogResult.Cancel);
-        });
-        replies.On<FormCheckMerchandiseStorage>(form =>
+        }).Fill<FormCheckMerchandiseStorage>(form =>
         {
             stock = StandIn.Field<TextBox>(form, "textBoxStorageBalance").Text;
             StandIn.Click(form, DialogResult.Cancel);
         });
         string first = "";
-        Till.Open(replies.To, till =>
+        Till.Open(answers.To, till =>
         {
             first = till.textBoxSellID.Text;
-            Type(till, "textBoxCustom", Member);
-            Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
+            Till.Enter(till, "textBoxCustom", Member);
+            Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
             Settle(till, first);
-            Key(till, Keys.F1);
-            Type(till, "textBoxCustom", Member);
-            Type(till, "textBoxMerchandiseCode", "茶杯" + tag);
+            Till.Key(till, Keys.F1);
+            Till.Enter(till, "textBoxCustom", Member);
+            Till.Enter(till, "textBoxMerchandiseCode", "茶杯" + tag);
             // buttonIntegral (A-F1查积分) is left disabled and hidden by the designer, so Alt+F1 never
             // reaches its handler: run the handler as the key would.
-            Key(till, Keys.Alt | Keys.F1);
+            Till.Key(till, Keys.Alt | Keys.F1);
             Assert.Null(points);
             typeof(FormPOSMain).GetMethod("buttonIntegral_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(till, new object[] { null, EventArgs.Empty });
-            Key(till, Keys.Alt | Keys.F2);
-            Key(till, Keys.Alt | Keys.F6);
+            Till.Key(till, Keys.Alt | Keys.F2);
+            Till.Key(till, Keys.Alt | Keys.F6);
         });
         Assert.Equal(new[] { "王五", "金卡", "100", "80" }, points);
         Assert.Equal(new[] { first + " 9" }, history);

@@ -65,7 +65,7 @@ public class TillPaymentTests : IDisposable
     static string[] Rows(FormPOSMain till, string query)
     {
         return Till.Local(till, query).Rows.Cast<DataRow>()
-            .Select(r => string.Join(" ", r.ItemArray.Select(v => v is decimal ? ((decimal)v).ToString("0.##") : v.ToString()))).ToArray();
+            .Select(r => string.Join(" ", r.ItemArray.Select(v => v is decimal ? Till.N(v) : v.ToString()))).ToArray();
     }
 
     const string Bills = "SELECT 业务类型, 结账状态, 顾客, 总金额, 销售收入, 收款员 FROM POS销售单基本信息",
@@ -255,7 +255,7 @@ public class TillPaymentTests : IDisposable
             Till.Goods(vase, 30m, 20m);
             Till.Key(till, Keys.Control | Keys.F3);
             Till.Enter(till, "textBoxMerchandiseCode", vase);
-            Assert.Equal(new[] { vase + " - " + vase }, till.dataGridViewDetail.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["商品名称"].Value.ToString()));
+            Assert.Equal(new[] { vase + " - " + vase + " 30 1 30" }, Till.Grid(till));
         });
         Assert.Equal(new[] { "连接顾显失败", "是否结营业款", "下载成功", "是否处理挂单的销售单" }, answers.Boxes);
     }
@@ -265,12 +265,8 @@ public class TillPaymentTests : IDisposable
     {
         NewUser(false, false);
         string[] summary = null;
-        Till.Answers answers = new Till.Answers().Fill<FormPOSPayment>(PayInCash).Answer("是否结营业款", DialogResult.Cancel).Fill<FormConfirmUser>(confirm =>
-        {
-            StandIn.Field<TextBox>(confirm, "textBoxStaffName").Text = StandIn.Staff;
-            StandIn.Field<TextBox>(confirm, "textBoxPassword").Text = StandIn.Password;
-            StandIn.Field<Button>(confirm, "buttonOK").PerformClick();
-        }).Fill<FormPOSHandOverCash>(handOver =>
+        Till.Answers answers = new Till.Answers().Fill<FormPOSPayment>(PayInCash).Answer("是否结营业款", DialogResult.Cancel)
+            .Fill<FormConfirmUser>(Till.Bind).Fill<FormPOSHandOverCash>(handOver =>
         {
             summary = StandIn.Field<DataGridView>(handOver, "dataGridViewSummary").Rows.Cast<DataGridViewRow>()
                 .Select(r => r.Cells[0].Value + " " + r.Cells[1].Value).ToArray();

@@ -131,8 +131,8 @@ internal static class Till
         return till;
     }
 
-    // 管理员 confirms and the user's till is chosen; a refusal cancels (the till then closes).
-    static void Bind(Form form)
+    /// <summary>管理员 confirms (FormConfirmUser) or the user's till is chosen; a refusal cancels.</summary>
+    internal static void Bind(Form form)
     {
         if (form is FormConfirmUser)
         {
