@@ -12,4 +12,6 @@ server=$!
 trap 'kill $server' EXIT
 sleep 3
 cd Main/bin/Debug
-xvfb-run -a -s "-screen 0 1280x1024x24" mono Main.exe
+# A window manager (openbox, when installed) gives the windows focus and activation, which the till
+# needs to start.
+xvfb-run -a -s "-screen 0 1280x1024x24" sh -c '(command -v openbox >/dev/null && openbox &) ; exec mono Main.exe'
