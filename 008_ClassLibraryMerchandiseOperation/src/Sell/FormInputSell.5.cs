@@ -9,7 +9,6 @@ using ClassLibraryCommon;
 using ClassLibraryData;
 using ClassLibraryUserInfo;
 using ClassLibraryBaseInfo;
-using ClassLibraryBaseInfo.Members;
 using ClassLibraryMerchandiseInfo;
 using ClassLibraryOperation.Sell;
 using ClassLibraryReport;
