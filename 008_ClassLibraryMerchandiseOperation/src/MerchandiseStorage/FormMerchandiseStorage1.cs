@@ -1822,8 +1822,10 @@ namespace ClassLibraryMerchandiseOperation.MerchandiseStorage
         private bool existTempCategoryMerchandise()
         {
             bool Exists = false;
-            // This needs MerchandiseListDS already loaded, and it matches products whose category
-            // code is 0000.
+            // The list is loaded first (it is kept once loaded), and products whose category code
+            // is 0000 are matched.
+            string ErrMsg = "";
+            ClassStaticData.MerchandiseInfo.MerchandiseListLoad("是", ref ErrMsg);
             DataRow[] Rows = ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Select("商品类别='0000'");
             if (Rows.Length > 0)
             {
