@@ -40,6 +40,8 @@ namespace Main
 				new ToolStripMenuItem("计量单位", null, delegate { OpenScreen(new ClassLibraryMerchandiseInfo.FormMerchandiseUnitInfo()); }));
 			ToolStripMenuItem money = new ToolStripMenuItem("资金管理(&F)");
 			money.DropDownItems.Add("应付款明细账", null, delegate { OpenScreen(new ClassLibraryMoneyOperation.DuePayout.FormDuePayoutBook()); });
+			ToolStripMenuItem sell = new ToolStripMenuItem("销售(&S)");
+			sell.DropDownItems.Add("销售单", null, delegate { OpenScreen(new ClassLibraryMerchandiseOperation.Sell.FormSell()); });
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
 			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
 			ToolStripMenuItem report = new ToolStripMenuItem("报表(&R)");
@@ -48,7 +50,7 @@ namespace Main
 			report.DropDownItems.Add("商品类别库存汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStorageTypeSummary()); });
 			report.DropDownItems.Add("库存账汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormMerchandiseStorageSummary()); });
 			ToolStripMenuItem pos = new ToolStripMenuItem("收款机", null, delegate { OpenPOS(); });
-			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, money, office, report, pos });
+			menuStrip.Items.AddRange(new ToolStripItem[] { system, baseInfo, sell, money, office, report, pos });
 			Controls.Add(menuStrip);
 			MainMenuStrip = menuStrip;
 			IsMdiContainer = true;

@@ -1,0 +1,148 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using ClassLibraryData;
+using ClassLibraryMerchandiseOperation.Sell;
+using ClassLibraryOperation.Sell;
+using Xunit;
+using static MiscServiceTests;
+
+/// <summary>The sales bills (008 FormSell) from the main window's 销售单, and the bill and line dialogs they open, driven as a user would.</summary>
+public class SellBillTests
+{
+    const string Buyer = "张记商店", Cup = "C1 - 茶杯 [ A4 / 红 ]", Pot = "C2 - 茶壶 [ A4 / 红 ]";
+
+    /// <summary>
+    /// Answers the bill screen's windows: the bill (FormInputSell) to Bill, each line dialog to the next of Lines,
+    /// the discount to Discount; message boxes with the reply for their caption (recorded).
+    /// </summary>
+    class Answer
+    {
+        public Action<FormInputSell> Bill;
+        public Queue<Action<FormInputSellDetail>> Lines = new Queue<Action<FormInputSellDetail>>();
+        public Action<FormDiscount> Discount;
+        public Func<string, DialogResult> Reply = caption => DialogResult.OK;
+        public List<string> Boxes = new List<string>();
+        readonly HashSet<Form> seen = new HashSet<Form>();
+
+        public void To(Form form)
+        {
+            if (!seen.Add(form))
+                return;
+            if (form is FormInputSell)
+                StandIn.FillActivated(form, Bill);
+            else if (form is FormInputSellDetail)
+                StandIn.FillActivated(form, Lines.Dequeue());
+            else if (form is FormDiscount)
+                StandIn.FillActivated(form, Discount);
+            else
+            {
+                seen.Remove(form);
+                Boxes.Add(form.Text + ": " + StandIn.Field<string>(form, "msgbox_text"));
+                StandIn.Click(form, Reply(form.Text));
+            }
+        }
+    }
+
+    /// <summary>A fresh user with a customer, a warehouse, staff, an account and two goods (茶杯 at 10, 茶壶 at 50); returns their IDs.</summary>
+    static string[] NewUserWithGoods()
+    {
+        NewUser(Data(Table("往来单位基本信息", "往来单位名称,是否为供货商,是否为顾客,是否有资金往来,是否有商品往来,有效",
+                new object[] { Buyer, "否", "是", "是", "是", "是" }),
+            Table("仓库基本信息", "仓库简称,类别,有效", new object[] { "主仓", "仓库", "是" }),
+            Table("资金账户信息", "账户名称,有效", new object[] { "现金", "是" }),
+            Table("员工基本信息", "员工姓名,是否在职", new object[] { StandIn.Staff, "是" })));
+        ClassLibraryOperation.ClassMerchandiseInfo info = ClassStaticData.MerchandiseInfo;
+        string err = "";
+        Assert.True(info.MerchandiseListLoad("是", ref err), err);
+        Assert.True(info.CategoryListLoad(ref err), err);
+        string category = MerchandiseInfoTests.AddCategory(info, info.merchandiseTreeRootNodeName, "茶具");
+        return new[] { MerchandiseInfoTests.Add(info, "茶杯", "C1", category, 10m), MerchandiseInfoTests.Add(info, "茶壶", "C2", category, 50m) };
+    }
+
+    static T F<T>(Form form, string name)
+    {
+        return StandIn.Field<T>(form, name);
+    }
+
+    /// <summary>Fills the bill's header: customer, warehouse, staff and account.</summary>
+    static void Header(FormInputSell bill, string buyer)
+    {
+        foreach (string[] pick in new[] { new[] { "comboBoxBuyer", buyer }, new[] { "comboBoxWarehouse", "主仓" },
+            new[] { "comboBoxStaff", StandIn.Staff }, new[] { "comboBoxAccount", "现金" } })
+        {
+            ComboBox box = F<ComboBox>(bill, pick[0]);
+            box.SelectedIndex = box.FindStringExact(pick[1]);
+        }
+    }
+
+    /// <summary>A line dialog's fill: the goods by name and the amount, saved and closed (the price as the dialog sets it, or price).</summary>
+    static Action<FormInputSellDetail> Line(string name, decimal amount, decimal? price = null)
+    {
+        return detail =>
+        {
+            TextBox shortName = F<TextBox>(detail, "textBoxShortName");
+            shortName.Text = name;
+            F<TextBox>(detail, "textBoxAmount").Focus();
+            if (price != null)
+                F<TextBox>(detail, "textBoxPrice").Text = price.Value.ToString();
+            F<TextBox>(detail, "textBoxAmount").Text = amount.ToString();
+            F<Button>(detail, "buttonSaveClose").PerformClick();
+        };
+    }
+
+    /// <summary>The bill's lines in its grid: "name price amount money".</summary>
+    static string[] Lines(FormInputSell bill)
+    {
+        return F<DataGridView>(bill, "dataGridView").Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ",
+            new[] { "商品名称", "销售单价", "销售数量", "金额" }.Select(c => decimal.TryParse(r.Cells[c].Value.ToString(), out decimal d) ? d.ToString("0.##") : r.Cells[c].Value.ToString()))).ToArray();
+    }
+
+    /// <summary>The bills the list shows: "id category buyer money".</summary>
+    static string[] Listed(FormSell list)
+    {
+        return ((DataTable)F<DataGridView>(list, "dataGridView").DataSource).Rows.Cast<DataRow>()
+            .Select(r => r["销售单编号"] + " " + r["业务类型"] + " " + r["顾客"] + " " + ((decimal)r["总金额"]).ToString("0.##")).ToArray();
+    }
+
+    static Button Press(Form list, string text)
+    {
+        Button button = StandIn.AllControls(list).OfType<Button>().Single(b => b.Text == text);
+        button.PerformClick();
+        return button;
+    }
+
+    [Fact]
+    public void ANewBillWithTwoLinesIsSavedListedAndReadBack()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer();
+        answer.Lines.Enqueue(Line("茶杯", 2m));
+        answer.Lines.Enqueue(Line("茶壶", 1m));
+        string[] shown = null;
+        answer.Bill = bill =>
+        {
+            Header(bill, Buyer);
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            shown = Lines(bill);
+            F<Button>(bill, "buttonSaveClose").PerformClick();
+        };
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            Press(list, "新增");
+            Assert.Empty(answer.Boxes);
+            Assert.Equal(new[] { Cup + " 10 2 20", Pot + " 50 1 50" }, shown);
+            string id = Listed(list).Single().Split(' ')[0];
+            Assert.Equal(id + " 销售 " + Buyer + " 70", Listed(list).Single());
+            string err = "";
+            ClassSellDetail lines = new ClassSellDetail();
+            lines.Init(ClassStaticData.SystemParameter.ServerAddress, ClassStaticData.SystemParameter.UserInfoString, id);
+            Assert.True(lines.Load(ref err), err);
+            Assert.Equal(new[] { Cup + " 2 20", Pot + " 1 50" }, lines.SellDetailListDS.Tables[0].Rows.Cast<DataRow>()
+                .Select(r => r["商品名称"] + " " + ((decimal)r["销售数量"]).ToString("0.##") + " " + ((decimal)r["金额"]).ToString("0.##")));
+        });
+    }
+}
