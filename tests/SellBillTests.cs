@@ -145,4 +145,63 @@ public class SellBillTests
                 .Select(r => r["商品名称"] + " " + ((decimal)r["销售数量"]).ToString("0.##") + " " + ((decimal)r["金额"]).ToString("0.##")));
         });
     }
+
+    /// <summary>Enters a bill of the cup (2) and the pot (1) through the list's button (新增 or 退货) and saves it; returns its ID.</summary>
+    static string EnterBill(Answer answer, FormSell list, string button)
+    {
+        answer.Lines.Enqueue(Line("茶杯", 2m));
+        answer.Lines.Enqueue(Line("茶壶", 1m));
+        answer.Bill = bill =>
+        {
+            Header(bill, Buyer);
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            F<Button>(bill, "buttonSaveClose").PerformClick();
+        };
+        Press(list, button);
+        return Listed(list).Last().Split(' ')[0];
+    }
+
+    [Fact]
+    public void EditingABillChangesOneLineAndDeletesAnother()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer { Reply = caption => caption == "请确认删除" ? DialogResult.Yes : DialogResult.OK };
+        string[] shown = null;
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            string id = EnterBill(answer, list, "新增");
+            answer.Lines.Enqueue(detail =>
+            {
+                F<TextBox>(detail, "textBoxAmount").Text = "3";
+                F<Button>(detail, "buttonSaveClose").PerformClick();
+            });
+            answer.Bill = bill =>
+            {
+                DataGridView grid = F<DataGridView>(bill, "dataGridView");
+                F<Button>(bill, "buttonModifyDetail").PerformClick();
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                F<Button>(bill, "buttonDeleteDetail").PerformClick();
+                shown = Lines(bill);
+                F<Button>(bill, "buttonSaveClose").PerformClick();
+            };
+            Press(list, "修改");
+            Assert.Equal(new[] { "请确认删除: 是否删除第2行（商品为 “" + Pot + "” ）销售信息？" }, answer.Boxes);
+            Assert.Equal(new[] { Cup + " 10 3 30" }, shown);
+            Assert.Equal(new[] { id + " 销售 " + Buyer + " 30" }, Listed(list));
+        });
+    }
+
+    [Fact]
+    public void AReturnBillIsListedAsAReturn()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer();
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            string id = EnterBill(answer, list, "退货");
+            Assert.Empty(answer.Boxes);
+            Assert.Equal(new[] { id + " 退货 " + Buyer + " -70" }, Listed(list));
+        });
+    }
 }
