@@ -2,7 +2,9 @@ using System.Windows.Forms;
 
 namespace ClassLibraryMerchandiseOperation.AlmightyTrading
 {
-    // SKELETON: to be written.
+    /// <summary>
+    /// 万能走单窗口：FormInputSell 保存销售单后设置 SellSaved
+    /// </summary>
     public class FormAlmighty : Form
     {
         public bool SellSaved;
