@@ -204,4 +204,64 @@ public class SellBillTests
             Assert.Equal(new[] { id + " 退货 " + Buyer + " -70" }, Listed(list));
         });
     }
+
+    /// <summary>The bill's lines as a fresh load from the server gives them: "name amount money".</summary>
+    static string[] Saved(string id)
+    {
+        string err = "";
+        ClassSellDetail lines = new ClassSellDetail();
+        lines.Init(ClassStaticData.SystemParameter.ServerAddress, ClassStaticData.SystemParameter.UserInfoString, id);
+        Assert.True(lines.Load(ref err), err);
+        return lines.SellDetailListDS.Tables[0].Rows.Cast<DataRow>()
+            .Select(r => r["商品名称"] + " " + ((decimal)r["销售数量"]).ToString("0.##") + " " + ((decimal)r["金额"]).ToString("0.##")).ToArray();
+    }
+
+    [Fact]
+    public void AWholeBillDiscountRepricesTheLines()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer();
+        string[] shown = null;
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            string id = EnterBill(answer, list, "新增");
+            answer.Discount = discount =>
+            {
+                F<TextBox>(discount, "textBoxMoney").Text = "63";
+                StandIn.AllControls(discount).OfType<Button>().Single(b => b.Text == "确定").PerformClick();
+            };
+            answer.Bill = bill =>
+            {
+                F<Button>(bill, "buttonDiscount").PerformClick();
+                shown = Lines(bill);
+                F<Button>(bill, "buttonSaveClose").PerformClick();
+            };
+            Press(list, "修改");
+            Assert.Empty(answer.Boxes);
+            Assert.Equal(new[] { Cup + " 9 2 18", Pot + " 45 1 45" }, shown);
+            Assert.Equal(new[] { id + " 销售 " + Buyer + " 63" }, Listed(list));
+            Assert.Equal(new[] { Cup + " 2 18", Pot + " 1 45" }, Saved(id));
+        });
+    }
+
+    [Fact]
+    public void CancellingANewBillDeletesIt()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer { Reply = caption => caption == "确认" ? DialogResult.Yes : DialogResult.OK };
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            string id = EnterBill(answer, list, "新增");
+            answer.Lines.Enqueue(Line("茶杯", 1m));
+            answer.Bill = bill =>
+            {
+                Header(bill, Buyer);
+                F<Button>(bill, "buttonNewDetail").PerformClick();
+                F<Button>(bill, "buttonCancel").PerformClick();
+            };
+            Press(list, "新增");
+            Assert.Equal(new[] { "确认: 是否真的放弃您刚才录入的所有数据？" }, answer.Boxes);
+            Assert.Equal(new[] { id + " 销售 " + Buyer + " 70" }, Listed(list));
+        });
+    }
 }
