@@ -23,6 +23,7 @@ public class SellBillTests
         public Action<FormInputSell> Bill;
         public Queue<Action<FormInputSellDetail>> Lines = new Queue<Action<FormInputSellDetail>>();
         public Action<FormDiscount> Discount;
+        public Action<ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint> Preview;
         public Func<string, DialogResult> Reply = caption => DialogResult.OK;
         public List<string> Boxes = new List<string>();
         readonly HashSet<Form> seen = new HashSet<Form>();
@@ -37,6 +38,8 @@ public class SellBillTests
                 StandIn.FillActivated(form, Lines.Dequeue());
             else if (form is FormDiscount)
                 StandIn.FillActivated(form, Discount);
+            else if (form is ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint)
+                StandIn.FillActivated(form, Preview);
             else
             {
                 seen.Remove(form);
@@ -262,6 +265,32 @@ public class SellBillTests
             Press(list, "新增");
             Assert.Equal(new[] { "确认: 是否真的放弃您刚才录入的所有数据？" }, answer.Boxes);
             Assert.Equal(new[] { id + " 销售 " + Buyer + " 70" }, Listed(list));
+        });
+    }
+
+    [Fact]
+    public void ThePrintPreviewShowsTheBillWithItsAmountInCapitals()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer();
+        string[] shown = null;
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            EnterBill(answer, list, "新增");
+            answer.Preview = preview =>
+            {
+                shown = preview.reportViewer.LocalReport.GetParameters().Where(p => p.Name == "金额大写" || p.Name == "购货单位名称")
+                    .Select(p => p.Name + ": " + string.Join(",", p.Values)).ToArray();
+                preview.Close();
+            };
+            answer.Bill = bill =>
+            {
+                F<Button>(bill, "buttonPrintPreview").PerformClick();
+                F<Button>(bill, "buttonCancel").PerformClick();
+            };
+            Press(list, "修改");
+            Assert.Empty(answer.Boxes);
+            Assert.Equal(new[] { "购货单位名称: " + Buyer, "金额大写: 柒拾元整" }, shown.OrderBy(x => x.StartsWith("金") ? 1 : 0));
         });
     }
 }
