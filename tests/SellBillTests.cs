@@ -25,6 +25,8 @@ public class SellBillTests
         public Action<FormDiscount> Discount;
         public Action<ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint> Preview;
         public Func<string, DialogResult> Reply = caption => DialogResult.OK;
+        /// <summary>The rows to pick, in turn, in the pickers (windows with a list) the bill opens.</summary>
+        public Queue<string> Picks = new Queue<string>();
         public List<string> Boxes = new List<string>();
         readonly HashSet<Form> seen = new HashSet<Form>();
 
@@ -40,6 +42,8 @@ public class SellBillTests
                 StandIn.FillActivated(form, Discount);
             else if (form is ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint)
                 StandIn.FillActivated(form, Preview);
+            else if (Picks.Count > 0 && StandIn.AllControls(form).OfType<DataGridView>().Any())
+                PickerTests.Answer(form, Picks.Dequeue());
             else
             {
                 seen.Remove(form);
@@ -269,11 +273,67 @@ public class SellBillTests
     }
 
     [Fact]
-    public void ThePrintPreviewShowsTheBillWithItsAmountInCapitals()
+    public void CancellingAnEditRestoresTheBill()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer { Reply = caption => caption == "请确认删除" || caption == "确认" ? DialogResult.Yes : DialogResult.OK };
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            string id = EnterBill(answer, list, "新增");
+            answer.Lines.Enqueue(detail =>
+            {
+                F<TextBox>(detail, "textBoxAmount").Text = "5";
+                F<Button>(detail, "buttonSaveClose").PerformClick();
+            });
+            answer.Bill = bill =>
+            {
+                DataGridView grid = F<DataGridView>(bill, "dataGridView");
+                F<Button>(bill, "buttonModifyDetail").PerformClick();
+                grid.CurrentCell = grid.Rows[1].Cells[1];
+                F<Button>(bill, "buttonDeleteDetail").PerformClick();
+                F<Button>(bill, "buttonCancel").PerformClick();
+            };
+            Press(list, "修改");
+            Assert.Equal(new[] { "请确认删除", "确认" }, answer.Boxes.Select(b => b.Split(':')[0]));
+            Assert.Equal(new[] { id + " 销售 " + Buyer + " 70" }, Listed(list));
+            Assert.Equal(new[] { Cup + " 2 20", Pot + " 1 50" }, Saved(id));
+        });
+    }
+
+    [Fact]
+    public void ThePickersHandTheirRowsToTheBill()
+    {
+        NewUserWithGoods();
+        Answer answer = new Answer { Reply = caption => caption == "确认" ? DialogResult.Yes : DialogResult.OK };
+        string[] shown = null;
+        answer.Bill = bill =>
+        {
+            foreach (string button in new[] { "Buyer", "Warehouse", "Staff", "Account" })
+            {
+                F<ComboBox>(bill, "comboBox" + button).SelectedIndex = -1;
+                F<Button>(bill, "buttonManagement" + button).PerformClick();
+            }
+            shown = new[] { "Buyer", "Warehouse", "Staff", "Account" }.Select(c => F<ComboBox>(bill, "comboBox" + c).Text).ToArray();
+            F<Button>(bill, "buttonCancel").PerformClick();
+        };
+        foreach (string pick in new[] { Buyer, "仓库", "主仓", StandIn.Staff, "现金" })
+            answer.Picks.Enqueue(pick);
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            Press(list, "新增");
+            Assert.Equal(new[] { "确认: 是否真的放弃您刚才录入的所有数据？" }, answer.Boxes);
+            Assert.Equal(new[] { Buyer, "主仓", StandIn.Staff, "现金" }, shown);
+        });
+    }
+
+    [Fact]
+    public void ThePrintPreviewShowsTheBillWithItsAmountInCapitalsAndPrintReachesThePrinter()
     {
         NewUserWithGoods();
         Answer answer = new Answer();
         string[] shown = null;
+        Exception printed = null;
+        System.Drawing.Printing.PaperSize paper = new System.Drawing.Printing.PrintDocument().DefaultPageSettings.PaperSize;
         StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
         {
             EnterBill(answer, list, "新增");
@@ -286,10 +346,12 @@ public class SellBillTests
             answer.Bill = bill =>
             {
                 F<Button>(bill, "buttonPrintPreview").PerformClick();
+                printed = Record.Exception(() => PrintReportTests.AssertPrinted(F<Button>(bill, "buttonPrint").PerformClick, paper.Width * 0.72, paper.Height * 0.72));
                 F<Button>(bill, "buttonCancel").PerformClick();
             };
             Press(list, "修改");
             Assert.Empty(answer.Boxes);
+            Assert.Null(printed);
             Assert.Equal(new[] { "购货单位名称: " + Buyer, "金额大写: 柒拾元整" }, shown.OrderBy(x => x.StartsWith("金") ? 1 : 0));
         });
     }

@@ -283,6 +283,10 @@ namespace StandIn
             }
         }
 
+        /// <summary>
+        /// Adds a line. A line may come before its bill's header (cancelling an edit re-adds the
+        /// lines first, then the header): the header's insert books it.
+        /// </summary>
         [WebMethod]
         public bool InsertSellDetail(string UserInfoString, string SellID, int Number, string merchandiseID, string merchandiseName, string Unit, decimal RetailPrice, decimal Price, decimal Amount, decimal Money, string merchandiseSN, ref string errorMessage)
         {
@@ -290,20 +294,20 @@ namespace StandIn
             {
                 string userID = Store.UserID(UserInfoString);
                 DataRow bill = Sales.Find(userID, SellID);
-                if (bill == null)
-                    errorMessage = "销售单“" + SellID + "”不存在。";
-                else if (Line(userID, SellID, Number) != null)
+                if (Line(userID, SellID, Number) != null)
+                {
                     errorMessage = "销售单“" + SellID + "”的第" + Number + "行已存在。";
-                if (errorMessage != "")
                     return false;
+                }
                 DataTable lines = Sales.LineTable(userID);
                 DataRow line = lines.NewRow();
                 line["用户编号"] = userID;
-                line["销售单编号"] = bill["销售单编号"];
+                line["销售单编号"] = SellID;
                 line["单内序号"] = Number;
                 Sales.SetLine(line, merchandiseID, merchandiseName, Unit, RetailPrice, Price, Amount, Money, merchandiseSN);
                 lines.Rows.Add(line);
-                Sales.Post(userID, bill);
+                if (bill != null)
+                    Sales.Post(userID, bill);
                 Store.Save(userID);
                 return true;
             }
