@@ -293,4 +293,84 @@ public class SellBillTests
             Assert.Equal(new[] { "购货单位名称: " + Buyer, "金额大写: 柒拾元整" }, shown.OrderBy(x => x.StartsWith("金") ? 1 : 0));
         });
     }
+
+    const string Member = "88880001";
+
+    /// <summary>
+    /// Opens the sales bills with the member function on (a point per 元) and the member Member of level 金卡, whose price
+    /// for item is 8; the member function is off again afterwards.
+    /// </summary>
+    static void WithMember(string item, Answer answer, Action<FormSell> action)
+    {
+        string err = "";
+        Assert.True(ClassStaticData.MemberBaseInfo.UpdateIntegralRule("按金额", DateTime.Today, "", 1m, "开启", ref err), err);
+        Assert.True(ClassStaticData.SystemParameter.LoadAllParameters(ref err), err);
+        Assert.True(ClassStaticData.MemberLevel.Load(ref err), err);
+        Assert.True(ClassStaticData.MemberLevel.Add(1, "金卡", 0m, 1m, "", ref err), err);
+        Assert.True(ClassStaticData.MemberPrice.Add(item, "茶杯", "金卡", 8m, ref err), err);
+        Assert.True(ClassStaticData.MemberBaseInfo.Add(Member, "王五", "", "", "男", "", DateTime.Today, DateTime.Today, "", "", "", "", "", "", "",
+            0, 0, "金卡", "", "", new DateTime(2999, 12, 31), ref err), err);
+        try
+        {
+            StandIn.WithScreen("销售单", answer.To, action);
+        }
+        finally
+        {
+            ClassStaticData.SystemParameter.MemberFunctionState = "关闭";
+        }
+    }
+
+    [Fact]
+    public void AMembersLineIsAtTheMembersPrice()
+    {
+        string cup = NewUserWithGoods()[0];
+        Answer answer = new Answer();
+        answer.Lines.Enqueue(Line("茶杯", 2m));
+        string[] shown = null;
+        answer.Bill = bill =>
+        {
+            Header(bill, Buyer);
+            F<ComboBox>(bill, "comboBoxBuyer").Text = Member;
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            shown = Lines(bill);
+            F<Button>(bill, "buttonSaveClose").PerformClick();
+        };
+        WithMember(cup, answer, list => Press(list, "新增"));
+        Assert.Empty(answer.Boxes);
+        Assert.Equal(new[] { Cup + " 8 2 16" }, shown);
+    }
+
+    [Fact]
+    public void AMembersNextBillShowsHisUnpaidBalanceAndThePointsOfHisLastBill()
+    {
+        string cup = NewUserWithGoods()[0], err = "";
+        // 茶盘 at 20, earning points at the user's rate (an item rate of -1).
+        Assert.True(ClassStaticData.MerchandiseInfo.MerchandiseListAdd("茶盘", "C3", "0000", "0000", "个", "", "", "", "", "", "", "否", "主", "否", 0m,
+            10m, 20m, 10m, "是", 0m, -1m, "", "", "", "否", "否", "", "否", "", "", "正在销售", ref err), err);
+        Answer answer = new Answer { Reply = caption => caption == "确认" ? DialogResult.Yes : DialogResult.OK };
+        answer.Lines.Enqueue(Line("茶盘", 2m));
+        string[] shown = null;
+        WithMember(cup, answer, list =>
+        {
+            answer.Bill = bill =>
+            {
+                Header(bill, Buyer);
+                F<ComboBox>(bill, "comboBoxBuyer").Text = Member;
+                F<Button>(bill, "buttonNewDetail").PerformClick();
+                F<TextBox>(bill, "textBoxGatherMoney").Text = "0";
+                F<Button>(bill, "buttonSaveClose").PerformClick();
+            };
+            Press(list, "新增");
+            answer.Bill = bill =>
+            {
+                F<ComboBox>(bill, "comboBoxBuyer").Text = Member;
+                F<ComboBox>(bill, "comboBoxWarehouse").Focus();
+                shown = new[] { "labelDRBalanceBefore", "labelTotalIntegral" }.Select(l => F<Label>(bill, l).Text).ToArray();
+                F<Button>(bill, "buttonCancel").PerformClick();
+            };
+            Press(list, "新增");
+        });
+        Assert.Equal(new[] { "确认: 是否真的放弃您刚才录入的所有数据？" }, answer.Boxes);
+        Assert.Equal(new[] { "40.00", "40" }, shown);
+    }
 }
