@@ -23,6 +23,7 @@ public class SellBillTests
         public Action<FormInputSell> Bill;
         public Queue<Action<FormInputSellDetail>> Lines = new Queue<Action<FormInputSellDetail>>();
         public Action<FormDiscount> Discount;
+        public Action<FormInputSN> SN;
         public Action<ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint> Preview;
         public Func<string, DialogResult> Reply = caption => DialogResult.OK;
         public List<string> Boxes = new List<string>();
@@ -38,6 +39,8 @@ public class SellBillTests
                 StandIn.FillActivated(form, Lines.Dequeue());
             else if (form is FormDiscount)
                 StandIn.FillActivated(form, Discount);
+            else if (form is FormInputSN)
+                StandIn.FillActivated(form, SN);
             else if (form is ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint)
                 StandIn.FillActivated(form, Preview);
             else
@@ -291,6 +294,43 @@ public class SellBillTests
             Press(list, "修改");
             Assert.Empty(answer.Boxes);
             Assert.Equal(new[] { "购货单位名称: " + Buyer, "金额大写: 柒拾元整" }, shown.OrderBy(x => x.StartsWith("金") ? 1 : 0));
+        });
+    }
+
+    [Fact]
+    public void ALineEnteredBySerialNumberIsSavedWithItAndTakesItOutOfStock()
+    {
+        NewUserWithGoods();
+        // 手机 manages serial numbers; SN1 comes into 主仓 with a purchase.
+        ClassLibraryOperation.Stock.ClassStock stock = ClassStaticData.Stock;
+        string phone = Till.Goods("手机", 999m, 500m, "", "是"), err = "", purchase = stock.GetNewStockID("自动生成进货单编号", ref err);
+        Assert.True(stock.Load(DateTime.Today, DateTime.Today.AddDays(1), ref err), err);
+        Assert.True(stock.Add(purchase, DateTime.Today, "进货", "供货商", 500m, "已结清", 500m, "现金", StandIn.Staff, "", ref err), err);
+        ClassLibraryOperation.Stock.ClassStockDetail bought = (ClassLibraryOperation.Stock.ClassStockDetail)stock.StockDetail[stock.RowCount - 1];
+        Assert.True(bought.Load(ref err), err);
+        Assert.True(bought.Add(1, phone, "手机", "个", 500m, 1m, 500m, "主仓", @"\SN1\", ref err), err);
+        Answer answer = new Answer { SN = dialog => { F<TextBox>(dialog, "textBoxSN").Text = "SN1"; F<Button>(dialog, "buttonOK").PerformClick(); } };
+        answer.Lines.Enqueue(detail =>
+        {
+            F<ToolStripMenuItem>(detail, "输入串号销售ToolStripMenuItem").PerformClick();
+            F<TextBox>(detail, "textBoxAmount").Text = "1";
+            F<Button>(detail, "buttonSaveClose").PerformClick();
+        });
+        answer.Bill = bill =>
+        {
+            Header(bill, Buyer);
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            F<Button>(bill, "buttonSaveClose").PerformClick();
+        };
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            Press(list, "新增");
+            string id = Listed(list).Single().Split(' ')[0];
+            Assert.Empty(answer.Boxes);
+            Assert.Equal(new[] { "手机 - 手机 1 999" }, Saved(id));
+            // The server books the line's serial out with the bill: the serial's last bill is this sale.
+            Assert.Equal(new[] { phone + " " + purchase + " 入", phone + " " + id + " 出" }, ClassStaticData.MerchandiseStorage.GetBillBySN("SN1", ref err)
+                .Tables[0].Rows.Cast<DataRow>().Select(r => r["商品内码"] + " " + r["票据编号"] + " " + r["方向"]));
         });
     }
 }

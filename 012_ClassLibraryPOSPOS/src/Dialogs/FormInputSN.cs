@@ -5,21 +5,19 @@ using ClassLibraryData;
 namespace ClassLibraryPOS.POS
 {
     /// <summary>
-    /// 输入商品序列号。AddMerchandise 为 false 时（销售管理序列号的商品）把序列号交给收款机（SN）；
-    /// 为 true 时（Ctrl+F9，需联网）按序列号从进货记录查出商品，以该序列号加入当前销售单。
+    /// 输入商品序列号的窗体：布局和（LookUp 为 true 时）按序列号从进货记录查出商品；
+    /// 查出的商品和序列号由子类的 HandBack 交回打开它的窗体。
     /// </summary>
-    public class FormInputSN : Form
+    public abstract class FormInputSNBase : Form
     {
-        private FormPOSMain ParentWindow;
-        private bool AddMerchandise;
-        private TextBox textBoxSN = new TextBox();
-        private Button buttonOK = new Button();
+        private bool LookUp;
+        protected TextBox textBoxSN = new TextBox();
+        protected Button buttonOK = new Button();
 
-        public FormInputSN(FormPOSMain ParentWindow, bool AddMerchandise)
+        protected FormInputSNBase(string title, string prompt, bool LookUp)
         {
-            this.ParentWindow = ParentWindow;
-            this.AddMerchandise = AddMerchandise;
-            Text = AddMerchandise ? "输入商品串号进行销售" : "输入商品序列号";
+            this.LookUp = LookUp;
+            Text = title;
             ClientSize = new System.Drawing.Size(300, 90);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
@@ -27,7 +25,7 @@ namespace ClassLibraryPOS.POS
             MaximizeBox = false;
             MinimizeBox = false;
             Label labelSN = new Label();
-            labelSN.Text = AddMerchandise ? "请输入要销售的商品的序列号（串号）：" : "该商品需要管理序列号，请输入销售商品的序列号：";
+            labelSN.Text = prompt;
             labelSN.SetBounds(10, 10, 280, 16);
             textBoxSN.SetBounds(10, 30, 280, 21);
             buttonOK.Text = "确定";
@@ -42,6 +40,9 @@ namespace ClassLibraryPOS.POS
             CancelButton = buttonCancel;
         }
 
+        /// <summary>交回商品内码（不查找时为空）和序列号</summary>
+        protected abstract void HandBack(string merchandiseID, string sn);
+
         private void buttonOK_Click(object sender, EventArgs e)
         {
             string sn = textBoxSN.Text.Trim();
@@ -51,14 +52,9 @@ namespace ClassLibraryPOS.POS
                 textBoxSN.Focus();
                 return;
             }
-            if (!AddMerchandise)
-            {
-                ParentWindow.SN = sn;
-                DialogResult = DialogResult.OK;
-                return;
-            }
-            string errorMessage = "";
-            string merchandiseID = ClassStaticData.Stock.GetMerchandiseBySN(sn, ref errorMessage);
+            string errorMessage = "", merchandiseID = "";
+            if (LookUp)
+                merchandiseID = ClassStaticData.Stock.GetMerchandiseBySN(sn, ref errorMessage);
             if (errorMessage != "")
             {
                 ClassStaticData.ShowMessage(this, errorMessage, "按序列号查找商品失败", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -66,8 +62,34 @@ namespace ClassLibraryPOS.POS
                 textBoxSN.Focus();
                 return;
             }
-            ParentWindow.AddMerchandiseWithSN(merchandiseID, sn);
+            HandBack(merchandiseID, sn);
             DialogResult = DialogResult.OK;
+        }
+    }
+
+    /// <summary>
+    /// 输入商品序列号。AddMerchandise 为 false 时（销售管理序列号的商品）把序列号交给收款机（SN）；
+    /// 为 true 时（Ctrl+F9，需联网）按序列号从进货记录查出商品，以该序列号加入当前销售单。
+    /// </summary>
+    public class FormInputSN : FormInputSNBase
+    {
+        private FormPOSMain ParentWindow;
+        private bool AddMerchandise;
+
+        public FormInputSN(FormPOSMain ParentWindow, bool AddMerchandise)
+            : base(AddMerchandise ? "输入商品串号进行销售" : "输入商品序列号"
+                , AddMerchandise ? "请输入要销售的商品的序列号（串号）：" : "该商品需要管理序列号，请输入销售商品的序列号：", AddMerchandise)
+        {
+            this.ParentWindow = ParentWindow;
+            this.AddMerchandise = AddMerchandise;
+        }
+
+        protected override void HandBack(string merchandiseID, string sn)
+        {
+            if (AddMerchandise)
+                ParentWindow.AddMerchandiseWithSN(merchandiseID, sn);
+            else
+                ParentWindow.SN = sn;
         }
     }
 }
