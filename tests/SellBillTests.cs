@@ -319,7 +319,10 @@ public class SellBillTests
             shown = new[] { "Buyer", "Warehouse", "Staff", "Account" }.Select(c => F<ComboBox>(bill, "comboBox" + c).Text).ToArray();
             F<Button>(bill, "buttonCancel").PerformClick();
         };
-        foreach (string pick in new[] { Buyer, "仓库", "主仓", StandIn.Staff, "现金" })
+        // The member function on: the buyer's button asks customer or member first.
+        ClassStaticData.SystemParameter.MemberFunctionState = "开启";
+        ClassStaticData.SystemParameter.MemberAutoGrade = "";
+        foreach (string pick in new[] { "客户", Buyer, "仓库", "主仓", StandIn.Staff, "现金" })
             answer.Picks.Enqueue(pick);
         StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
         {

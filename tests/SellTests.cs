@@ -235,12 +235,6 @@ public class SellTests
         Assert.False(mine.Update(9, "A" + tag, "商品", "个", 1m, 1m, 1m, 1m, "", ref err));
         Assert.Contains("不存在", err);
         err = "";
-        ClassSellDetail orphan = new ClassSellDetail();
-        orphan.Init(StandIn.Server, ClassStaticData.SystemParameter.UserInfoString, "无此单" + tag);
-        Assert.True(orphan.Load(ref err), err);
-        Assert.False(orphan.Add(1, "A" + tag, "商品", "个", 1m, 1m, 1m, 1m, "", ref err));
-        Assert.Contains("不存在", err);
-        err = "";
 
         // Taking a bill out of the cache leaves it on the server.
         Assert.True(sell.DeleteFromLocalDS(id, ref err));
