@@ -46,6 +46,7 @@ namespace Main
 			storage.DropDownItems.Add("商品库存", null, delegate { OpenScreen(new ClassLibraryMerchandiseOperation.MerchandiseStorage.FormMerchandiseStorage1()); });
 			ToolStripMenuItem office = new ToolStripMenuItem("日常办公(&O)");
 			office.DropDownItems.Add("记事中心", null, delegate { OpenScreen(new ClassLibraryMemo.Memo.FormMemoMain()); });
+			office.DropDownItems.Add("店面视频监视", null, delegate { OpenScreen(new ClassLibraryMonitor.FrmMonitor(ClassStaticData.SystemParameter)); });
 			ToolStripMenuItem report = new ToolStripMenuItem("报表(&R)");
 			report.DropDownItems.Add("员工业绩汇总表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStaffAchievementSummary()); });
 			report.DropDownItems.Add("员工业绩明细表", null, delegate { OpenScreen(new ClassLibraryReport.Report.TALREFENReport.WinForm.FormStaffAchievementDetail()); });

@@ -14,7 +14,7 @@ namespace Camera
 {
     public class CameraControl : AxRemote
     {
-        private readonly List<string> devices = new List<string>();
+        private readonly Dictionary<string, string> devices = new Dictionary<string, string>();
         private FileStream recording;
 
         /// <summary>3 once the cameras added are connected, else 0.</summary>
@@ -29,11 +29,11 @@ namespace Camera
         public int ShowToolBar { get; set; }
         public int CanPopupMenu { get; set; }
 
-        /// <summary>Adds a camera: by its LAN address and port (bLan 1) or its ID (bLan 0); returns its index.</summary>
+        /// <summary>Adds a camera, or gives one of that name a new address: its LAN address and port (bLan 1) or its ID (bLan 0).</summary>
         public int AddDev4(int nDevType, int bLan, string szID, int nTCPPort, string szDevName, string szAcc, string szPwd, int nChannelID)
         {
-            devices.Add(szDevName + " " + szID + (bLan == 1 ? ":" + nTCPPort : ""));
-            return devices.Count - 1;
+            devices[szDevName] = szID + (bLan == 1 ? ":" + nTCPPort : "");
+            return 0;
         }
 
         /// <summary>Selects a camera of the list (index from 1) for the view.</summary>
