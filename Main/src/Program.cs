@@ -14,13 +14,8 @@ namespace Main
 		public static void Main()
 		{
 			Application.EnableVisualStyles();
-			string server = "", userID = "", staffName = "", password = "", errorMessage = "";
-			string file = ClassStaticData.AppConfigFileName;
-			if (ClassXML.Read(file, "ServerAddress", ref server, ref errorMessage)
-				&& ClassXML.Read(file, "UserID", ref userID, ref errorMessage)
-				&& ClassXML.Read(file, "StaffName", ref staffName, ref errorMessage)
-				&& ClassXML.Read(file, "Password", ref password, ref errorMessage)
-				&& SignIn(server, userID, staffName, password, ref errorMessage))
+			string errorMessage = "";
+			if (SignIn(ref errorMessage))
 			{
 				ClassStaticData.InitStaticObject();
 				if (!ClassStaticData.SystemParameter.LoadAllParameters(ref errorMessage))
@@ -32,6 +27,20 @@ namespace Main
 				ClassStaticData.InitStaticObject();
 			}
 			Application.Run(new FormMain());
+		}
+
+		/// <summary>
+		/// 按 Application.Config.XML 的服务器地址、用户编号、员工姓名和密码登录（管理程序和录像程序共用）
+		/// </summary>
+		public static bool SignIn(ref string errorMessage)
+		{
+			string server = "", userID = "", staffName = "", password = "";
+			string file = ClassStaticData.AppConfigFileName;
+			return ClassXML.Read(file, "ServerAddress", ref server, ref errorMessage)
+				&& ClassXML.Read(file, "UserID", ref userID, ref errorMessage)
+				&& ClassXML.Read(file, "StaffName", ref staffName, ref errorMessage)
+				&& ClassXML.Read(file, "Password", ref password, ref errorMessage)
+				&& SignIn(server, userID, staffName, password, ref errorMessage);
 		}
 
 		/// <summary>
