@@ -279,10 +279,7 @@ public class MiscServiceTests
     public void CameraListIsTheUsersOwnOrTheDemoAccounts()
     {
         string columns = "摄像机名称,摄像机机身编号,设备类型,内网IP,端口号,录像时间间隔:Int32";
-        // The demo account's cameras (no other test reads that account).
-        Data(Table("摄像机信息", "用户编号," + columns, new object[] { "摄像机演示账户", "演示2", "D2", "1", "", "", 10 },
-            new object[] { "摄像机演示账户", "演示1", "D1", "1", "", "", 10 }))
-            .WriteXml(Path.Combine(StandIn.Data, "摄像机演示账户.xml"), XmlWriteMode.WriteSchema);
+        // The demo account's cameras come from the seed.
         NewUser(Data(Table("摄像机信息", columns, new object[] { "前台", "C1", "1", "192.168.1.5", "8000", 30 })));
         ClassVideo video = ClassStaticData.Video;
         string err = "";
