@@ -44,7 +44,7 @@ public class MonitorTests
     }
 
     /// <summary>Raises a timer's Tick as its interval passing would.</summary>
-    static void Tick(FrmMonitor screen, string timer)
+    internal static void Tick(Form screen, string timer)
     {
         Raise(StandIn.Field<Timer>(screen, timer), "OnTick");
     }

@@ -12,11 +12,6 @@ using Xunit;
 /// <summary>The recording program (001, GalviTro.exe) and its window 录像窗体.</summary>
 public class RecorderTests
 {
-    static void Tick(Form recorder, string timer)
-    {
-        typeof(Timer).GetMethod("OnTick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(StandIn.Field<Timer>(recorder, timer), new object[] { EventArgs.Empty });
-    }
-
     // Hands the window a command as sendToKinescope does: WM_COPYDATA, its LParam pointing at a COPYDATASTRUCT.
     static void Send(Form recorder, string command)
     {
@@ -55,13 +50,13 @@ public class RecorderTests
                 {
                     recorder.Show();
                     Assert.Equal("录像窗体", recorder.Text);
-                    Tick(recorder, "timerRecCheck");
+                    MonitorTests.Tick(recorder, "timerRecCheck");
                     string first = Assert.Single(Directory.GetFiles(folder, "*.avi"));
                     Assert.StartsWith("门口", Path.GetFileName(first));
                     // Names go to the minute: the first file put away, the interval's tick (1 minute)
                     // starts the next one, held open while it records and ended by "stop".
                     File.Delete(first);
-                    Tick(recorder, "timerRec");
+                    MonitorTests.Tick(recorder, "timerRec");
                     string next = Assert.Single(Directory.GetFiles(folder, "*.avi"));
                     Assert.Throws<IOException>(() => File.Open(next, FileMode.Open, FileAccess.ReadWrite, FileShare.None));
                     Send(recorder, "stop");

@@ -172,6 +172,28 @@ public class SellBillTests
         return Listed(list).Last().Split(' ')[0];
     }
 
+    /// <summary>
+    /// The next edit of a bill of the cup and the pot: the cup's amount set to amount, the pot's line
+    /// deleted, then (after look, if any) the bill closed with the button close.
+    /// </summary>
+    static void EditFirstLineDeleteSecond(Answer answer, string amount, string close, Action<FormInputSell> look = null)
+    {
+        answer.Lines.Enqueue(detail =>
+        {
+            F<TextBox>(detail, "textBoxAmount").Text = amount;
+            F<Button>(detail, "buttonSaveClose").PerformClick();
+        });
+        answer.Bill = bill =>
+        {
+            DataGridView grid = F<DataGridView>(bill, "dataGridView");
+            F<Button>(bill, "buttonModifyDetail").PerformClick();
+            grid.CurrentCell = grid.Rows[1].Cells[1];
+            F<Button>(bill, "buttonDeleteDetail").PerformClick();
+            look?.Invoke(bill);
+            F<Button>(bill, close).PerformClick();
+        };
+    }
+
     [Fact]
     public void EditingABillChangesOneLineAndDeletesAnother()
     {
@@ -181,20 +203,7 @@ public class SellBillTests
         StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
         {
             string id = EnterBill(answer, list, "新增");
-            answer.Lines.Enqueue(detail =>
-            {
-                F<TextBox>(detail, "textBoxAmount").Text = "3";
-                F<Button>(detail, "buttonSaveClose").PerformClick();
-            });
-            answer.Bill = bill =>
-            {
-                DataGridView grid = F<DataGridView>(bill, "dataGridView");
-                F<Button>(bill, "buttonModifyDetail").PerformClick();
-                grid.CurrentCell = grid.Rows[1].Cells[1];
-                F<Button>(bill, "buttonDeleteDetail").PerformClick();
-                shown = Lines(bill);
-                F<Button>(bill, "buttonSaveClose").PerformClick();
-            };
+            EditFirstLineDeleteSecond(answer, "3", "buttonSaveClose", bill => shown = Lines(bill));
             Press(list, "修改");
             Assert.Equal(new[] { "请确认删除: 是否删除第2行（商品为 “" + Pot + "” ）销售信息？" }, answer.Boxes);
             Assert.Equal(new[] { Cup + " 10 3 30" }, shown);
@@ -283,19 +292,7 @@ public class SellBillTests
         StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
         {
             string id = EnterBill(answer, list, "新增");
-            answer.Lines.Enqueue(detail =>
-            {
-                F<TextBox>(detail, "textBoxAmount").Text = "5";
-                F<Button>(detail, "buttonSaveClose").PerformClick();
-            });
-            answer.Bill = bill =>
-            {
-                DataGridView grid = F<DataGridView>(bill, "dataGridView");
-                F<Button>(bill, "buttonModifyDetail").PerformClick();
-                grid.CurrentCell = grid.Rows[1].Cells[1];
-                F<Button>(bill, "buttonDeleteDetail").PerformClick();
-                F<Button>(bill, "buttonCancel").PerformClick();
-            };
+            EditFirstLineDeleteSecond(answer, "5", "buttonCancel");
             Press(list, "修改");
             Assert.Equal(new[] { "请确认删除", "确认" }, answer.Boxes.Select(b => b.Split(':')[0]));
             Assert.Equal(new[] { id + " 销售 " + Buyer + " 70" }, Listed(list));

@@ -10,7 +10,7 @@ namespace ClassLibraryPOS.POS
     /// </summary>
     public abstract class FormInputSNBase : Form
     {
-        private bool LookUp;
+        protected readonly bool LookUp;
         protected TextBox textBoxSN = new TextBox();
         protected Button buttonOK = new Button();
 
@@ -74,19 +74,17 @@ namespace ClassLibraryPOS.POS
     public class FormInputSN : FormInputSNBase
     {
         private FormPOSMain ParentWindow;
-        private bool AddMerchandise;
 
         public FormInputSN(FormPOSMain ParentWindow, bool AddMerchandise)
             : base(AddMerchandise ? "输入商品串号进行销售" : "输入商品序列号"
                 , AddMerchandise ? "请输入要销售的商品的序列号（串号）：" : "该商品需要管理序列号，请输入销售商品的序列号：", AddMerchandise)
         {
             this.ParentWindow = ParentWindow;
-            this.AddMerchandise = AddMerchandise;
         }
 
         protected override void HandBack(string merchandiseID, string sn)
         {
-            if (AddMerchandise)
+            if (LookUp)
                 ParentWindow.AddMerchandiseWithSN(merchandiseID, sn);
             else
                 ParentWindow.SN = sn;
