@@ -16,7 +16,7 @@ using Xunit;
 /// </summary>
 public class TillPaymentTests : IDisposable
 {
-    const string Bank = "银行卡", BankAccount = "银行存款", Printer = "热敏打印机", Buyer = "老客户甲", Member = "80000001";
+    const string Bank = "银行卡", BankAccount = "银行存款", Printer = "POS", Buyer = "老客户甲", Member = "80000001";
     static readonly Encoding Gbk = Encoding.GetEncoding(936);
     static readonly DateTime Today = DateTime.Today;
     readonly string folder = Path.Combine(Path.GetTempPath(), "devices-" + Guid.NewGuid().ToString("N"));
@@ -42,17 +42,21 @@ public class TillPaymentTests : IDisposable
 
     /// <summary>
     /// A fresh user (Till.NewUser, with the system parameters given) with the money accounts 现金 and
-    /// 银行存款, the pay method 银行卡 into 银行存款, a receipt printer whose command opens the drawer,
+    /// 银行存款, the pay method 银行卡 into 银行存款, the receipt printer POS with the drawer command
+    /// the stand-in's seed gives user 10001 for it (as the server lists it),
     /// the customer 老客户甲, the member 80000001 and the goods 茶杯 (12) and 茶壶 (18); its till
     /// allows credit, prints the receipt after checkout on that printer (LPT1), sells online or
     /// not and asks for the salesperson or not.
     /// </summary>
     void NewUser(bool online, bool inputSales, params string[] parameters)
     {
+        StandIn.SignIn();
+        Assert.True(ClassStaticData.POS.LoadPOSPrinterList(ref err), err);
+        object drawer = ClassStaticData.POS.POSPrinterListDS.Tables[0].Select("打印机型号 = '" + Printer + "'").Single()["开钱箱指令"];
         Till.NewUser(parameters,
             MiscServiceTests.Table("资金账户信息", "账户名称,有效", new object[] { "现金", "是" }, new object[] { BankAccount, "是" }),
             MiscServiceTests.Table("POS顾客结算方式", "结算方式,收款账户,说明", new object[] { Bank, BankAccount, "" }),
-            MiscServiceTests.Table("POS打印机", "打印机型号,开钱箱指令", new object[] { Printer, "27,112,0,60,255" }),
+            MiscServiceTests.Table("POS打印机", "打印机型号,开钱箱指令", new object[] { Printer, drawer }),
             MiscServiceTests.Table("往来单位基本信息", "往来单位名称,是否为供货商,是否为顾客,是否有资金往来,是否有商品往来,有效",
                 new object[] { Buyer, "否", "是", "是", "是", "是" }),
             MiscServiceTests.Table("会员基本信息", "往来单位名称,姓名,当前等级,有效", new object[] { Member, "王五", "金卡", "是" }));

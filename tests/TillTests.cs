@@ -464,23 +464,38 @@ public class TillTests
         Till.NewUser(new string[0]);
         string cup = Name("茶杯");
         Till.Goods(cup, 12m, 6m);
-        Till.Answers answers = new Till.Answers();
+        ClassLibraryUserInfo.ClassUserInfo user = new ClassLibraryUserInfo.ClassUserInfo(ClassStaticData.SystemParameter.UserInfoString);
+        System.Net.Sockets.TcpListener listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+        listener.Start();
+        string nobody = "127.0.0.1:" + ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        Till.Answers answers = new Till.Answers().Fill<FormPOSPayment>(payment => payment.AcceptButton.PerformClick());
         Till.Open(answers.To, till =>
         {
-            // As after a failed sign-in: the configuration and the local database of the last start.
+            // The next start, as a new process: its sign-in fails (no server at the configured
+            // address), and the till runs on the configuration and the local database of this one.
+            string err = "", file = ClassStaticData.AppConfigFileName;
+            Assert.True(ClassXML.Write(file, "ServerAddress", nobody, ref err) && ClassXML.Write(file, "UserID", user.UserID, ref err)
+                && ClassXML.Write(file, "StaffName", StandIn.Staff, ref err) && ClassXML.Write(file, "Password", StandIn.Password, ref err), err);
             ClassStaticData.loginState = "未登录";
+            ClassStaticData.SystemParameter.UserInfoString = "";
+            Assert.False(Main.Program.SignIn(ref err));
+            ClassStaticData.InitStaticObject();
             till = Till.Reopen(till);
+            Assert.Contains(" POS销售 - " + user.UserID + "/", till.Text);
             Assert.Equal("本机编号：" + Till.POSID, StandIn.Field<Label>(till, "labelPOSID").Text);
             Assert.Equal("本机当前状态：离线销售", StandIn.Field<Label>(till, "labelOnlineState").Text);
             Assert.False(StandIn.Field<Button>(till, "buttonUpload").Enabled);
             Assert.False(StandIn.Field<Button>(till, "buttonDownloadBaseInfo").Enabled);
             Till.Enter(till, "textBoxMerchandiseCode", cup);
             Assert.Equal(new[] { cup + " - " + cup + " 12 1 12" }, Till.Grid(till));
-            Assert.Equal(new[] { Till.POSID + Day + "0001 12 未结账 否" },
+            Till.Key(till, Keys.F5);
+            Assert.Equal(new[] { Till.POSID + Day + "0001 12 已结账 否" },
                 Rows(Till.Local(till, "SELECT 销售单编号, 总金额, 结账状态, 是否已记账 FROM POS销售单基本信息")));
         });
-        // Offline the till closes without the quit question.
-        Assert.Equal(new[] { "连接顾显失败", "连接顾显失败", "是否处理挂单的销售单" }, answers.Boxes);
+        StandIn.SignIn();
+        // Offline the till closes without the quit question, reminding that the bills are not uploaded.
+        Assert.Equal(new[] { "连接顾显失败", "连接顾显失败", "重要信息" }, answers.Boxes);
     }
 
     static void SN(FormInputSN dialog, string sn)

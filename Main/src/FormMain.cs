@@ -28,16 +28,12 @@ namespace Main
 			ClassStaticData.MenuBargainer = new ToolStripMenuItem("往来单位");
 			ClassStaticData.MenuMemberInfo = new ToolStripMenuItem("会员信息");
 			ClassStaticData.MenuPOSCustomPayMethod = new ToolStripMenuItem("POS结算方式");
+			// 其余 Menu* 项没有对应的窗口，只作为选择窗口的权限和员工可用功能的名称，不放进菜单
 			baseInfo.DropDownItems.AddRange(new ToolStripItem[] { ClassStaticData.MenuStaffInfo, ClassStaticData.MenuMerchandiseInfo,
-				ClassStaticData.MenuStoreInfo, ClassStaticData.MenuWarehouseInfo, ClassStaticData.MenuAccountInfo,
-				ClassStaticData.MenuIncomeCategory, ClassStaticData.MenuPayoutCategory, ClassStaticData.MenuBargainer,
-				ClassStaticData.MenuMemberInfo, ClassStaticData.MenuPOSCustomPayMethod });
+				new ToolStripMenuItem("计量单位", null, delegate { OpenScreen(new ClassLibraryMerchandiseInfo.FormMerchandiseUnitInfo()); }),
+				new ToolStripMenuItem("赠品设置", null, delegate { OpenScreen(new ClassLibraryBaseInfo.Member.FormSetPresent()); }) });
 			ClassStaticData.MenuStaffInfo.Click += delegate { OpenScreen(new ClassLibraryBaseInfo.StaffInfo.FormStaffInfo("管理")); };
 			ClassStaticData.MenuMerchandiseInfo.Click += delegate { OpenScreen(new ClassLibraryMerchandiseInfo.FormMerchandiseInfo()); };
-			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMemberInfo) + 1,
-				new ToolStripMenuItem("赠品设置", null, delegate { OpenScreen(new ClassLibraryBaseInfo.Member.FormSetPresent()); }));
-			baseInfo.DropDownItems.Insert(baseInfo.DropDownItems.IndexOf(ClassStaticData.MenuMerchandiseInfo) + 1,
-				new ToolStripMenuItem("计量单位", null, delegate { OpenScreen(new ClassLibraryMerchandiseInfo.FormMerchandiseUnitInfo()); }));
 			ToolStripMenuItem money = new ToolStripMenuItem("资金管理(&F)");
 			money.DropDownItems.Add("应付款明细账", null, delegate { OpenScreen(new ClassLibraryMoneyOperation.DuePayout.FormDuePayoutBook()); });
 			ToolStripMenuItem sell = new ToolStripMenuItem("销售(&S)");

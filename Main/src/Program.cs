@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using ClassLibraryCommon;
 using ClassLibraryData;
+using ClassLibraryUserInfo;
 
 namespace Main
 {
@@ -44,12 +45,14 @@ namespace Main
 		}
 
 		/// <summary>
-		/// 登录：成功时设置系统参数的服务器地址和用户信息串、登录状态、员工权限和剩余有效天数。
+		/// 登录：设置系统参数的服务器地址，先以所给用户编号、员工姓名和密码设置用户信息串（离线时收款机
+		/// 用它找本地数据库）；成功时换成服务器给的用户信息串，并设置登录状态、员工权限和剩余有效天数。
 		/// 服务截止日期是授权检查：OutOfDate 保持为 true。
 		/// </summary>
 		public static bool SignIn(string ServerAddress, string UserID, string StaffName, string Password, ref string errorMessage)
 		{
 			ClassStaticData.SystemParameter.ServerAddress = ServerAddress;
+			ClassStaticData.SystemParameter.UserInfoString = new ClassUserInfo("") { UserID = UserID, StaffName = StaffName, Password = Password }.GetUserInfoString();
 			try
 			{
 				ClassLibraryData.WebServiceUser.WebServiceUser service = new ClassLibraryData.WebServiceUser.WebServiceUser();
