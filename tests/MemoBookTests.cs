@@ -128,29 +128,33 @@ public class MemoBookTests
     [Fact]
     public void FindMovesToTheNextAndPreviousMatchAndSaysWhenNoneIsLeft()
     {
-        DateTime first = DateTime.Today.AddDays(3).AddHours(9), second = DateTime.Today.AddMonths(5).AddHours(15);
-        NewUserWithMemos(Memo(first, "联系物流公司"), Memo(second, "续签物流合同"), Memo(DateTime.Today.AddDays(4), "别的事"));
+        // The texts' order (整, 检, 补) is not their time order: each find lands on the nearest in time.
+        DateTime now = DateTime.Today.AddHours(10.25), soon = DateTime.Today.AddDays(3).AddHours(9), later = DateTime.Today.AddMonths(1).AddHours(15);
+        NewUserWithMemos(Memo(now, "整理货架标签"), Memo(soon, "补货架上的饮料"), Memo(later, "检查货架安全"), Memo(DateTime.Today.AddDays(4), "别的事"));
         List<string> boxes = new List<string>();
         WithMemoBook(box => { boxes.Add(box.Text); StandIn.Click(box, DialogResult.OK); }, book =>
         {
             MonthCalendar calendar = StandIn.Field<MonthCalendar>(book, "monthCalendar");
+            Select(book, "整理货架标签");
             Press(book, "buttonFind");
             FormFind find = Application.OpenForms.OfType<FormFind>().Single(f => f.Visible);
-            StandIn.AllControls(find).OfType<TextBox>().Single().Text = "物流";
+            StandIn.AllControls(find).OfType<TextBox>().Single().Text = "货架";
             Button next = StandIn.AllControls(find).OfType<Button>().Single(b => b.Text.StartsWith("查找下一个"));
             Button previous = StandIn.AllControls(find).OfType<Button>().Single(b => b.Text.StartsWith("查找上一个"));
+            Action<Button, DateTime, string> found = (button, time, text) =>
+            {
+                button.PerformClick();
+                Assert.Equal(time.Date, calendar.SelectionStart.Date);
+                Assert.Equal(text, StandIn.Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
+            };
 
-            next.PerformClick();
-            Assert.Equal(first.Date, calendar.SelectionStart.Date);
-            Assert.Equal("联系物流公司", StandIn.Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
-            next.PerformClick();
-            Assert.Equal(second.Date, calendar.SelectionStart.Date);
-            Assert.Equal("续签物流合同", StandIn.Field<DataGridView>(book, "dataGridViewList").CurrentRow.Cells["记事内容"].Value);
+            found(next, soon, "补货架上的饮料");
+            found(next, later, "检查货架安全");
             Assert.Empty(boxes);
             next.PerformClick();
             Assert.Equal(new[] { "查找记事" }, boxes);
-            previous.PerformClick();
-            Assert.Equal(first.Date, calendar.SelectionStart.Date);
+            found(previous, soon, "补货架上的饮料");
+            found(previous, now, "整理货架标签");
             Assert.Single(boxes);
         });
     }

@@ -439,16 +439,16 @@ namespace ClassLibraryOperation.Memo
 		}
 
 		/// <summary>
-		/// The result follows the table's row order. Reverse takes the last qualifying row, so it
-		/// is the nearest earlier memo only if the rows are in time order. Comparisons are strict,
-		/// so a memo exactly at findFromDate is skipped.
+		/// The matching rows are taken in time order, so the first later one (reverse: the last
+		/// earlier one) is the nearest. Comparisons are strict, so a memo exactly at findFromDate
+		/// is skipped.
 		/// </summary>
 		private bool foundInDataSet(string memoString, bool reverse, DateTime findFromDate, ref DateTime foundDate)
 		{
 			bool doneFound = false;
 			// The text is escaped so it is treated as literal text inside the LIKE pattern.
 			string filterString = "记事内容 like '%" + EscapeLikeValue(memoString) + "%'";
-			DataRow[] rows = this.loadedMemoListDS.Tables[0].Select(filterString);
+			DataRow[] rows = this.loadedMemoListDS.Tables[0].Select(filterString, "时间 ASC");
 			if(rows.Length > 0)
 			{
 				if(reverse)
