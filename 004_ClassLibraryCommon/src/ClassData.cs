@@ -34,6 +34,7 @@ namespace ClassLibraryCommon
 					int i1=(short)ZW[0];
 					int i2=(short)ZW[1];
 					i=i1*256+i2;
+					ChineseEn = "";
 					if((i>=45217) && (i<=45252))
 					{
 						ChineseEn = "A";
@@ -788,18 +789,16 @@ namespace ClassLibraryCommon
 					{
 						Temp=ListString.Substring(i,k-i);
 						ReturnValue.Add(Temp);
-						if(k+1<ListString.Length)
-							i=k+1;
-						else
+						i=k+1;
+						if(i>=ListString.Length)
 							break;
 					}
 					else
 					{
 						Temp="";
 						ReturnValue.Add(Temp);
-						if(k+1<ListString.Length)
-							i=k+1;
-						else
+						i=k+1;
+						if(i>=ListString.Length)
 							break;
 					}
 					k=ListString.IndexOf('\\',i);
@@ -1073,7 +1072,7 @@ namespace ClassLibraryCommon
 		// 创建时间1：2007-07-01
 		public static bool IsValidIP(string strIn)
 		{
-			string DBCCase = @"((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))\.((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))\.((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))\.((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))";
+			string DBCCase = @"^((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))\.((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))\.((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))\.((([01])?\d\d?)|(2[0-4]\d)|(25[0-5]))$";
 			return Regex.IsMatch(strIn, DBCCase);			
 		}
 
