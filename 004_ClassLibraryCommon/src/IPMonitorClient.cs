@@ -132,6 +132,8 @@ namespace ClassLibraryCommon
                 {
                     UDPSend.Send(sendData, sendData.Length, hostName, port);
                 }
+                catch
+                { }
                 finally
                 {
                     Thread.Sleep(500);//每0.5秒发送一次
