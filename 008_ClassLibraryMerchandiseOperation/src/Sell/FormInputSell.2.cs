@@ -132,6 +132,11 @@ namespace ClassLibraryMerchandiseOperation.Sell
 								{
 									ParentWindow2.sellSaved=true;
 								}
+
+								if(ParentWindowAlmighty!=null)
+								{
+									ParentWindowAlmighty.SellSaved=true;
+								}
 							}
 						}
 						else
