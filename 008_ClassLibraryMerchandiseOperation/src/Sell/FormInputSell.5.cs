@@ -598,12 +598,19 @@ namespace ClassLibraryMerchandiseOperation.Sell
             }
             else
             {
-                // When the buyer is not a member, any "销售" points entry for this bill is deleted.
+                // When the buyer is not a member, any "销售" or "退货" points entry for this bill is deleted.
                 // The member it belonged to comes back through new_member and is then passed to
                 // DeleteIntegral.
-                if (ClassStaticData.MemberBaseInfo.IntegralItemExist("销售", BillID, ref new_member, ref ErrorMessage))
+                string OldType = "销售";
+                bool Found = ClassStaticData.MemberBaseInfo.IntegralItemExist("销售", BillID, ref new_member, ref ErrorMessage);
+                if (!Found && ErrorMessage == "")
                 {
-                    if (ClassStaticData.MemberBaseInfo.DeleteIntegral(new_member, "销售", BillID, ClassStaticData.SystemParameter.MemberAutoGrade, ref ErrorMessage))
+                    OldType = "退货";
+                    Found = ClassStaticData.MemberBaseInfo.IntegralItemExist("退货", BillID, ref new_member, ref ErrorMessage);
+                }
+                if (Found)
+                {
+                    if (ClassStaticData.MemberBaseInfo.DeleteIntegral(new_member, OldType, BillID, ClassStaticData.SystemParameter.MemberAutoGrade, ref ErrorMessage))
                     {
                         WriteSucceed = true;
                     }
