@@ -693,6 +693,7 @@ namespace ClassLibraryMerchandiseOperation.Sell
 					+ "该商品的商品信息，然后再到此处进行修改。", "装载详细信息失败"
 					, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				Close();
+				return;
 			}
 			merchandiseNameState = "有效";
 			
@@ -1558,10 +1559,14 @@ namespace ClassLibraryMerchandiseOperation.Sell
 		private void buttonSelectMerchandise_Click(object sender, System.EventArgs e)
 		{
 			string ErrorInfo = "";
-			operatingMerchandiseID = ChooseMerchandiseInTree(DefaultCategory, ref ErrorInfo);
+			string choosedID = ChooseMerchandiseInTree(DefaultCategory, ref ErrorInfo);
+			if(choosedID != "")
+			{
+				operatingMerchandiseID = choosedID;
+			}
 			if(ErrorInfo == "")
 			{
-				if(operatingMerchandiseID != "")
+				if(choosedID != "")
 				{
 					this.Refresh();
 
