@@ -562,9 +562,9 @@ namespace ClassLibraryMonitor
 
             parameterDC = new System.Data.DataColumn();
             parameterDC.ColumnName = "startTick";
-            // This is an Int16 column, so a startTick copied from recTick can hold at most 32767,
-            // which is about 22 days of one-minute ticks.
-            parameterDC.DataType = typeof(System.Int16);
+            // This is an Int32 column, the same type as recTick, so it can hold any startTick
+            // copied from recTick.
+            parameterDC.DataType = typeof(System.Int32);
             parameterDC.DefaultValue = -1;
             devInfoDS.Tables[0].Columns.Add(parameterDC);
 
@@ -1610,7 +1610,7 @@ namespace ClassLibraryMonitor
                 // kinescopeID, recState). For that reason the switch is refused while any camera
                 // is monitored or recording; otherwise open windows and held recording slots would
                 // no longer be tied to any row.
-                System.Data.DataRow[] tempDRs = devInfoDS.Tables[0].Select("当前状态<>'[空闲]'");
+                System.Data.DataRow[] tempDRs = devInfoDS.Tables.Count > 0 ? devInfoDS.Tables[0].Select("当前状态<>'[空闲]'") : new System.Data.DataRow[0];
                 if (tempDRs.Length > 0)
                 {
                     // Clearing the flag lets the box be set back without this handler running
@@ -1657,7 +1657,7 @@ namespace ClassLibraryMonitor
         {
             string temInfo = "";
             // Rows still waiting in 申请录像 count as recording too and are stopped with the rest.
-            System.Data.DataRow[] tempDRs = devInfoDS.Tables[0].Select("recState<>'空闲'");
+            System.Data.DataRow[] tempDRs = devInfoDS.Tables.Count > 0 ? devInfoDS.Tables[0].Select("recState<>'空闲'") : new System.Data.DataRow[0];
             if (tempDRs.Length > 0)
             {
                 for (int i = 0; i < tempDRs.Length; i++)
