@@ -82,8 +82,8 @@ namespace ClassLibraryOperation.AD
 
         /// <summary>
         /// Replaces the whole schedule with the server's list. The result is true only when the
-        /// service reports no error message. The cursor is not reset, so it may point past the end
-        /// of a shorter new list.
+        /// service reports no error message. The cursor is kept, unless it would point past the end
+        /// of a shorter new list, in which case it returns to -1.
         /// </summary>
         public bool Init(ref string ErrorMessage)
         {
@@ -106,6 +106,10 @@ namespace ClassLibraryOperation.AD
                 // Touching Tables[0] throws when the service returned no table. That exception
                 // lands in the catch below and is reported as a connection failure.
                 int rownum = this.ADListDS.Tables[0].Rows.Count;
+                if (this.CurrentADRowNumber >= rownum)
+                {
+                    this.CurrentADRowNumber = -1;
+                }
                 
                 if (ErrorMessage == "")
                 {
@@ -191,7 +195,7 @@ namespace ClassLibraryOperation.AD
             bool AllowClick = false;
 
             ADID = "";
-            if (this.GetNextADID(ref ADID,ref AllowClick))
+            if (this.GetNextADID(ref ADID,ref AllowClick) || this.CurrentADRowNumber == -1)
             {
                 if (this.CurrentADRowNumber == -1)
                 {//无计划播出的广告
@@ -329,7 +333,7 @@ namespace ClassLibraryOperation.AD
                 // The wrap-around scan stops before CurrentADRowNumber, which is already advanced.
                 // The row shown last is therefore rechecked only by the first loop, and only when
                 // it is not the row just passed.
-                for (int i = 0; i < this.CurrentADRowNumber; i++)
+                for (int i = 0; i < this.CurrentADRowNumber && i < RowCount; i++)
                 {
                     int DayMostPlayNumber = Int32.Parse(this.ADListDS.Tables[0].Rows[i]["每天最多单播数"].ToString());
                     int AlreadyPlayCount = Int32.Parse(this.ADListDS.Tables[0].Rows[i]["已播出数"].ToString());
