@@ -47,6 +47,7 @@ namespace ClassLibraryOperation.AccountInfo
 
                     service.Credentials = System.Net.CredentialCache.DefaultCredentials;
                     this.PayoutCategoryListDS.Clear();
+                    this.RowCount = 0;
                     this.PayoutCategoryListDS.Merge(service.GetPayoutList(this.UserInfoString, ref ErrorMessage));
 
                     if (ErrorMessage == "")
