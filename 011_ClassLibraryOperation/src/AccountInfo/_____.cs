@@ -45,10 +45,11 @@ namespace ClassLibraryOperation.AccountInfo
                     // Clear empties the rows but keeps the tables, so Merge on a reload does not
                     // stack a second copy of the list.
                     IncomeCategoryListDS.Clear();
+                    RowCount = 0;
                     IncomeCategoryListDS.Merge(RemoteObject.GetIncomeList(this.UserInfoString, ref ErrorMessage));
                     // Success is judged only by ErrorMessage being empty after the call. On
-                    // failure the merged rows stay in the DataSet, but RowCount keeps its old
-                    // value and Loaded stays false.
+                    // failure the merged rows stay in the DataSet, but RowCount stays 0 and
+                    // Loaded stays false.
                     if (ErrorMessage == "")
                     {
                         RowCount = IncomeCategoryListDS.Tables[0].Rows.Count;
