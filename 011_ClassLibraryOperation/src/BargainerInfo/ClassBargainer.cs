@@ -1577,6 +1577,7 @@ namespace ClassLibraryOperation.BargainerInfo
             Code = Code.Replace("[", "[[]");
             Code = Code.Replace("%", "[%]");
             Code = Code.Replace("*", "[*]");
+            Code = Code.Replace("'", "''");
 
             // Searches the filtered list only, so partners excluded by the last Load cannot be
             // found.
