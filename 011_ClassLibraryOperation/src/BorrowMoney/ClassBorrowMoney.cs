@@ -67,6 +67,7 @@ namespace ClassLibraryOperation.BorrowMoney
                     ws.Credentials=System.Net.CredentialCache.DefaultCredentials;
 				
 					BorrowMoneyListDS.Clear();
+					RowCount=0;
 					// Success is judged only by ErrorMessage staying empty, so the caller's
 					// incoming message must be empty.
 					BorrowMoneyListDS.Merge(ws.GetBorrowMoneyList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
