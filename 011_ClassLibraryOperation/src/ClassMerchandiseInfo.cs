@@ -380,9 +380,8 @@ namespace ClassLibraryOperation
             //查询是否有该商品
             for (int n = 0; n < this.MerchandiseListRowCount; n++)
             {
-                // The stored ID is upper-cased but MerchandiseID is not, so a match needs the
-                // caller to pass the ID already in upper case, or in a case-free form.
-                if (this.MerchandiseListDS.Tables[0].Rows[n]["商品内码"].ToString().ToUpper() == MerchandiseID)
+                // Both IDs are upper-cased, so the match ignores case.
+                if (this.MerchandiseListDS.Tables[0].Rows[n]["商品内码"].ToString().ToUpper() == MerchandiseID.ToUpper())
                 {
                     i = n;
                     Found = true;
@@ -1089,14 +1088,14 @@ namespace ClassLibraryOperation
                         }
                         else//暂不销售，属性删除，不增加
                         {
-                            // By this point the server holds the new name and code, so the row is
-                            // looked up by those values. The earlier loop already set Found to
-                            // true.
+                            // The in-memory rows still hold the old name and code, so the row is
+                            // looked up by those values. Found is cleared before the search.
                             int removeIndex = 0;
+                            Found = false;
                             for (i = 0; i < MerchandiseListRowCount; i++)
                             {
-                                if (this.MerchandiseListDS.Tables[0].Rows[i]["商品名称"].ToString().ToUpper() == ShortName.ToUpper() &&
-                                    this.MerchandiseListDS.Tables[0].Rows[i]["商品编号"].ToString().ToUpper() == newCode.ToUpper())
+                                if (this.MerchandiseListDS.Tables[0].Rows[i]["商品名称"].ToString().Trim().ToUpper() == OldShortName.Trim().ToUpper() &&
+                                    this.MerchandiseListDS.Tables[0].Rows[i]["商品编号"].ToString().ToUpper() == OldCode.Trim().ToUpper())
                                 {
                                     removeIndex = i;
                                     Found = true;
@@ -1113,8 +1112,8 @@ namespace ClassLibraryOperation
                                 {
                                     for (i = 0; i < MerchandiseListDSByFilter.Tables[0].Rows.Count; i++)
                                     {
-                                        if (this.MerchandiseListDSByFilter.Tables[0].Rows[i]["商品名称"].ToString().ToUpper() == ShortName.ToUpper() &&
-                                            this.MerchandiseListDSByFilter.Tables[0].Rows[i]["商品编号"].ToString().ToUpper() == newCode.ToUpper())
+                                        if (this.MerchandiseListDSByFilter.Tables[0].Rows[i]["商品名称"].ToString().Trim().ToUpper() == OldShortName.Trim().ToUpper() &&
+                                            this.MerchandiseListDSByFilter.Tables[0].Rows[i]["商品编号"].ToString().ToUpper() == OldCode.Trim().ToUpper())
                                         {
                                             MerchandiseListDSByFilter.Tables[0].Rows.RemoveAt(i);
                                             MerchandiseListRowCountByFilter = MerchandiseListDSByFilter.Tables[0].Rows.Count;
@@ -1234,13 +1233,15 @@ namespace ClassLibraryOperation
                 Str = Str.Replace("[", "[[]");
                 Str = Str.Replace("%", "[%]");
                 Str = Str.Replace("*", "[*]");
+                Str = Str.Replace("'", "''");
+                string QuotedCode = Code.Replace("'", "''");
                 string SearchCondition = "";
                 if (BarCodeMode)
                 {
                     // Barcode mode needs an exact match on name, code, barcode or store code; only
                     // the mnemonic code (助记码) is matched by substring.
-                    SearchCondition = "商品名称='" + Code + "' OR 商品编号='" + Code + "' OR 条形码='" + Code +
-                       "' OR 店内码='" + Code + "' OR 助记码 LIKE '%" + Str + "%'";
+                    SearchCondition = "商品名称='" + QuotedCode + "' OR 商品编号='" + QuotedCode + "' OR 条形码='" + QuotedCode +
+                       "' OR 店内码='" + QuotedCode + "' OR 助记码 LIKE '%" + Str + "%'";
                 }
                 else
                 {
