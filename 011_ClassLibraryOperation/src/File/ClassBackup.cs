@@ -385,9 +385,15 @@ namespace ClassLibraryOperation.File
                     // row is inserted rather than merged with old ones.
                     if (SetLocalDS(LocalConnectionString, TableName, ref LocalDA, ref LocalDS, ref ErrorMessage))
                     {
+                        int LocalRowCount = LocalDS.Tables[0].Rows.Count;
                         for (int i = 0; i < RemoteDS.Tables[0].Rows.Count; i++)
                         {
                             TransData(RemoteDS, i, ref LocalDS);
+                        }
+                        if (LocalDS.Tables[0].Rows.Count != LocalRowCount + RemoteDS.Tables[0].Rows.Count)
+                        {
+                            ErrorMessage = ErrorMessage + "复制网络数据行失败。\n";
+                            return false;
                         }
                         // Update is outside any try block, so database errors here surface as
                         // exceptions rather than in ErrorMessage.
