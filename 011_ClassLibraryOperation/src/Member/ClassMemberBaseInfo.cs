@@ -39,6 +39,7 @@ namespace ClassLibraryOperation.Member
 
 		// 是否正在装载会员基本信息
 		public volatile bool loadingMemberBaseInfoList = false;
+		private readonly object loadStateLock = new object();
 
 		#region "基类构造函数"
 		/// <summary>
@@ -62,8 +63,15 @@ namespace ClassLibraryOperation.Member
 			// already cached or fetched now.
 			bool TempFlag = false;
 
+			bool loadRunning;
+			lock (loadStateLock)
+			{
+				loadRunning = loadingMemberBaseInfoList;
+				if (!loadRunning)
+					loadingMemberBaseInfoList = true;
+			}
 			// 等待正在进行的装载完成
-			if (loadingMemberBaseInfoList)
+			if (loadRunning)
 			{
 				TempFlag = GetMemberBaseInfoLoadState(ref ErrorMessage);
 				return TempFlag;
