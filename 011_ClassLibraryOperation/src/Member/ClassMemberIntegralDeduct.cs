@@ -75,6 +75,7 @@ namespace ClassLibraryOperation.Member
                     // Clearing first keeps Merge from mixing rows of the old range with the new
                     // one. If the call below throws, the table stays empty and Loaded is false.
                     MemberIntegralDeductListDS.Clear();
+                    RowCount = 0;
                     MemberIntegralDeductListDS.Merge(objWebServiceMemberIntegralDeduct.GetMemberIntegralDeductList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // Success is judged by an empty ErrorMessage, not by the returned data. A
                     // caller must pass in an empty string, or any text it already holds makes this
