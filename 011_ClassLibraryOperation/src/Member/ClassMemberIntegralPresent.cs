@@ -64,6 +64,7 @@ namespace ClassLibraryOperation.Member
 					// Clear removes the rows but keeps the schema, so Merge refills the same
 					// tables and does not add duplicate rows.
 					MemberIntegralPresentListDS.Clear();
+					RowCount=0;
 					MemberIntegralPresentListDS.Merge(wsMemberIntegralPresent.GetMemberIntegralPresentList(UserInfoString,FromDate,BeforeDate,ref ErrorMessage));
 					// Success is judged only by the service leaving ErrorMessage empty. The
 					// returned data is not checked.
