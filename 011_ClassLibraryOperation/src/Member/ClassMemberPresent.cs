@@ -66,6 +66,7 @@ namespace ClassLibraryOperation.Member
                     // range rather than adding to it. On failure the old rows are already gone,
                     // and Loaded is reset to false below.
                     MemberPresentListDS.Clear();
+                    RowCount = 0;
 
                     // Success is judged only by ErrorMessage staying empty, so callers must pass
                     // an empty string in. Any text already present makes a good load look like a
