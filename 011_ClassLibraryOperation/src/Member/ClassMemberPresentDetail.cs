@@ -66,6 +66,7 @@ namespace ClassLibraryOperation.Member
 				// Clear before Merge, or the rows from the server would be added on top of the old
 				// ones.
 				MemberPresentDetailListDS.Clear();
+				RowCount = 0;
 				MemberPresentDetailListDS.Merge(WebServiceMemberPresentString.GetMemberPresentDetailList(UserInfoString,MemberPresentID,ref ErrorMessage));
 
 				// Success is judged only by an empty ErrorMessage. The caller must pass in an
