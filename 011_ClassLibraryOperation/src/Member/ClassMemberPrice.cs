@@ -65,6 +65,7 @@ namespace ClassLibraryOperation.Member
                     // Clear before Merge, otherwise rows from the previously loaded item would
                     // stay mixed in with the new ones.
                     MemberPriceListDS.Clear();
+                    RowCount = 0;
                     MemberPriceListDS.Merge(MyWebServiceMemberPrice.GetMemberPrice(UserInfoString, merchandiseID, ref ErrorMessage));
                     // Success is judged by the service leaving ErrorMessage empty, so a caller
                     // must pass an empty string in; any earlier text makes a good load count as a
@@ -180,9 +181,20 @@ namespace ClassLibraryOperation.Member
                     if (MyWebServiceMemberPrice.DeleteMemberPrice(UserInfoString, merchandiseID, MemberLevel, ref ErrorMessage))
 					{
                         // RowIndex was found before the server call, so the cache must not change
-                        // between the lookup and this removal. The full list is not updated here.
+                        // between the lookup and this removal. The full list is updated afterwards.
                         MemberPriceListDS.Tables[0].Rows.RemoveAt(RowIndex);
                         RowCount = MemberPriceListDS.Tables[0].Rows.Count;
+                        if (AllMemberPriceListDS.Tables.Count > 0)
+                        {
+                            for (int j = AllMemberPriceListDS.Tables[0].Rows.Count - 1; j >= 0; j--)
+                            {
+                                if (AllMemberPriceListDS.Tables[0].Rows[j]["商品内码"].ToString() == merchandiseID && AllMemberPriceListDS.Tables[0].Rows[j]["会员等级"].ToString() == MemberLevel)
+                                {
+                                    AllMemberPriceListDS.Tables[0].Rows.RemoveAt(j);
+                                }
+                            }
+                            AllRowCount = AllMemberPriceListDS.Tables[0].Rows.Count;
+                        }
 						returnValue=true;
 					}
 					else
@@ -300,11 +312,9 @@ namespace ClassLibraryOperation.Member
 
 
 
-                        // Unlike the other methods, this does not check that the cache holds
-                        // merchandiseID, so a matching-level row is only found if the loaded item
-                        // is this one; otherwise a row for this item is appended to the other
-                        // item's list.
-                        if (MemberPriceListDS.Tables.Count > 0)
+                        // The single-item cache is touched only when it currently holds
+                        // merchandiseID; otherwise the new prices appear after the next Load.
+                        if (MemberPriceListDS.Tables.Count > 0 && merchandiseID.ToUpper() == loadedMerchandiseID.ToUpper())
                         {
                             for (int j = 0; j < MemberPriceListDS.Tables[0].Rows.Count; j++)
                             {
