@@ -43,6 +43,7 @@ namespace ClassLibraryOperation.MemberLevel
 					MyWebServiceMemberLevel.Credentials=System.Net.CredentialCache.DefaultCredentials;
 
 					MemberLevelListDS.Clear();
+					RowCount=0;
 					MemberLevelListDS.Merge(MyWebServiceMemberLevel.GetMemberLevel(UserInfoString,ref ErrorMessage));
 					if(ErrorMessage=="")
 					{
