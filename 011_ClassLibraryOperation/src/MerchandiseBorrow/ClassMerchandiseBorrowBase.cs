@@ -56,6 +56,8 @@ namespace ClassLibraryOperation.MerchandiseBorrow
                     // Cleared before the call, so if the call throws the list stays empty rather
                     // than showing an older range.
                     BorrowListDS.Clear();
+                    RowCount = 0;
+                    BorrowDetail.Clear();
                     BorrowListDS.Merge(ClassWebServiceMerchandiseBorrow.GetBorrowList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // Success is judged only by ErrorMessage being empty, so the caller must pass
                     // an empty string. Any text already in it makes a good load count as a
