@@ -74,6 +74,7 @@ namespace ClassLibraryOperation.MerchandiseBorrow
 					// Clear before Merge, so a reload replaces the old rows instead of adding to
 					// them.
 					BorrowReturnListDS.Clear();
+					RowCount=0;
 				
 					BorrowReturnListDS.Merge(WebService.GetBorrowReturnList(UserInfoString,FromDate,BeforeDate,ref ErrorMessage));//还出单列表
 					// The service reports failure only through ErrorMessage. Any text already in
