@@ -116,12 +116,18 @@ namespace ClassLibraryOperation.MerchandiseLoan
                     else
                     {
                         Loaded = false;
+                        LoanReturnListDS.Clear();
+                        LoanReturnDetail.Clear();
+                        RowCount = 0;
                         ErrorMessage = ErrorMessage + "错误代码：0710232145。装载还入单基本信息失败。\n";
                     }
                 }
                 catch (Exception Error)
                 {
                     Loaded = false;
+                    LoanReturnListDS.Clear();
+                    LoanReturnDetail.Clear();
+                    RowCount = 0;
                     ErrorMessage = ErrorMessage + Error.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0710232146。装载还入单基本信息失败。\n";
                 }
