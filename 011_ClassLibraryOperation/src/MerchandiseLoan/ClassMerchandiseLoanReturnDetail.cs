@@ -71,6 +71,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
 
                     // Clear before Merge so a retry after a failed load does not duplicate rows.
                     LoanReturnDetailListDS.Clear();
+                    RowCount = 0;
                     LoanReturnDetailListDS.Merge(WS.GetLoanReturnDetailList(UserInfoString, LoanReturnID, ref ErrorMessage));
 
 
