@@ -196,6 +196,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                     // The old list is cleared before the fetch, so after a failed fetch
                     // MerchandiseStorageBalanceListDS is empty.
                     MerchandiseStorageBalanceListDS.Clear();
+                    MerchandiseStorageListLoaded = false;
                     MerchandiseStorageBalanceListDS.Merge(wsMerchandiseStorage.GetMerchandiseStorageBalanceList(UserInfoString,
                                                                                                                 Warehouse,
                                                                                                                 ref ErrorMessage));
@@ -337,6 +338,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                     wsMerchandiseStorage.Url = url;
                     wsMerchandiseStorage.Credentials = CredentialCache.DefaultCredentials;
                     MerchandiseStorageBalanceListDS.Clear();
+                    MerchandiseStorageListLoaded = false;
                     MerchandiseStorageBalanceListDS.Merge(wsMerchandiseStorage.GetMerchandiseStorageBalanceList(UserInfoString,
                                                                                                                 Warehouse,
                                                                                                                 ref ErrorMessage));
