@@ -79,6 +79,8 @@ namespace ClassLibraryOperation.MerchandiseTransform
                 TempClassTransform.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
                 TransformListDS.Clear();
+                RowCount = 0;
+                TransformDetail.Clear();
                 TransformListDS.Merge( TempClassTransform.GetTransformList( UserInfoString, FromDate, BeforeDate, ref ErrorMessage ) );
                 if( ErrorMessage == "" )
                 {
