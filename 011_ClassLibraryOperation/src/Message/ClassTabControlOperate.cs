@@ -80,10 +80,23 @@ namespace ClassLibraryOperation.Message
         {
             // The TabPage may only be touched on its UI thread, so the worker marshals this same
             // method there through Invoke, which blocks until it runs.
+            if (operatingTabPage.IsDisposed)
+            {
+                isChangePageImage = false;
+                return;
+            }
             if (operatingTabPage.InvokeRequired)
             {
                 PageOperate tmpDelegate = new PageOperate(changeImage);
-                operatingTabPage.Invoke(tmpDelegate);
+                try
+                {
+                    operatingTabPage.Invoke(tmpDelegate);
+                }
+                catch (System.InvalidOperationException)
+                {
+                    // The tab page or its form has gone away; end the flashing loop.
+                    isChangePageImage = false;
+                }
                 return;
             }
             if (operatingTabPage.ImageIndex == ImageIndexFrom)
