@@ -78,6 +78,7 @@ namespace ClassLibraryOperation.OtherIncome
                     else
                     {
                         Loaded = false;
+                        RowCount = 0;
                         ErrorMessage = ErrorMessage + "错误代码：0505301045。装载收款单基本信息失败。\n";
                     }
                 }
@@ -85,6 +86,7 @@ namespace ClassLibraryOperation.OtherIncome
             catch (Exception e)
             {
                 Loaded = false;
+                RowCount = 0;
                 ErrorMessage = ErrorMessage + e.Message;
                 ErrorMessage = ErrorMessage + "错误代码：0505301046。装载收款单基本信息失败。\n";
             }
