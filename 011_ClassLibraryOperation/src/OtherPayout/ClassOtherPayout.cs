@@ -47,6 +47,7 @@ namespace ClassLibraryOperation.OtherPayout
 					// The old rows are dropped before the call, so after a failed load the cache
 					// is empty and Loaded is false, which forces a fresh load next time.
 					PayoutListDS.Clear();
+					RowCount = 0;
 					PayoutListDS.Merge(ServicePayout.GetPayoutList(UserInfoString,FromDate,BeforeDate, ref ErrorMessage));
 
 					// Success is judged by ErrorMessage alone, and the service appends to it, so
