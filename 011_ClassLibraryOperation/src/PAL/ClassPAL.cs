@@ -56,6 +56,8 @@ namespace ClassLibraryOperation.PAL
                 // Clearing before Merge keeps rows from a previous range out, since Merge adds to
                 // existing rows.
                 PALListDS.Clear();
+                RowCount = 0;
+                PALDetail.Clear();
                 PALListDS.Merge(NewWebServicePAL.GetPALList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                 // Success depends only on ErrorMessage being empty, so callers must pass an empty
                 // string in.
