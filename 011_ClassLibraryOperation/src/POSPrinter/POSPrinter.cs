@@ -474,6 +474,11 @@ namespace ClassLibraryOperation.POSPrinter {
                     }
                     result = result + lvc[i];
                     resultWidth += 2;
+                    if (resultWidth == pWidth) {
+                        list.Add(result);
+                        result = "";
+                        resultWidth = 0;
+                    }
                 } else {//是单字节
                     result = result + lvc[i];
                     resultWidth += 1;
@@ -525,6 +530,11 @@ namespace ClassLibraryOperation.POSPrinter {
                     }
                     result = result + lvc[i];
                     resultWidth += 2;
+                    if (resultWidth == pWidth) {
+                        list.Add(result);
+                        result = "";
+                        resultWidth = 0;
+                    }
                 } else {//是单字节
                     result = result + lvc[i];
                     resultWidth += 1;
@@ -560,7 +570,7 @@ namespace ClassLibraryOperation.POSPrinter {
                 // Full-width forms U+FF01 to U+FF5E have high byte 0xFF in UTF-16LE; adding 32 to
                 // the low byte and clearing the high byte gives the ASCII form, e.g. '１' U+FF11
                 // becomes 0x31 '1'.
-                if ((bytes.Length == 2) && (bytes[1] == 255)) {
+                if ((bytes.Length == 2) && (bytes[1] == 255) && (bytes[0] >= 0x01) && (bytes[0] <= 0x5E)) {
                     bytes[0] = (Byte)(bytes[0] + 32);
                     bytes[1] = 0;
                     c[i] = Encoding.Unicode.GetChars(bytes)[0]; 
