@@ -57,6 +57,8 @@ namespace ClassLibraryOperation.Redeploy
                 // Clearing before Merge keeps rows from a previous range from mixing with the new
                 // ones, since Merge adds to whatever rows the DataSet already holds.
                 RedeployListDS.Clear();
+                RowCount = 0;
+                RedeployDetail.Clear();
                 RedeployListDS.Merge(NewWebServiceRedeploy.GetRedeployList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                 // Success depends only on ErrorMessage being empty, so a caller must pass an empty
                 // string in; leftover text from an earlier call makes this load fail even when the
