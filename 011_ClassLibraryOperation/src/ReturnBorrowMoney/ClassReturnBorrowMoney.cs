@@ -72,6 +72,7 @@ namespace ClassLibraryOperation.ReturnBorrowMoney
                     else
                     {
                         this.Loaded = false;
+                        this.RowCount = 0;
                         ErrorMessage = ErrorMessage + "错误代码：0507130901。装载归还借入资金单基本信息失败。\n";
                     }
                 }
@@ -80,6 +81,7 @@ namespace ClassLibraryOperation.ReturnBorrowMoney
                     // Any exception, including a failed Merge, leaves Loaded false so the next
                     // call retries the server.
                     this.Loaded = false;
+                    this.RowCount = 0;
                     ErrorMessage = ErrorMessage + ept.Message;
                     ErrorMessage = ErrorMessage + "错误代码：0507130902。装载归还借入资金单基本信息失败。\n";
                 }
