@@ -66,6 +66,7 @@ namespace ClassLibraryOperation.Sell
                     // The old rows are cleared before the merge, so a reload replaces the cached
                     // lines instead of adding duplicates.
                     SellDetailListDS.Clear();
+                    RowCount = 0;
                     SellDetailListDS.Merge(myWebService.GetSellDetailList(UserInfoString, SellID, ref ErrorMessage));
                     // An empty ErrorMessage is the only sign of success from the service. Callers
                     // must pass in an empty string, or a successful load is reported as a failure.
@@ -411,6 +412,8 @@ namespace ClassLibraryOperation.Sell
                     myWebService.Credentials = CredentialCache.DefaultCredentials;
 
                     SellListDS.Clear();
+                    RowCount = 0;
+                    SellDetail.Clear();
                     SellListDS.Merge(myWebService.GetSellList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     if (ErrorMessage == "")
                     {
