@@ -65,6 +65,8 @@ namespace ClassLibraryOperation.SellIndent
                     // range's rows to the old ones.
                     SellIndentListDS.Clear();
                     SellIDListDS.Clear();
+                    RowCount = 0;
+                    SellIndentDetail.Clear();
                     SellIndentListDS.Merge(WebServiceSellIndent.GetSellIndentList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     SellIDListDS.Merge(WebServiceSellIndent.GetSellIDList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // Both service calls write into the same ErrorMessage. A failure in either one
