@@ -52,6 +52,8 @@ namespace ClassLibraryOperation.Stock
 					Web_Object.Credentials= System.Net.CredentialCache.DefaultCredentials;
 
 					StockListDS.Clear();
+					RowCount=0;
+					StockDetail.Clear();
 					StockListDS.Merge(Web_Object.GetStockList(UserInfoString,FromDate,BeforeDate,ref ErrorMessage));
 					
 					if(ErrorMessage=="")
