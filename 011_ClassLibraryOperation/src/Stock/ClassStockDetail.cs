@@ -52,6 +52,7 @@ namespace ClassLibraryOperation.Stock
                 // Clearing first stops Merge from adding the fetched rows on top of rows from an
                 // earlier load.
                 this.StockDetailListDS.Clear();
+                this.RowCount = 0;
                 this.StockDetailListDS.Merge(SC.GetStockDetailList(this.UserInfoString, this.StockID, ref ErrorMessage));
                 // Success is judged only by ErrorMessage being empty, so callers must pass in an
                 // empty string. Any earlier text makes a good load count as a failure.
