@@ -788,15 +788,17 @@ namespace ClassLibraryOperation.StockIndent
 
                 if (MyWebService.AddStockID(UserInfoString, stockIndentID, stockID, ref errorMessage))
                 {
-                    DataRow DR = StockIDListDS.Tables[0].NewRow();
-                    // The user number is copied from the first order row, so at least one order
-                    // must already be loaded or this line throws after the server has already
-                    // recorded the receipt.
-                    DR["用户编号"] = StockIndentListDS.Tables[0].Rows[0]["用户编号"];
-                    DR["进货订单编号"] = stockIndentID;
-                    DR["进货单编号"] = stockID;
+                    // With no loaded receipt table there is no local list to extend.
+                    if (StockIDListDS.Tables.Count > 0)
+                    {
+                        DataRow DR = StockIDListDS.Tables[0].NewRow();
+                        // The user number is taken from the current user information.
+                        DR["用户编号"] = new ClassLibraryUserInfo.ClassUserInfo(UserInfoString).UserID;
+                        DR["进货订单编号"] = stockIndentID;
+                        DR["进货单编号"] = stockID;
 
-                    StockIDListDS.Tables[0].Rows.Add(DR);
+                        StockIDListDS.Tables[0].Rows.Add(DR);
+                    }
                     OperationResult = true;
                 }
 
