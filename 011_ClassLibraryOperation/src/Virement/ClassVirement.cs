@@ -50,6 +50,7 @@ namespace ClassLibraryOperation.Virement
                     // Clear runs before the request, so a failed load leaves the list empty and
                     // Loaded false rather than holding the old range.
                     VirementListDS.Clear();
+                    RowCount = 0;
                     VirementListDS.Merge(clsWSV.GetVirementList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // Success is judged by an empty error text from the server, not by the
                     // returned data.
