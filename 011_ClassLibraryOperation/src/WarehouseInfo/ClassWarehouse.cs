@@ -59,6 +59,7 @@ namespace ClassLibraryOperation.WarehouseInfo
                     // Merge adds to what is already in the set, so the previous rows must be
                     // cleared first or entries from another State would remain.
                     WarehouseListDS.Clear();
+                    RowCount = 0;
                     WarehouseListDS.Merge(s1.GetWarehouseList(UserInfoString, State, ref ErrorMessage));
                     // Success is judged only by ErrorMessage staying empty, so callers must pass
                     // it in as "". Any text already in it makes this load count as failed, even if
@@ -284,12 +285,30 @@ namespace ClassLibraryOperation.WarehouseInfo
                     {
                         // The short name is not changed here; renaming goes through
                         // UpdateWarehouseName.
+                        string OldCategory = WarehouseListDS.Tables[0].Rows[RowIndex]["类别"].ToString();
                         WarehouseListDS.Tables[0].Rows[RowIndex]["类别"] = Category;
                         WarehouseListDS.Tables[0].Rows[RowIndex]["仓库全称"] = FullName;
                         WarehouseListDS.Tables[0].Rows[RowIndex]["联系电话"] = TelNo;
                         WarehouseListDS.Tables[0].Rows[RowIndex]["地址"] = Address;
                         WarehouseListDS.Tables[0].Rows[RowIndex]["负责人"] = Staff;
                         WarehouseListDS.Tables[0].Rows[RowIndex]["说明"] = Memo;
+                        // When the entry moves between categories, move its row between side lists.
+                        if ((OldCategory == "仓库") != (Category == "仓库"))
+                        {
+                            DataSet OldDS = (Category == "仓库") ? SListDS : WListDS;
+                            DataSet NewDS = (Category == "仓库") ? WListDS : SListDS;
+                            for (int i = 0; i < OldDS.Tables[0].Rows.Count; i++)
+                            {
+                                if (OldDS.Tables[0].Rows[i]["仓库简称"].ToString().ToUpper() == ShortName.ToUpper())
+                                {
+                                    OldDS.Tables[0].Rows.RemoveAt(i);
+                                    break;
+                                }
+                            }
+                            NewDS.Tables[0].ImportRow(WarehouseListDS.Tables[0].Rows[RowIndex]);
+                            RowCountW = WListDS.Tables[0].Rows.Count;
+                            RowCountS = SListDS.Tables[0].Rows.Count;
+                        }
                         if (Category == "仓库")
                         {
                             for (int i = 0; i < RowCountW; i++)
