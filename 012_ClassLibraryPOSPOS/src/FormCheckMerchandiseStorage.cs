@@ -99,7 +99,7 @@ namespace ClassLibraryPOS.POS {
                 decimal amount = storageAmount;
                 // Unposted local sales are subtracted only when the chosen location equals the one
                 // the dialog was opened with.
-                if (warehouseName == this.defaultWarehouseName)
+                if (warehouseName == this.defaultWarehouseName.Trim())
                 {
                     decimal currentPOSSellAmount = 0;        //本机器中的未记账销售流水单中该商品的数量
                     if (GetLocalSelledAmount(warehouseName, this.operatingMerchandiseID, ref currentPOSSellAmount, ref errorMessage) == true)
