@@ -935,6 +935,9 @@ namespace ClassLibraryPOS.POS
 			else
 			{
 				labelMemberInfo.Hide();
+				IsMemberBuying = false;
+                CurrentMemberID = "";
+                CurrentMemberLevel = "";
 			}
         }
 
