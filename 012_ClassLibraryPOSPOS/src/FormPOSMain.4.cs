@@ -713,6 +713,7 @@ namespace ClassLibraryPOS.POS
 				mdr = ClassLibraryData.ClassStaticData.MerchandiseInfo.GetMerchandiseInfo(merchandiseID);
 				if (mdr != null)
 				{
+					this.operatingMerchandiseID = merchandiseID;
 					MerchandiseName = ClassLibraryData.ClassStaticData.MerchandiseInfo.GetMerchandiseShowName(this.operatingMerchandiseID);
 					MerchandiseUnit = mdr["计量单位"].ToString();
 					MerchandisePrice = decimal.Parse(mdr["零售价"].ToString());
