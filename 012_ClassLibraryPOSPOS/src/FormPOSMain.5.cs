@@ -152,7 +152,7 @@ namespace ClassLibraryPOS.POS
                                 if (this.UpdateSellDetailInfo(number, price, amount, ref message))
                                 {
                                     //更新当前销售单总计金额
-                                    this.SumOfMoney = this.SumOfMoney + marketPrice;
+                                    this.SumOfMoney = this.SumOfMoney + amountOrign;
                                     //刷新当前的销售详细
                                     this.RefreshDetail(this.textBoxSellID.Text.Trim());
                                     //选中本销售单的该行   2007.11.19
