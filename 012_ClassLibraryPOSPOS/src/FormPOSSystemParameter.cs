@@ -52,7 +52,10 @@ namespace ClassLibraryPOS.POS
             // Repaints so the tip text shows before the list load below, which may take time.
             this.Refresh();
             LoadPOSIDList();
-            comboBoxPosID.SelectedIndex = 0;
+            if (comboBoxPosID.Items.Count > 0)
+            {
+                comboBoxPosID.SelectedIndex = 0;
+            }
 
             this.KeyPreview = true;
         }
