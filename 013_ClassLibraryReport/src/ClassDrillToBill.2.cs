@@ -33,7 +33,7 @@ namespace ClassLibraryReport
                 f.Hide(); //隐藏信息
                 // A true return with a non-empty strError still counts as a failure and falls
                 // through to the blank voucher.
-                if (strError == "")
+                if (strError == "" && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
                 {
                     IsBargainer = true;
                     // The report expects exactly these 17 names. A name or count that does not
@@ -243,9 +243,9 @@ namespace ClassLibraryReport
                         {
                             DataRow[] rows = null;
 
-                            // The length test reads 收款单位 while the number test reads 交款单位. Both
+                            // The length test and the number test both read 收款单位. Both
                             // must hold for the member list to be used.
-                            if (ds.Tables[0].Rows[0]["收款单位"].ToString().Length >= 8 && ClassData.IsValidNumber(ds.Tables[0].Rows[0]["交款单位"].ToString()))
+                            if (ds.Tables[0].Rows[0]["收款单位"].ToString().Length >= 8 && ClassData.IsValidNumber(ds.Tables[0].Rows[0]["收款单位"].ToString()))
                             {
                                 IsMember = true;
                                 rows = ClassStaticData.MemberBaseInfo.MemberBaseInfoListDS.Tables[0].Select("往来单位名称='" + ds.Tables[0].Rows[0]["收款单位"].ToString().Replace("'", "''") + "'");
