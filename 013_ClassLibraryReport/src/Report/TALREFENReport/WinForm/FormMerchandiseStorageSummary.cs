@@ -19,6 +19,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
 
         private int drillDeep = 0;        //钻入深度
         private bool isLoadData = false;  //判断主报表数据是否已经装载
+        private string loadedWarehouse = "";  //主报表数据所对应的仓库
 
         /// <summary>
         /// Holds the full, unfiltered summary from the last successful load. showDSInReport filters
@@ -406,6 +407,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
             // Clearing stops rows from piling up over repeated previews. On failure the table
             // stays empty and isLoadData is false.
             DataDS.Clear();
+            loadedWarehouse = this.comboBoxWarehouse.Text.Trim();
 
             ClassLibraryCommon.ClassWaitMessage WaitDis = new ClassLibraryCommon.ClassWaitMessage("正在装载数据，请稍候......");
             WaitDis.Show();
@@ -610,7 +612,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
 
             DataSet MerchandiseStorageDetailDS = new DataSet();
             string strErrMerchandiseStorageDetail = "";
-            if (ClassLibraryOperation.Report.ClassReport.LoadMerchandiseStorageDetail(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString, this.comboBoxWarehouse.Text.Trim(), MerchandiseID, startDate, stopDate, ref MerchandiseStorageDetailDS, ref strErrMerchandiseStorageDetail))
+            if (ClassLibraryOperation.Report.ClassReport.LoadMerchandiseStorageDetail(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString, loadedWarehouse, MerchandiseID, startDate, stopDate, ref MerchandiseStorageDetailDS, ref strErrMerchandiseStorageDetail))
             {//商品库存明细账
                 for (int index = 0; index < MerchandiseStorageDetailDS.Tables[0].Rows.Count; index++)
                 {
