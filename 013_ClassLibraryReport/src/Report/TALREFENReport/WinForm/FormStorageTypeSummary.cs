@@ -900,9 +900,12 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
                 }
                 //3.装载仓库基本信息
                 LoadWarehouseList();
-                // The first entry put in by FillComboBox is replaced with "全部仓库". This assumes the
-                // warehouse list added at least one item.
-                CB1.Items.RemoveAt(0);
+                // The first entry put in by FillComboBox is replaced with "全部仓库". If the
+                // warehouse list added no item, "全部仓库" is simply inserted.
+                if (CB1.Items.Count > 0)
+                {
+                    CB1.Items.RemoveAt(0);
+                }
                 CB1.Items.Insert(0, "全部仓库");
                 CB1.SelectedIndex = 0;
                 viewMessage.Hide();
