@@ -231,9 +231,16 @@ namespace ClassLibraryMerchandiseOperation.Sell
 
 			// 删除以前保存的销售信息产生的积分
 			string ItemID="";
-			if(ClassStaticData.MemberBaseInfo.IntegralItemExist("销售", sellID, ref ItemID, ref errorMessage)==true)
+			string OldType="销售";
+			bool Found=ClassStaticData.MemberBaseInfo.IntegralItemExist("销售", sellID, ref ItemID, ref errorMessage);
+			if(!Found && errorMessage=="")
 			{
-				if(ClassStaticData.MemberBaseInfo.DeleteIntegral(ItemID, "销售", sellID, ClassStaticData.SystemParameter.MemberAutoGrade, ref errorMessage)==true)
+				OldType="退货";
+				Found=ClassStaticData.MemberBaseInfo.IntegralItemExist("退货", sellID, ref ItemID, ref errorMessage);
+			}
+			if(Found)
+			{
+				if(ClassStaticData.MemberBaseInfo.DeleteIntegral(ItemID, OldType, sellID, ClassStaticData.SystemParameter.MemberAutoGrade, ref errorMessage)==true)
 				{
 					IsSaved=true;
 				}
