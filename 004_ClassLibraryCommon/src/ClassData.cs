@@ -708,6 +708,10 @@ namespace ClassLibraryCommon
 								stUni=CharIndex2[uniByte[i+1]-0xA0-1].ToUpper();
 							else if(uniByte[i+1]>=0xC1 && uniByte[i+1]<=0xD8)
 								stUni=CharIndex2[uniByte[i+1]-0xC0-1].ToUpper();
+							else if(isConvertAll)
+								stUni="?";
+							else
+								stUni="";
 							break;
 					}
 					if(uniByte[i]!=0xA2 && uniByte[i]!=0xA3 && uniByte[i]!=0xA6)
@@ -1125,7 +1129,7 @@ namespace ClassLibraryCommon
 			for (int i = 0; i < chars.Length; i++)
 			{
 				byte[] bytes = System.Text.Encoding.Unicode.GetBytes(chars, i, 1);
-				if (bytes.Length == 2 && bytes[1] == 255)
+				if (bytes.Length == 2 && bytes[1] == 255 && bytes[0] >= 0x01 && bytes[0] <= 0x5E)
 				{
 					bytes[0] = (byte)(bytes[0] + 32);
 					bytes[1] = 0;
