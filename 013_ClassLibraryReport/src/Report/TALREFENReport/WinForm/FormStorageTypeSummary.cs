@@ -708,7 +708,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
             DT2 = DT2.Date.AddDays(1);
             // Here the category value comes before the warehouse. LoadStorageDetail takes them in
             // the opposite order.
-            if ((ClassLibraryOperation.Report.ClassReport.LoadStorageSummary(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString,paraValue, CB1.Text.Trim(), DT1, DT2, ref DS, ref ERRString)) == true)
+            if ((ClassLibraryOperation.Report.ClassReport.LoadStorageSummary(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString,paraValue, loadedWarehouse, DT1, DT2, ref DS, ref ERRString)) == true)
             {
                 DS = ClassLibraryData.ClassStaticData.MerchandiseInfo.RebuildMerchandiseName(DS, ClassLibraryData.ClassStaticData.SystemParameter.MerchandiseNameMode);
                 ClassLibraryReport.Report.TALREFENReport.DS.DataSetStorageSummary tempDS = new ClassLibraryReport.Report.TALREFENReport.DS.DataSetStorageSummary();
@@ -759,7 +759,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
             DateTime DT1 = this.DT1.Value;
             DateTime DT2 = this.DT2.Value;
             DT2 = DT2.Date.AddDays(1);
-            if ((ClassLibraryOperation.Report.ClassReport.LoadStorageDetail(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString, CB1.Text.Trim(), paraValue, DT1, DT2, ref DS, ref ERRString)) == true)
+            if ((ClassLibraryOperation.Report.ClassReport.LoadStorageDetail(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString, loadedWarehouse, paraValue, DT1, DT2, ref DS, ref ERRString)) == true)
             {
                 DS = ClassLibraryData.ClassStaticData.MerchandiseInfo.RebuildMerchandiseName(DS, ClassLibraryData.ClassStaticData.SystemParameter.MerchandiseNameMode);
                 ClassLibraryReport.Report.TALREFENReport.DS.DataSetStorageDetail tempDS = new ClassLibraryReport.Report.TALREFENReport.DS.DataSetStorageDetail();
@@ -851,6 +851,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
             ClassLibraryCommon.ClassWaitMessage viewMessage = new ClassLibraryCommon.ClassWaitMessage("正在装载数据，请稍候......");
             viewMessage.Show();
             DataSet ds = new DataSet();
+            loadedWarehouse = CB1.Text.Trim();
             // int.Parse relies on a level being selected. Activated selects "5" on first show, and
             // the drop-down list only allows 1 to 5.
             if (ClassLibraryOperation.Report.ClassReport.LoadStorageTypeSummary(ClassLibraryData.ClassStaticData.SystemParameter.ServerAddress, ClassLibraryData.ClassStaticData.SystemParameter.UserInfoString, int.Parse(comboBoxTypeGrade.Text), DT1, DT2, ref ds, CB1.Text.Trim(), ref ERRString) == true)
@@ -933,6 +934,7 @@ namespace ClassLibraryReport.Report.TALREFENReport.WinForm
         #endregion
         private bool isPOS = false;
         private bool isLoadData = false;
+        private string loadedWarehouse = "";  //主报表数据所对应的仓库
 
     }
 }
