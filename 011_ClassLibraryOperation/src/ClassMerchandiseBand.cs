@@ -69,6 +69,7 @@ namespace ClassLibraryOperation
                   // Clearing before Merge makes a reload replace the rows instead of adding copies
                   // of them.
                   MerchandiseBandListDS.Clear();
+                  RowCount=0;
                            
 			         MerchandiseBandListDS.Merge(ClassLoad.GetMerchandiseBand(UserInfoString,ref ErrorMessage));
             

@@ -147,6 +147,7 @@ namespace ClassLibraryOperation
                         MyWebService.Credentials = System.Net.CredentialCache.DefaultCredentials;
                         //清空商品基本信息表
                         MerchandiseListDS.Clear();
+                        MerchandiseListRowCount = 0;
                         //从webservice获取商品基本信息表
                         MerchandiseListDS.Merge(MyWebService.GetMerchandiseList(UserInfoString, State, ref ErrorMessage));
                         // Recomputed right after the merge so merchandiseSNnotExist matches
@@ -263,6 +264,7 @@ namespace ClassLibraryOperation
                     // A null State is passed as "", which matches only rows whose 是否正在经营 is empty.
                     objCommand.SelectCommand.Parameters.AddWithValue("@State", State ?? "");
                     MerchandiseListDS.Clear();
+                    MerchandiseListRowCount = 0;
                     objCommand.Fill(MerchandiseListDS);
                     MerchandiseListRowCount = MerchandiseListDS.Tables[0].Rows.Count;
                     SetMerchandiseSNState();
@@ -1496,6 +1498,7 @@ namespace ClassLibraryOperation
             KeyWord = KeyWord.Replace("[", "[[]");
             KeyWord = KeyWord.Replace("%", "[%]");
             KeyWord = KeyWord.Replace("*", "[*]");
+            KeyWord = KeyWord.Replace("'", "''");
             DataRow[] FoundRows;
             // State is matched with LIKE, so "%" covers both states. KeyWord is searched as a
             // substring across every text column, including category and notes.
@@ -2017,6 +2020,7 @@ namespace ClassLibraryOperation
                         MyWebService.Url = url;
                         MyWebService.Credentials = System.Net.CredentialCache.DefaultCredentials;
                         CategoryListDS.Clear();
+                        CategoryListRowCount = 0;
                         CategoryListDS.Merge(MyWebService.GetMerchandiseCategory(UserInfoString, ref ErrorMessage));
                         if (ErrorMessage == "")
                         {
@@ -2090,6 +2094,7 @@ namespace ClassLibraryOperation
                     System.Data.OleDb.OleDbDataAdapter objCommand = new System.Data.OleDb.OleDbDataAdapter("SELECT * FROM 商品类别信息 WHERE 用户编号 = ? order by 分类全称", objConnection);
                     objCommand.SelectCommand.Parameters.AddWithValue("@UserID", "" + UserInfo.UserID);
                     CategoryListDS.Clear();
+                    CategoryListRowCount = 0;
                     objCommand.Fill(CategoryListDS);
                     CategoryListRowCount = this.CategoryListDS.Tables[0].Rows.Count;
                     Finish = true;

@@ -90,6 +90,7 @@ namespace ClassLibraryOperation
                     // Cleared so that a retry after a failed load does not add to rows from an
                     // earlier attempt.
                     MerchandiseModelListDS.Clear();
+                    RowCount = 0;
                     MerchandiseModelListDS.Merge(wsMerchandiseModel.GetMerchandiseModel(UserInfoString,
                         ref ErrorMessage));
                     if (ErrorMessage == "")

@@ -69,6 +69,7 @@ namespace ClassLibraryOperation
                 // Clear comes before Merge so a reload replaces rows instead of adding them to the
                 // old ones.
                 this.MerchandiseSpecificationListDS.Clear();
+                RowCount = 0;
                 this.MerchandiseSpecificationListDS.Merge( TempClassMerchandiseSpecification.GetMerchandiseSpecification( UserInfoString, ref ErrorMessage ) );
                 // Success depends on ErrorMessage staying empty, so a caller passing text in
                 // always gets a failure here.

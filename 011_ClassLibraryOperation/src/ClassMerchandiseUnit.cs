@@ -68,6 +68,7 @@ namespace ClassLibraryOperation
                     // Clear before Merge so that a reload replaces the old rows instead of adding
                     // duplicates to them.
                     MerchandiseUnitListDS.Clear();
+                    RowCount = 0;
                     MerchandiseUnitListDS.Merge(ClientServiceMerchandiseUnit.GetMerchandiseUnit(UserInfoString, ref ErrorMessage));
                     if (ErrorMessage == "")
                     {

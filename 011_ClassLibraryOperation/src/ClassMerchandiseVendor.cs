@@ -70,6 +70,7 @@ namespace ClassLibraryOperation
                         // Clearing before Merge makes a reload replace the rows instead of
                         // appending duplicates.
                         MerchandiseVendorListDS.Clear();
+                        RowCount = 0;
 
                         MerchandiseVendorListDS.Merge(webService.GetMerchandiseVendor(UserInfoString, ref ErrorMessage));
 
@@ -77,7 +78,7 @@ namespace ClassLibraryOperation
                         if (ErrorMessage == "")
                         {
                             // RowCount is refreshed only on success, so a failed load leaves the
-                            // previous bound in place.
+                            // bound at 0.
                             RowCount = MerchandiseVendorListDS.Tables[0].Rows.Count;
                             Loaded = true;          //商品厂商是否已经装载
                             Success = true;

@@ -60,6 +60,7 @@ namespace ClassLibraryOperation
                         serMerchandiseColor.Url = s;
                         serMerchandiseColor.Credentials = System.Net.CredentialCache.DefaultCredentials;
                         this.MerchandiseColorListDS.Clear();
+                        this.RowCount = 0;
                         this.MerchandiseColorListDS.Merge(serMerchandiseColor.GetMerchandiseColor(this.UserInfoString,
                             ref ErrorMessage));
                         if (ErrorMessage == "")

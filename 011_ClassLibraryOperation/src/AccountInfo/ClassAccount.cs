@@ -85,6 +85,7 @@ namespace ClassLibraryOperation.AccountInfo
                 // The set is cleared before Merge so rows from an earlier load do not pile up
                 // alongside the new ones.
                 AccountListDS.Clear();
+                RowCount = 0;
                 AccountListDS.Merge(objProxy.GetAccountList(UserInfoString, State, ref ErrorMessage));
                 // Failure is detected only through ErrorMessage. Any non-empty text counts as
                 // failure, including text the caller passed in, so callers need to pass an empty
@@ -139,8 +140,8 @@ namespace ClassLibraryOperation.AccountInfo
             //检查账户集中是否存在指定账户
             int i = -1;
             bool blnFind = false;
-            // The search runs up to RowCount rather than Rows.Count. After a failed load, RowCount
-            // keeps its old value.
+            // The search runs up to RowCount rather than Rows.Count. A failed load resets RowCount
+            // to 0.
             for (i = 0; i < RowCount; i++)
             {
                 // This is an exact, case-sensitive match. Update, UpdateInitBalance and
@@ -657,6 +658,7 @@ namespace ClassLibraryOperation.AccountInfo
                 objProxy.Url = strUrl;
                 objProxy.Credentials = System.Net.CredentialCache.DefaultCredentials;       
                 this.SummaryCategoryListDS.Clear();
+                this.SummaryCategoryListRowCount = 0;
                 this.SummaryCategoryListDS.Merge(objProxy.GetSummaryCategoryList(UserInfoString, ref ErrorMessage));
                 if (ErrorMessage != "")
                 {

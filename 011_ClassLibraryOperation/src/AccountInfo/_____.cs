@@ -351,6 +351,7 @@ namespace ClassLibraryOperation.AccountInfo
                     RemoteObject.Url = TempUrl;
                     RemoteObject.Credentials = CredentialCache.DefaultCredentials;
                     BankListDS.Clear();
+                    RowCount = 0;
                     BankListDS.Merge(RemoteObject.GetBankList(this.UserInfoString, ref ErrorMessage));
                     if (ErrorMessage == "")
                     {

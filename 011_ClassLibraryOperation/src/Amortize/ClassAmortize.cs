@@ -55,6 +55,7 @@ namespace ClassLibraryOperation.Amortize
                     //清除重叠
                     AmortizeListDS.Clear();
                     RowCount = 0;
+                    AmortizeDetail.Clear();
                     //通信
                     AmortizeListDS.Merge(aWebServiceAmortize.GetAmortizeList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // A non-empty ErrorMessage means the service failed. StartDate and EndDate

@@ -69,6 +69,7 @@ namespace ClassLibraryOperation.Amortize
                     ws.Credentials=System.Net.CredentialCache.DefaultCredentials;
 				
 					AmortizeDetailListDS.Clear();
+					RowCount=0;
 					// The rows returned are those for the AmortizeID given to Init.
 					AmortizeDetailListDS.Merge(ws.GetAmortizeDetailList(UserInfoString, AmortizeID, ref ErrorMessage));
 					

@@ -56,6 +56,7 @@ namespace ClassLibraryOperation.BadBLMoney
                     // Cleared before merging so rows from an earlier range do not remain. The same
                     // DataSet object is kept rather than replaced.
                     BadBLMoneyListDS.Clear();
+                    RowCount = 0;
                     BadBLMoneyListDS.Merge(objBadBLMoney.GetBadBLMoneyList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // The service reports failure through ErrorMessage, so an empty message is the
                     // only success test. Any text already present on entry is also treated as

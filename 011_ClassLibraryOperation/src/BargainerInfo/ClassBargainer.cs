@@ -371,6 +371,7 @@ namespace ClassLibraryOperation.BargainerInfo
                     // Cleared before Fill so the rows replace the old contents instead of adding
                     // to them.
                     this.BargainerListDS.Clear();
+                    this.RowCount = 0;
 
                     //填充数据
                     da.Fill(this.BargainerListDS);
@@ -1624,6 +1625,7 @@ namespace ClassLibraryOperation.BargainerInfo
             Code = Code.Replace("[", "[[]");
             Code = Code.Replace("%", "[%]");
             Code = Code.Replace("*", "[*]");
+            Code = Code.Replace("'", "''");
 
             DataRow[] DRs = this.OtherBargainerListDS.Tables[0].Select("往来单位名称 LIKE '%" + Code + "%'" + " OR " + "往来单位助记码 LIKE '%" + Code + "%'");
             if (DRs.Length > 0)
@@ -2104,6 +2106,7 @@ namespace ClassLibraryOperation.BargainerInfo
                     MyService.Credentials = CredentialCache.DefaultCredentials;
 
                     this.OtherBargainerListDS.Clear();
+                    this.OtherRowCount = 0;
                     this.OtherBargainerListDS.Merge(MyService.GetOtherBargainerList(this.UserInfoString, ref ErrorMessage));
 
                     // Like Load, this relies on ErrorMessage being empty on entry.

@@ -69,6 +69,7 @@ namespace ClassLibraryOperation.BargainerInfo
                     // instead of appending duplicates. If the call below throws, the cache stays
                     // empty and Loaded is false.
                     BuyerLevelListDS.Clear();
+                    RowCount = 0;
                     BuyerLevelListDS.Merge(Service.GetBuyerLevel(UserInfoString, ref ErrorMessage));
                     // Success is judged only by the service leaving ErrorMessage empty. A caller
                     // that passes in a non-empty message will therefore always see the load as

@@ -62,6 +62,7 @@ namespace ClassLibraryOperation.DuePayout
 					// Clear keeps the schema and the DataSet object, so existing references to
 					// BadDuePayoutListDS see the merged rows.
 					this.BadDuePayoutListDS.Clear();
+					this.RowCount = 0;
 					this.BadDuePayoutListDS.Merge(objWebServiceBadDuePayout.GetBadDuePayoutList(this.UserInfoString, FromDate,BeforeDate ,ref ErrorMessage));
 					// Success means ErrorMessage is still empty, so it must be passed in empty.
 					// Tables[0] assumes at least one table came back.

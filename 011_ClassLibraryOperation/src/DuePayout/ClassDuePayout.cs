@@ -79,6 +79,7 @@ namespace ClassLibraryOperation.DuePayout
                     // Clear then Merge replaces the rows in place, so code holding DuePayoutListDS
                     // keeps the same object.
                     DuePayoutListDS.Clear();
+                    RowCount = 0;
                     DuePayoutListDS.Merge(WSDP.GetDuePayoutList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     // Success is judged by an empty ErrorMessage, so the caller must pass in an
                     // empty string; any earlier text makes even a good load count as failed.

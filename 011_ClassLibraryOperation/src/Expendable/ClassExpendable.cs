@@ -65,6 +65,8 @@ namespace ClassLibraryOperation.Expendable
 			
 
 				ExpendableListDS.Clear();
+				RowCount = 0;
+				ExpendableDetail.Clear();
 				ExpendableListDS.Merge(WebServiceExpendableString.GetExpendableList(UserInfoString,FromDate, BeforeDate, ref ErrorMessage));
 				if(ErrorMessage=="")
 				{

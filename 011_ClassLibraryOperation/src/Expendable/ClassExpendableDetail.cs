@@ -59,6 +59,7 @@ namespace ClassLibraryOperation.Expendable
 
 				// Clear before Merge so a reload replaces the rows instead of doubling them.
 				ExpendableDetailListDS.Clear();
+				RowCount = 0;
 				ExpendableDetailListDS.Merge(WebServiceExpendableString.GetExpendableDetailList(UserInfoString,ExpendableID,ref ErrorMessage));
 
 				// Only an empty ErrorMessage counts as success, so the caller must pass in an

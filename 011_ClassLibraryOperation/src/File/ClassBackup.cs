@@ -68,6 +68,7 @@ namespace ClassLibraryOperation.File
                     // Cleared before Merge so rows from an earlier mode are not mixed into the new
                     // list.
                     TableNameListDS.Clear();
+                    RowCount = 0;
                     TableNameListDS.Merge(WebService.GetTableNameList(UserInfoString, BackupMode, ref ErrorMessage));
                     if (ErrorMessage == "")
                     {

@@ -55,6 +55,7 @@ namespace ClassLibraryOperation.LoanMoney
 					CSC.Url=StringTemp;
 					CSC.Credentials = CredentialCache.DefaultCredentials;
 					LoanMoneyListDS.Clear();
+					RowCount = 0;
                     LoanMoneyListDS.Merge(CSC.GetLoanMoneyList(UserInfoString, FromDate, BeforeDate, 
                         ref ErrorMessage));
 					if(ErrorMessage == "")

@@ -104,6 +104,7 @@ namespace ClassLibraryOperation.Member
 					// stays the same. Anything already bound to MemberBaseInfoListDS keeps
 					// working.
 					MemberBaseInfoListDS.Clear();
+					RowCount = 0;
 					MemberBaseInfoListDS.Merge(WSMMBI.GetMemberBaseInfo(UserInfoString,
 						ref ErrorMessage));
 					// Success is judged only by ErrorMessage staying empty. The caller must
@@ -204,6 +205,7 @@ namespace ClassLibraryOperation.Member
 					LocalDataAdapter.SelectCommand.Parameters.AddWithValue("?", ClassUserInfo.UserID);
 
 					MemberBaseInfoListDS.Clear();
+					RowCount = 0;
 					LocalDataAdapter.Fill(MemberBaseInfoListDS);
 					RowCount = MemberBaseInfoListDS.Tables[0].Rows.Count;
 

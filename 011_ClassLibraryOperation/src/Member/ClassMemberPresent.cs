@@ -67,6 +67,7 @@ namespace ClassLibraryOperation.Member
                     // and Loaded is reset to false below.
                     MemberPresentListDS.Clear();
                     RowCount = 0;
+                    MemberPresentDetail.Clear();
 
                     // Success is judged only by ErrorMessage staying empty, so callers must pass
                     // an empty string in. Any text already present makes a good load look like a

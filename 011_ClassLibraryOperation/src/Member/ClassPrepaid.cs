@@ -64,6 +64,7 @@ namespace ClassLibraryOperation.Member
 					// Clear drops the rows but keeps the schema and the DataSet object, so
 					// references already held to PrepaidListDS see the merged rows.
 					this.PrepaidListDS.Clear();
+					this.RowCount = 0;
 					this.PrepaidListDS.Merge(objWebServiceMemberPrepaid.GetPrepaidList(this.UserInfoString, FromDate,BeforeDate ,ref ErrorMessage));
 					// Success is judged only by ErrorMessage staying empty, so callers must pass
 					// it in empty. Any text already in it makes a good load count as a failure.

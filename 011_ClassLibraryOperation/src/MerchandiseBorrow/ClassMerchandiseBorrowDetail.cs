@@ -65,6 +65,7 @@ namespace ClassLibraryOperation.MerchandiseBorrow
 
                     //清除重叠
                     BorrowDetailListDS.Clear();
+                    RowCount = 0;
                     //通信
                     BorrowDetailListDS.Merge(aWebServiceMerchandiseBorrow.GetBorrowDetailList(UserInfoString, BorrowID, ref ErrorMessage));
 

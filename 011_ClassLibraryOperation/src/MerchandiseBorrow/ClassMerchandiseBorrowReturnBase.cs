@@ -75,6 +75,7 @@ namespace ClassLibraryOperation.MerchandiseBorrow
 					// them.
 					BorrowReturnListDS.Clear();
 					RowCount=0;
+					BorrowReturnDetail.Clear();
 				
 					BorrowReturnListDS.Merge(WebService.GetBorrowReturnList(UserInfoString,FromDate,BeforeDate,ref ErrorMessage));//还出单列表
 					// The service reports failure only through ErrorMessage. Any text already in

@@ -73,6 +73,7 @@ namespace ClassLibraryOperation.MerchandiseBorrow
                     Adapter.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
                     BorrowReturnDetailListDS.Clear();
+                    RowCount = 0;
                     BorrowReturnDetailListDS.Merge(Adapter.GetBorrowReturnDetailList(UserInfoString, BorrowReturnID, ref ErrorMessage));
 
                     if (ErrorMessage == "")

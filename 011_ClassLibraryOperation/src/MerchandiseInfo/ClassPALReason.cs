@@ -48,6 +48,7 @@ namespace ClassLibraryOperation.MerchandiseInfo
                 SC.Url = UrlString;
                 SC.Credentials = CredentialCache.DefaultCredentials;
                 this.PALReasonListDS.Clear();
+                this.RowCount = 0;
                 this.PALReasonListDS.Merge(SC.GetPALReason(this.UserInfoString, ref ErrorMessage));
                 // An empty ErrorMessage is the only success test, so the caller must pass in an
                 // empty string.

@@ -62,6 +62,7 @@ namespace ClassLibraryOperation.MerchandiseLoan
                     ClientWebServiceMerchandiseLoan.Url = StringTemp;
                     ClientWebServiceMerchandiseLoan.Credentials = CredentialCache.DefaultCredentials;
                     LoanDetailListDS.Clear();
+                    RowCount = 0;
                     LoanDetailListDS.Merge(ClientWebServiceMerchandiseLoan.GetLoanDetailList(UserInfoString,
                         LoanID, ref ErrorMessage));
                     if (ErrorMessage == "")

@@ -89,6 +89,8 @@ namespace ClassLibraryOperation.MerchandiseStorage
 					// the new result; on failure the data set is left cleared or partially filled
 					// while Loaded is false.
 					CheckStorageListDS.Clear();
+					RowCount=0;
+					CheckStorageDetail.Clear();
 					CheckStorageListDS.Merge(ws.GetCheckStorageList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
 					
 					// The service reports failure through ErrorMessage rather than the return

@@ -78,6 +78,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                     {
                         // Clear before Merge so a reload replaces rows instead of appending them.
                         CheckStorageDetailListDS.Clear();
+                        RowCount = 0;
                         CheckStorageDetailListDS.Merge(aboutCheckStorageDetail.GetCheckStorageDetailList(UserInfoString ,CheckStorageID,ref ErrorMessage));
                     }
                     if (ErrorMessage == "")

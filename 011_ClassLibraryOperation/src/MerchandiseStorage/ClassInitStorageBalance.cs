@@ -77,6 +77,8 @@ namespace ClassLibraryOperation.MerchandiseStorage
 
                     //装载InitStorageBalance列表
                      InitStorageBalanceListDS.Clear();
+                     RowCount = 0;
+                     InitStorageBalanceDetail.Clear();
                      // Clear before Merge so a repeated load replaces the rows rather than adding
                      // to them.
                      InitStorageBalanceListDS.Merge(aboutInitStorageBalance.GetInitStorageBalanceList(UserInfoString, ref ErrorMessage));

@@ -67,6 +67,7 @@ namespace ClassLibraryOperation.MerchandiseStorage
                     ServiceSP.Credentials =
                         System.Net.CredentialCache.DefaultCredentials;
                     InitStorageBalanceDetailListDS.Clear();
+                    RowCount = 0;
                     //装载商品库存初始化表记录详细清单。
                     InitStorageBalanceDetailListDS.Merge(ServiceSP.GetInitStorageBalanceDetailList(UserInfoString, WarehouseName, ref ErrorMessage));
                     if (ErrorMessage == "")

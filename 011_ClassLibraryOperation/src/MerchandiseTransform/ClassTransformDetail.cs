@@ -76,6 +76,7 @@ namespace ClassLibraryOperation.MerchandiseTransform
                     // Clear before Merge, otherwise a reload would append the server rows to rows
                     // already held.
                     TransformDetailListDS.Clear();
+                    RowCount = 0;
                     TransformDetailListDS.Merge(WebSvc.GetTransformDetailList(UserInfoString, TransformID, transformDate, ref ErrorMessage));
                     // The service signals failure through the ref string, not through the return
                     // value, so any text already in ErrorMessage counts as a failure.

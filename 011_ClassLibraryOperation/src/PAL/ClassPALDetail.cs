@@ -68,6 +68,7 @@ namespace ClassLibraryOperation.PAL
                     // The DataSet is cleared before Merge so that rows from an earlier load are
                     // not kept alongside the new ones.
                     PALDetailListDS.Clear();
+                    RowCount = 0;
                     //装载盈亏单记录详细清单。
                     PALDetailListDS.Merge(ServiceSP.GetPALDetailList(UserInfoString, PALID, ref ErrorMessage));
                     // Success is judged by the service leaving ErrorMessage empty, not by a return

@@ -47,6 +47,7 @@ namespace ClassLibraryOperation.POS
                     // Merge adds to the tables already present, so the old rows are cleared first
                     // to avoid duplicates.
                     POSCustomPayMethodListDS.Clear();
+                    RowCount = 0;
                     POSCustomPayMethodListDS.Merge(WebServicePOSCustomPayMethod.GetPOSPayMethodList(UserInfoString, ref errorMessage));
                     // Success is judged only by errorMessage staying empty. The caller must pass
                     // in an empty string, or this reports failure even though rows were merged.
@@ -98,6 +99,7 @@ namespace ClassLibraryOperation.POS
                     // parameters matters, not their names.
                     myOleDbDataAdapter.SelectCommand.Parameters.AddWithValue("用户编号", "" + ClassUserInfo.UserID);
                     POSCustomPayMethodListDS.Clear();
+                    RowCount = 0;
                     myOleDbDataAdapter.Fill(POSCustomPayMethodListDS);
                     RowCount = POSCustomPayMethodListDS.Tables[0].Rows.Count;
                     Loaded = true;

@@ -81,6 +81,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 					// Clear keeps the schema so that Merge refills the existing tables rather than
 					// adding duplicate rows.
 					BadReceivableIncomeListDS.Clear();
+					RowCount=0;
 					BadReceivableIncomeListDS.Merge(wsBadReceivableIncome.GetBadReceivableIncomeList(UserInfoString,FromDate,BeforeDate,ref ErrorMessage));
 					if(ErrorMessage=="")
 					{

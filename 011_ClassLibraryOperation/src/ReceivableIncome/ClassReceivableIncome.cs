@@ -86,6 +86,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 
 				// 获得应收款收款单
 				ReceivableIncomeListDS.Clear();
+				RowCount = 0;
 				// As with the other loads, a non-empty ErrorMessage on entry is read as a service
 				// failure.
 				ReceivableIncomeListDS.Merge(TheService.GetReceivableIncomeList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));

@@ -53,6 +53,7 @@ namespace ClassLibraryOperation.ReturnLoanMoney
                     ServiceReturnLoanMoney serReturnLoanMoney = NewService();
                     serReturnLoanMoney.Credentials = System.Net.CredentialCache.DefaultCredentials;
                     this.ReturnLoanMoneyListDS.Clear();
+                    this.RowCount = 0;
                     this.ReturnLoanMoneyListDS.Merge(serReturnLoanMoney.GetReturnLoanMoneyList(
                         this.UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     if (ErrorMessage == "")

@@ -562,13 +562,15 @@ namespace ClassLibraryOperation.SellIndent
                 WebServiceSellIndent.Credentials = System.Net.CredentialCache.DefaultCredentials;
                 if(WebServiceSellIndent.AddSellID(UserInfoString, SellIndentID, SellID, ref errorMessage))
                 {
-                    System.Data.DataRow NewRow = SellIDListDS.Tables[0].NewRow();
-                    // The user number is copied from the first order row, so at least one order
-                    // must be loaded before this is called.
-                    NewRow["用户编号"] = SellIndentListDS.Tables[0].Rows[0]["用户编号"];
-                    NewRow["销售订单编号"] = SellIndentID;
-                    NewRow["销售单编号"] = SellID;
-                    SellIDListDS.Tables[0].Rows.Add(NewRow);
+                    if (SellIDListDS.Tables.Count > 0)
+                    {
+                        System.Data.DataRow NewRow = SellIDListDS.Tables[0].NewRow();
+                        // The user number is taken from the current user information.
+                        NewRow["用户编号"] = new ClassLibraryUserInfo.ClassUserInfo(UserInfoString).UserID;
+                        NewRow["销售订单编号"] = SellIndentID;
+                        NewRow["销售单编号"] = SellID;
+                        SellIDListDS.Tables[0].Rows.Add(NewRow);
+                    }
                     AddOk = true;
                 }
             }

@@ -54,6 +54,7 @@ namespace ClassLibraryOperation.Staff
 						WS.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
 						this.StaffListDS.Clear();
+						RowCount = 0;
 						StaffListDS.Merge(WS.GetStaffList(UserInfoString, ref ErrorMessage));
 
 						if (ErrorMessage == "")
@@ -100,6 +101,7 @@ namespace ClassLibraryOperation.Staff
 					OleDbDataAdapter da = new OleDbDataAdapter("SELECT * FROM 员工基本信息 WHERE 用户编号 = ? AND 是否在职='是'" , LocalCon);
 					da.SelectCommand.Parameters.AddWithValue("?", Convert.ToString(UserInfo.UserID));
                     this.StaffListDS.Clear();
+					RowCount = 0;
 					da.Fill(StaffListDS);
 
 					RowCount = StaffListDS.Tables[0].Rows.Count;

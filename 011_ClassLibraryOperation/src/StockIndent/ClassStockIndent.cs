@@ -87,6 +87,8 @@ namespace ClassLibraryOperation.StockIndent
                     // 清空订单详细明细页集合
                     StockIndentListDS.Clear();
                     StockIDListDS.Clear();
+                    RowCount = 0;
+                    StockIndentDetail.Clear();
                     
                     // 装载进货订单信息列表
                     StockIndentListDS.Merge(MyWebService.GetStockIndentList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));

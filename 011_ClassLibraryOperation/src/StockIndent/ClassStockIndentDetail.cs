@@ -74,6 +74,7 @@ namespace ClassLibraryOperation.StockIndent
 
 				// 获得进货订单详细信息表
 				StockIndentDetailListDS.Clear();
+				RowCount = 0;
 				// The service reports failure through ErrorMessage, so an ErrorMessage that is not
 				// empty on entry makes this load fail even when the fetch worked; callers must
 				// pass an empty string.

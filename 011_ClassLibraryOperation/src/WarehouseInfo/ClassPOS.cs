@@ -51,6 +51,7 @@ namespace ClassLibraryOperation.WarehouseInfo
 					WebServicePOS.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
 					POSListDS.Clear();
+					RowCount = 0;
 					// Clear then Merge keeps the same DataSet instance, so controls bound to
 					// POSListDS see the new rows. If the call fails after Clear, the list stays
 					// empty.
@@ -114,6 +115,7 @@ namespace ClassLibraryOperation.WarehouseInfo
 					OleDbDataAdapterTemp.SelectCommand.Parameters.AddWithValue("@UserID", ClassUserInfoTemp.UserID ?? "");
 					OleDbDataAdapterTemp.SelectCommand.Parameters.AddWithValue("@State", State ?? "");
 					POSListDS.Clear();
+					RowCount = 0;
 					OleDbDataAdapterTemp.Fill(POSListDS);
 
 					// OleDbDataAdapter.Fill opens and closes the connection itself. Non-OleDb
