@@ -92,8 +92,10 @@ public class MemberSlipTests
         Assert.True(all.AllLoad(ref err), err);
         Assert.Equal(7.5m, Assert.Single(all.AllMemberPriceListDS.Tables[0].Select("商品内码 = '" + item + "' AND 会员等级 = '" + gold + "'"))["会员价"]);
 
+        Assert.True(prices.AllLoad(ref err), err);
         Assert.True(prices.Delete(item, gold, ref err), err);
         Assert.Equal(new[] { silver + " 9" }, Prices(item));
+        Assert.Empty(prices.AllMemberPriceListDS.Tables[0].Select("商品内码 = '" + item + "' AND 会员等级 = '" + gold + "'"));
         Assert.False(prices.MemberPriceExist(gold, ref err));
         Assert.Equal("", err);
     }

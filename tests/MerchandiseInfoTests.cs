@@ -103,6 +103,14 @@ public class MerchandiseInfoTests
         DataSet notSale = new DataSet();
         Assert.True(info.LoadNotSaleMerchandiseList(ref notSale, ref err), err);
         Assert.Single(notSale.Tables[0].Select("商品名称 = '盘" + tag + "'"));
+        // Renamed and taken off sale: that product, and only it, leaves the list.
+        string cup = Add(info, "杯" + tag, "B" + tag, "0000", 5m);
+        int listed = info.MerchandiseListRowCount;
+        Assert.True(info.MerchandiseListUpdate("杯" + tag, "碟" + tag, "B" + tag, "D" + tag, "0000", "0000", "", "", "", "", "", "", "", "否",
+            "否", 0m, 0m, 1m, 1m, "否", 0m, 0m, "", "", "", "否", "否", "", "否", "", "", "暂不销售", ref err), err);
+        Assert.Null(info.GetMerchandiseInfo(cup));
+        Assert.NotNull(info.GetMerchandiseInfo(id));
+        Assert.Equal(listed - 1, info.MerchandiseListRowCount);
 
         // A second product of the same name and code, and an update of one the server lacks, fail.
         Assert.False(info.MerchandiseListAdd("碗" + tag, "W" + tag, "0000", "0000", "个", "", "", "", "", "", "", "否", "主", "否", 0m, 0m, 1m, 1m,

@@ -106,6 +106,9 @@ public class MerchandiseStorageTests
         Assert.False(storage.GetMerchandiseStorageBalanceList(missing, "C", category, ref err));
         Assert.Contains("不存在", err);
         err = "";
+        // The warehouse loaded before is fetched again, not answered from the emptied list.
+        Assert.True(storage.GetMerchandiseStorageBalance(wh, cup, ref quantity, ref money, ref err), err);
+        Assert.Equal(5m, quantity);
         decimal cost = 0, opening = 0;
         Assert.False(storage.GetOneMerchandiseStorageBalance(missing, cup, day, ref cost, ref quantity, ref err));
         Assert.Contains("不存在", err);

@@ -205,6 +205,8 @@ public class ReportScreenTests
             StandIn.Field<CheckBox>(screen, "checkBoxShowAll").Checked = true;
             Assert.Equal(new[] { rice + " 10 2 8", salt + " 4 0 4" }, Rows(viewer, "商品内码", "期初数量", "出库数量", "期末数量"));
 
+            // Another warehouse chosen without 查看: the drill stays with the summary's warehouse.
+            StandIn.Field<ComboBox>(screen, "comboBoxWarehouse").SelectedItem = b;
             Drill(viewer, "商品名称", "商品内码", rice);
             Assert.Equal(new[] { "ReportMerchandiseStorageDetail", "商品内码=" + rice }, Report(viewer, "商品内码"));
             Assert.Equal(new[] { transfer + " 调拨出库 2 8" }, Rows(viewer, "单号", "业务分类", "出库数量", "结存数量"));

@@ -45,6 +45,8 @@ public class SellBillTests
                 StandIn.FillActivated(form, SN);
             else if (form is ClassLibraryReport.Report.TALREFENReport.WinForm.FrmXSDWithPricePrint)
                 StandIn.FillActivated(form, Preview);
+            else if (form is ClassLibraryBaseInfo.MerchandiseInfo.FormChooseMerchandiseInTree)
+                StandIn.Click(form, DialogResult.Cancel);
             else if (Picks.Count > 0 && StandIn.AllControls(form).OfType<DataGridView>().Any())
                 PickerTests.Answer(form, Picks.Dequeue());
             else
@@ -326,6 +328,37 @@ public class SellBillTests
             Press(list, "新增");
             Assert.Equal(new[] { "确认: 是否真的放弃您刚才录入的所有数据？" }, answer.Boxes);
             Assert.Equal(new[] { Buyer, "主仓", StandIn.Staff, "现金" }, shown);
+        });
+    }
+
+    [Fact]
+    public void ALinesGoodsStayWhenTheGoodsPickerIsClosedWithoutAPick()
+    {
+        string cup = NewUserWithGoods()[0];
+        Answer answer = new Answer();
+        answer.Lines.Enqueue(detail =>
+        {
+            F<TextBox>(detail, "textBoxShortName").Text = "茶杯";
+            F<TextBox>(detail, "textBoxAmount").Focus();
+            F<Button>(detail, "buttonSelectMerchandise").PerformClick();
+            F<TextBox>(detail, "textBoxAmount").Text = "2";
+            F<Button>(detail, "buttonSaveClose").PerformClick();
+        });
+        answer.Bill = bill =>
+        {
+            Header(bill, Buyer);
+            F<Button>(bill, "buttonNewDetail").PerformClick();
+            F<Button>(bill, "buttonSaveClose").PerformClick();
+        };
+        StandIn.WithScreen<FormSell>("销售单", answer.To, list =>
+        {
+            Press(list, "新增");
+            Assert.Empty(answer.Boxes);
+            string err = "";
+            ClassSellDetail lines = new ClassSellDetail();
+            lines.Init(ClassStaticData.SystemParameter.ServerAddress, ClassStaticData.SystemParameter.UserInfoString, Listed(list).Single().Split(' ')[0]);
+            Assert.True(lines.Load(ref err), err);
+            Assert.Equal(new[] { cup }, lines.SellDetailListDS.Tables[0].Rows.Cast<DataRow>().Select(r => r["商品内码"].ToString()));
         });
     }
 

@@ -328,10 +328,11 @@ public class StockTests
         Assert.True(stock.LoadAllData(date, date.AddDays(1), ref all, ref err), err);
         Assert.Equal(new[] { id, id, elsewhere }, all.Tables[0].Rows.Cast<DataRow>().Select(r => r["进货单编号"].ToString()).OrderBy(s => s == elsewhere));
 
-        // A failed load leaves the range unrecorded.
+        // A failed load leaves the range unrecorded and no bills cached.
         stock.SetServerAddress("127.0.0.1:1");
         Assert.False(stock.Load(date, date.AddDays(2), ref err));
         Assert.False(stock.Loaded);
+        Assert.False(stock.DeleteFromLocalDS(id, ref err));
         stock.SetServerAddress(ClassStaticData.SystemParameter.ServerAddress);
         err = "";
         Assert.True(stock.Load(date, date.AddDays(1), ref err), err);
