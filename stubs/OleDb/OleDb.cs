@@ -2,7 +2,7 @@
 // implement ("OleDb is not implemented"). Only the members the code calls. Linked into the projects
 // that use them, where these types win over System.Data's (warning CS0436).
 // Every call hands on to Mono.Data.Sqlite: the Data Source of the Jet connection string is a SQLite
-// file (LocalBackupModel.MDB is made from 012_ClassLibraryPOSPOS/LocalBackupModel.sql); the rest of
+// file (LocalBackupModel.MDB is made from ClassLibraryPOS/LocalBackupModel.sql); the rest of
 // the connection string (provider, Jet password) is left as given. What Jet does and SQLite does
 // not, as far as the code needs it:
 // - ? markers bind by position and parameter names are ignored (SQLite: unnamed parameters);

@@ -18,7 +18,7 @@ namespace StandIn
     ///   settings). Backups copy the book, and nothing here clears, uploads or restores into a
     ///   vendor table.
     /// - Tables of the till's local database are answered in its column order (the schema
-    ///   012_ClassLibraryPOSPOS/LocalBackupModel.sql, which ClassBackup.TransData copies by
+    ///   ClassLibraryPOS/LocalBackupModel.sql, which ClassBackup.TransData copies by
     ///   position), 用户编号 first; a column the server table lacks comes as its default ("", 0, no
     ///   date). Other tables are answered as held.
     /// - A network backup is a copy of the book kept as the data set "&lt;user&gt;#&lt;mark&gt;", the
@@ -59,7 +59,7 @@ namespace StandIn
             if (localSchema == null)
             {
                 localSchema = new Dictionary<string, DataTable>();
-                string sql = File.ReadAllText(Path.Combine(HttpRuntime.AppDomainAppPath, "..", "..", "012_ClassLibraryPOSPOS", "LocalBackupModel.sql"));
+                string sql = File.ReadAllText(Path.Combine(HttpRuntime.AppDomainAppPath, "..", "..", "ClassLibraryPOS", "LocalBackupModel.sql"));
                 sql = Regex.Replace(sql, "--[^\n]*", "");
                 foreach (Match table in Regex.Matches(sql, @"CREATE TABLE\s+(\S+)\s*\((.*?)\);", RegexOptions.Singleline))
                 {
