@@ -1362,7 +1362,7 @@ namespace ClassLibraryMonitor
                 devMonitors[windowID].Capture(tempBMPPath);
                 if (saveBMPDialog.ShowDialog() == DialogResult.OK)
                 {
-                    string exportBMPFilePath = (string)saveBMPDialog.FileName;
+                    string exportBMPFilePath = saveBMPDialog.FileName;
                     System.IO.FileInfo fileOperater = new System.IO.FileInfo(tempBMPPath);
                     try
                     {

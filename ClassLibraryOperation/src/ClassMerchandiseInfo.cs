@@ -1398,7 +1398,7 @@ namespace ClassLibraryOperation
             FoundRows = this.MerchandiseListDS.Tables[0].Select(str);
             // Precondition: the ID must exist in MerchandiseListDS. An empty result makes
             // FoundRows[0] throw.
-            string stringtemp = ((DataRow)FoundRows[0])["零售价"].ToString();
+            string stringtemp = FoundRows[0]["零售价"].ToString();
             // The value is parsed only when ClassData.IsValidNumber accepts it; otherwise the
             // price stays 0.
             if (ClassData.IsValidNumber(stringtemp))
@@ -1422,7 +1422,7 @@ namespace ClassLibraryOperation
             FoundRows = this.MerchandiseListDS.Tables[0].Select(str);
             if (FoundRows.Length > 0)
             {
-                string stringtemp = ((DataRow)FoundRows[0])["积分比率"].ToString();
+                string stringtemp = FoundRows[0]["积分比率"].ToString();
                 if (ClassData.IsValidNumber(stringtemp))
                 {
                     IntegralRate = decimal.Parse(stringtemp);
@@ -1446,12 +1446,12 @@ namespace ClassLibraryOperation
             str = "商品内码='" + merchandiseID + "'";
             FoundRows = this.MerchandiseListDS.Tables[0].Select(str);
             // Same precondition as the single-price overload: the ID must exist in the list.
-            string stringtemp = ((DataRow)FoundRows[0])["零售价"].ToString();
+            string stringtemp = FoundRows[0]["零售价"].ToString();
             if (ClassData.IsValidNumber(stringtemp))
             {
                 Price = decimal.Parse(stringtemp);
             }
-            stringtemp = ((DataRow)FoundRows[0])["最低售价"].ToString();
+            stringtemp = FoundRows[0]["最低售价"].ToString();
             if (ClassData.IsValidNumber(stringtemp))
             {
                 MinPrice = decimal.Parse(stringtemp);
@@ -1471,17 +1471,17 @@ namespace ClassLibraryOperation
             //按编号查找
             str = "商品内码='" + merchandiseID + "'";
             FoundRows = this.MerchandiseListDS.Tables[0].Select(str);
-            string stringtemp = ((DataRow)FoundRows[0])["参考进价"].ToString();
+            string stringtemp = FoundRows[0]["参考进价"].ToString();
             if (ClassData.IsValidNumber(stringtemp))
             {
                 REFCost = decimal.Parse(stringtemp);
             }
-            stringtemp = ((DataRow)FoundRows[0])["零售价"].ToString();
+            stringtemp = FoundRows[0]["零售价"].ToString();
             if (ClassData.IsValidNumber(stringtemp))
             {
                 Price = decimal.Parse(stringtemp);
             }
-            stringtemp = ((DataRow)FoundRows[0])["最低售价"].ToString();
+            stringtemp = FoundRows[0]["最低售价"].ToString();
             if (ClassData.IsValidNumber(stringtemp))
             {
                 MinPrice = decimal.Parse(stringtemp);
@@ -2600,7 +2600,7 @@ namespace ClassLibraryOperation
             str = "商品内码='" + merchandiseID + "'";
             FoundRows = this.MerchandiseListDS.Tables[0].Select(str);
             // Precondition: the ID must exist in the list, or FoundRows[0] throws.
-            string stringtemp = ((DataRow)FoundRows[0])["参考进价"].ToString();
+            string stringtemp = FoundRows[0]["参考进价"].ToString();
             if (ClassData.IsValidNumber(stringtemp))
             {
                 RefCost = decimal.Parse(stringtemp);
@@ -2617,7 +2617,7 @@ namespace ClassLibraryOperation
             str = "商品内码='" + merchandiseID + "'";
             FoundRows = this.MerchandiseListDS.Tables[0].Select(str);
             if (FoundRows.Length > 0)
-                url = ((DataRow)FoundRows[0])["图片位置"].ToString();
+                url = FoundRows[0]["图片位置"].ToString();
             return url;
         }
 
