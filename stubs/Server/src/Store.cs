@@ -127,11 +127,11 @@ namespace StandIn
         /// </summary>
         public static string NextID(DataTable table, string column, string prefix)
         {
-            string day = prefix + DateTime.Now.ToString("yyyyMMdd");
+            string todayPrefix = prefix + DateTime.Now.ToString("yyyyMMdd");
             int last = table.Select().Select(r => r[column].ToString())
-                .Where(id => id.Length == day.Length + 4 && id.StartsWith(day, StringComparison.OrdinalIgnoreCase) && id.Substring(day.Length).All(char.IsDigit))
-                .Select(id => int.Parse(id.Substring(day.Length))).DefaultIfEmpty(0).Max();
-            return day + (last + 1).ToString("0000");
+                .Where(id => id.Length == todayPrefix.Length + 4 && id.StartsWith(todayPrefix, StringComparison.OrdinalIgnoreCase) && id.Substring(todayPrefix.Length).All(char.IsDigit))
+                .Select(id => int.Parse(id.Substring(todayPrefix.Length))).DefaultIfEmpty(0).Max();
+            return todayPrefix + (last + 1).ToString("0000");
         }
 
         public static string Quote(string value)

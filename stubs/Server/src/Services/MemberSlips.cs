@@ -483,8 +483,7 @@ namespace StandIn
                         all.Columns.Add(column.ColumnName, column.DataType);
                 foreach (DataRow slip in slips.Rows)
                 {
-                    DataRow[] its = LinesOf(userID, slip[Slip.Key].ToString());
-                    foreach (DataRow line in its.DefaultIfEmpty())
+                    foreach (DataRow line in LinesOf(userID, slip[Slip.Key].ToString()).DefaultIfEmpty())
                     {
                         DataRow row = all.NewRow();
                         foreach (DataColumn column in slips.Columns)

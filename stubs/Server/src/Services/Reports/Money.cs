@@ -280,9 +280,9 @@ namespace StandIn
             var names = Ledger.CounterpartyJournal(userID).Select().Select(l => l["往来单位名称"].ToString()).Distinct().OrderBy(n => n, StringComparer.Ordinal);
             foreach (string name in names)
             {
-                decimal[] b = new[] { "应收", "应付", "借出", "借入" }.Select(kind => Ledger.CounterpartyBalance(userID, name, kind, null)).ToArray();
-                if (b.Any(x => x != 0))
-                    table.Rows.Add(name, b[0], b[1], b[2], b[3], b[0] + b[2] - b[1] - b[3]);
+                decimal[] balances = new[] { "应收", "应付", "借出", "借入" }.Select(kind => Ledger.CounterpartyBalance(userID, name, kind, null)).ToArray();
+                if (balances.Any(x => x != 0))
+                    table.Rows.Add(name, balances[0], balances[1], balances[2], balances[3], balances[0] + balances[2] - balances[1] - balances[3]);
             }
             return Answer(table);
         }
@@ -539,18 +539,18 @@ namespace StandIn
                 { "应付款免除", new[] { "应付账款免除单基本信息", "应付款免除单", "应付账款免除单编号", "免除日期", "", "供货商简称", "免除金额" } },
             };
             DataTable table = Table("单据编号", "开单日期:DateTime", "账户", "业务往来单位", "姓名", "金额:Decimal", "摘要", "备注", "经手人");
-            string[] k;
-            if (!kinds.TryGetValue(kind ?? "", out k))
+            string[] layout;
+            if (!kinds.TryGetValue(kind ?? "", out layout))
             {
                 errorMessage = "业务类型“" + kind + "”无效。";
                 return Answer(table);
             }
-            DataRow bill = Rows(userID, k[0], k[2] + " = " + Store.Quote(id ?? ""), "").FirstOrDefault();
+            DataRow bill = Rows(userID, layout[0], layout[2] + " = " + Store.Quote(id ?? ""), "").FirstOrDefault();
             if (bill == null)
-                errorMessage = k[1] + "“" + id + "”不存在。";
+                errorMessage = layout[1] + "“" + id + "”不存在。";
             else
-                table.Rows.Add(bill[k[2]], bill[k[3]], k[4] == "" ? "" : Cell(bill, k[4]).ToString(), bill[k[5]], PersonName(userID, bill[k[5]].ToString()),
-                    bill[k[6]], Cell(bill, "摘要").ToString(), Cell(bill, "备注").ToString(), Cell(bill, "经手人").ToString());
+                table.Rows.Add(bill[layout[2]], bill[layout[3]], layout[4] == "" ? "" : Cell(bill, layout[4]).ToString(), bill[layout[5]], PersonName(userID, bill[layout[5]].ToString()),
+                    bill[layout[6]], Cell(bill, "摘要").ToString(), Cell(bill, "备注").ToString(), Cell(bill, "经手人").ToString());
             return Answer(table);
         }
 

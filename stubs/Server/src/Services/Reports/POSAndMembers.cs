@@ -514,8 +514,7 @@ namespace StandIn
             lock (Store.Sync)
             {
                 DataTable items = POSAndMemberReports.ByItem(Store.UserID(UserInfoString), StartDateTime, EndDateTime, "POS销售汇总");
-                DataSet result = Store.Result(items, items.Select("", "商品名称, 商品内码"));
-                return POSAndMemberReports.Plain(result);
+                return POSAndMemberReports.Plain(Store.Result(items, items.Select("", "商品名称, 商品内码")));
             }
         }
 

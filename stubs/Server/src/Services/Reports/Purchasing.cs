@@ -136,7 +136,7 @@ namespace StandIn
             return lines;
         }
 
-        public static bool Of(DataRow row, string column, string name)
+        public static bool Matches(DataRow row, string column, string name)
         {
             return All(name) || row[column].ToString() == name;
         }
@@ -199,7 +199,7 @@ namespace StandIn
         [WebMethod]
         public DataSet GetStockDetailListByVendor(string UserInfoString, DateTime StartDate, DateTime EndDate, string VenodrName, ref string errorMessage)
         {
-            return PurchaseReports.List(UserInfoString, StartDate, EndDate, r => PurchaseReports.Of(r, "供货商", VenodrName));
+            return PurchaseReports.List(UserInfoString, StartDate, EndDate, r => PurchaseReports.Matches(r, "供货商", VenodrName));
         }
 
         /// <summary>商品明细账: the purchases summed per item.</summary>
@@ -309,7 +309,7 @@ namespace StandIn
         [WebMethod]
         public DataSet GetStockStaffDetail(string UserInfoString, string Staff, DateTime BeginDate, DateTime EndDate, ref string errorMessage)
         {
-            return PurchaseReports.List(UserInfoString, BeginDate, EndDate, r => PurchaseReports.Of(r, "经手人", Staff));
+            return PurchaseReports.List(UserInfoString, BeginDate, EndDate, r => PurchaseReports.Matches(r, "经手人", Staff));
         }
 
         /// <summary>A purchase bill (or return) with its lines, one row per line.</summary>
