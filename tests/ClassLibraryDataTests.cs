@@ -117,8 +117,7 @@ public class ClassLibraryDataTests
         Assert.Equal("否", running);
         DataSet data = new DataSet();
         data.ReadXml(Path.Combine(StandIn.Data, StandIn.User + ".xml"));
-        DataRow[] open2 = data.Tables["登录记录"].Select("员工姓名 = '" + StandIn.Staff + "' AND 退出时间 IS NULL");
-        Assert.Empty(open2);
+        Assert.Empty(data.Tables["登录记录"].Select("员工姓名 = '" + StandIn.Staff + "' AND 退出时间 IS NULL"));
         ClassStaticData.AppConfigFileName = "Application.Config.XML";
         File.Delete(config);
     }

@@ -208,8 +208,8 @@ public class POSTests : IDisposable
     [Fact]
     public void TillsFromALocalDatabaseCopy()
     {
-        string db = LocalCopy("INSERT INTO POS机基本信息 (用户编号, POS机编号, 仓库, 有效) VALUES ('10001', 'L1', '总店', '是')",
-            "INSERT INTO POS机基本信息 (用户编号, POS机编号, 仓库, 有效) VALUES ('10001', 'L2', '总店', '否')",
+        string db = LocalCopy("INSERT INTO POS机基本信息 (用户编号, POS机编号, 仓库, 有效) VALUES ('" + StandIn.User + "', 'L1', '总店', '是')",
+            "INSERT INTO POS机基本信息 (用户编号, POS机编号, 仓库, 有效) VALUES ('" + StandIn.User + "', 'L2', '总店', '否')",
             "INSERT INTO POS机基本信息 (用户编号, POS机编号, 仓库, 有效) VALUES ('20002', 'L3', '总店', '是')");
         string err = "";
         StandIn.SignIn();
@@ -257,7 +257,7 @@ public class POSTests : IDisposable
     [Fact]
     public void PayMethodsFromALocalDatabaseCopy()
     {
-        string db = LocalCopy("INSERT INTO POS顾客结算方式 VALUES ('10001', '银行卡', '银行', '刷卡')",
+        string db = LocalCopy("INSERT INTO POS顾客结算方式 VALUES ('" + StandIn.User + "', '银行卡', '银行', '刷卡')",
             "INSERT INTO POS顾客结算方式 VALUES ('20002', '支票', '银行', '')");
         string err = "";
         StandIn.SignIn();

@@ -47,26 +47,26 @@ namespace VelraRel
                 ClassStaticData.ShowMessage(errorMessage, "不能自动录像", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            DataRow[] tempDRs = video.VideoListDS.Tables[0].Select("绑定的cpu号='" + ClassLibraryCommon.ClassData.GetComputerSN() + "'");
-            kinescopes = new KinescopeInfo[tempDRs.Length];
-            devRecs = new AxAxRemoteProj1.AxAxRemote[tempDRs.Length];
-            for (int i = 0; i < tempDRs.Length; i++)
+            DataRow[] cameras = video.VideoListDS.Tables[0].Select("绑定的cpu号='" + ClassLibraryCommon.ClassData.GetComputerSN() + "'");
+            kinescopes = new KinescopeInfo[cameras.Length];
+            devRecs = new AxAxRemoteProj1.AxAxRemote[cameras.Length];
+            for (int i = 0; i < cameras.Length; i++)
             {
-                kinescopes[i].KinescopeName = tempDRs[i]["摄像机名称"].ToString();
-                kinescopes[i].KinescopeSavePath = tempDRs[i]["保存路径"].ToString();
-                kinescopes[i].KinescopeTimeInterval = int.Parse(tempDRs[i]["录像时间间隔"].ToString());
+                kinescopes[i].KinescopeName = cameras[i]["摄像机名称"].ToString();
+                kinescopes[i].KinescopeSavePath = cameras[i]["保存路径"].ToString();
+                kinescopes[i].KinescopeTimeInterval = int.Parse(cameras[i]["录像时间间隔"].ToString());
                 // The camera sits by this computer: it is dialled by 内网IP and 端口号, with the type
                 // mapping of FrmMonitor.addDev (A966, A968 and ES系列 are 6, the rest 8).
-                kinescopes[i].DevType = tempDRs[i]["设备类型"].ToString();
+                kinescopes[i].DevType = cameras[i]["设备类型"].ToString();
                 int port;
                 devRecs[i] = new AxAxRemoteProj1.AxAxRemote();
                 this.Controls.Add(devRecs[i]);
                 devRecs[i].AddDev4(kinescopes[i].DevType == "A966" || kinescopes[i].DevType == "A968" || kinescopes[i].DevType == "ES系列" ? 6 : 8, 1,
-                    tempDRs[i]["内网IP"].ToString(), int.TryParse(tempDRs[i]["端口号"].ToString(), out port) ? port : -1,
-                    kinescopes[i].KinescopeName, tempDRs[i]["账户"].ToString(), tempDRs[i]["密码"].ToString(), 1);
+                    cameras[i]["内网IP"].ToString(), int.TryParse(cameras[i]["端口号"].ToString(), out port) ? port : -1,
+                    kinescopes[i].KinescopeName, cameras[i]["账户"].ToString(), cameras[i]["密码"].ToString(), 1);
                 devRecs[i].set_Selected(1, 1);
                 devRecs[i].ConnectAll();
-                devRecs[i].TurnImg = tempDRs[i]["翻转图像"].ToString() == "是" ? 1 : 0;
+                devRecs[i].TurnImg = cameras[i]["翻转图像"].ToString() == "是" ? 1 : 0;
             }
             timerRecCheck.Start();
             timerRec.Start();

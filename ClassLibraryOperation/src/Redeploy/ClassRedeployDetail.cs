@@ -66,9 +66,9 @@ namespace ClassLibraryOperation.Redeploy
 			{
 				// 连接服务器
 				WebServiceRedeploy.WebServiceRedeploy TheService  = new WebServiceRedeploy.WebServiceRedeploy();
-				string a = TheService.Url;
-				ClassData.SetUrl(ref a, ServerAddress);
-				TheService.Url = a;
+				string url = TheService.Url;
+				ClassData.SetUrl(ref url, ServerAddress);
+				TheService.Url = url;
 				TheService.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
 				// 获得调拨单详细信息表

@@ -66,9 +66,9 @@ namespace ClassLibraryOperation.SellIndent
 			{
 				// 连接服务器
 				WebServiceSellIndent.WebServiceSellIndent TheService  = new WebServiceSellIndent.WebServiceSellIndent();
-				string a = TheService.Url;
-				ClassData.SetUrl(ref a, ServerAddress);
-				TheService.Url = a;
+				string url = TheService.Url;
+				ClassData.SetUrl(ref url, ServerAddress);
+				TheService.Url = url;
 				TheService.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
 				// 获得销售订单详细信息表
