@@ -149,12 +149,7 @@ public class SellBillTests
             Assert.Equal(new[] { Cup + " 10 2 20", Pot + " 50 1 50" }, shown);
             string id = Listed(list).Single().Split(' ')[0];
             Assert.Equal(id + " 销售 " + Buyer + " 70", Listed(list).Single());
-            string err = "";
-            ClassSellDetail lines = new ClassSellDetail();
-            lines.Init(ClassStaticData.SystemParameter.ServerAddress, ClassStaticData.SystemParameter.UserInfoString, id);
-            Assert.True(lines.Load(ref err), err);
-            Assert.Equal(new[] { Cup + " 2 20", Pot + " 1 50" }, lines.SellDetailListDS.Tables[0].Rows.Cast<DataRow>()
-                .Select(r => r["商品名称"] + " " + ((decimal)r["销售数量"]).ToString("0.##") + " " + ((decimal)r["金额"]).ToString("0.##")));
+            Assert.Equal(new[] { Cup + " 2 20", Pot + " 1 50" }, Saved(id));
         });
     }
 
@@ -227,14 +222,14 @@ public class SellBillTests
     }
 
     /// <summary>The bill's lines as a fresh load from the server gives them: "name amount money".</summary>
-    static string[] Saved(string id)
+    static string[] Saved(string id, Func<DataRow, string> shown = null)
     {
         string err = "";
         ClassSellDetail lines = new ClassSellDetail();
         lines.Init(ClassStaticData.SystemParameter.ServerAddress, ClassStaticData.SystemParameter.UserInfoString, id);
         Assert.True(lines.Load(ref err), err);
         return lines.SellDetailListDS.Tables[0].Rows.Cast<DataRow>()
-            .Select(r => r["商品名称"] + " " + ((decimal)r["销售数量"]).ToString("0.##") + " " + ((decimal)r["金额"]).ToString("0.##")).ToArray();
+            .Select(shown ?? (r => r["商品名称"] + " " + ((decimal)r["销售数量"]).ToString("0.##") + " " + ((decimal)r["金额"]).ToString("0.##"))).ToArray();
     }
 
     [Fact]
@@ -354,11 +349,7 @@ public class SellBillTests
         {
             Press(list, "新增");
             Assert.Empty(answer.Boxes);
-            string err = "";
-            ClassSellDetail lines = new ClassSellDetail();
-            lines.Init(ClassStaticData.SystemParameter.ServerAddress, ClassStaticData.SystemParameter.UserInfoString, Listed(list).Single().Split(' ')[0]);
-            Assert.True(lines.Load(ref err), err);
-            Assert.Equal(new[] { cup }, lines.SellDetailListDS.Tables[0].Rows.Cast<DataRow>().Select(r => r["商品内码"].ToString()));
+            Assert.Equal(new[] { cup }, Saved(Listed(list).Single().Split(' ')[0], r => r["商品内码"].ToString()));
         });
     }
 
