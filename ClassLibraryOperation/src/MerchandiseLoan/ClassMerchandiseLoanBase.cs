@@ -62,7 +62,8 @@ namespace ClassLibraryOperation.MerchandiseLoan
                     WebSvc.Credentials = System.Net.CredentialCache.DefaultCredentials;
 
                     LoanListDS.Clear();
-                    RowCount = 0; LoanDetail.Clear();
+                    RowCount = 0;
+                    LoanDetail.Clear();
                     LoanListDS.Merge(WebSvc.GetLoanList(UserInfoString, FromDate, BeforeDate, ref ErrorMessage));
                     if (ErrorMessage == "")
                     {
