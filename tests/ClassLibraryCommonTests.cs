@@ -99,6 +99,11 @@ public class ClassLibraryCommonTests
         Assert.False(running);
         Assert.False(ClassXML.Read(file, "Missing", ref value, ref err));
         Assert.Equal("该关键字不存在。", err);
+        Assert.True(ClassXML.AddNode(file, "Added", "1", ref err), err);
+
+        File.WriteAllText(file, "<configuration><appSettings><add key=\"ServiceUrl\" value=\"a\"/><add key=\"Url\" value=\"b\"/></appSettings></configuration>");
+        Assert.True(ClassXML.GetAppConfigSetting(file, "Url", ref value, ref err));
+        Assert.Equal("b", value);
 
         File.WriteAllText(file, "<configuration><add key=");
         err = "";

@@ -210,13 +210,12 @@ namespace ClassLibraryCommon
 				string readMessage="";
 				if(Read (FileName,KeyName,ref tmp,ref readMessage))
 				{//有此节点，则更新该节点
-					Update (FileName,KeyName,KeyValue,ref ErrMessage);
+					status=Update (FileName,KeyName,KeyValue,ref ErrMessage);
 				}
 				else
 				{
-					AddNode(FileName,KeyName,KeyValue,ref ErrMessage);
+					status=AddNode(FileName,KeyName,KeyValue,ref ErrMessage);
 				}
-				status=true;
 			}
 			catch (Exception e)
 			{
@@ -251,14 +250,13 @@ namespace ClassLibraryCommon
 					//读取关键字里取值
 					if(Read (FileName,KeyName,ref tmp,ref ErrMessage))
 					{//有此节点，则更新该节点
-						Update (FileName,KeyName,KeyValue,ref ErrMessage);
+						status=Update (FileName,KeyName,KeyValue,ref ErrMessage);
 					}
 					else
 					{//如果无关键字节点
-						AddNode(FileName,KeyName,KeyValue,ref ErrMessage);
+						status=AddNode(FileName,KeyName,KeyValue,ref ErrMessage);
 					}
 				}
-				status=true;
 			}
 			catch (Exception e)
 			{
@@ -300,6 +298,7 @@ namespace ClassLibraryCommon
 				xe1.SetAttribute("value",KeyValue); 
 				xn.AppendChild(xe1);
 				xx.Save(FileName);
+				status=true;
 			}
 			catch(Exception es)
 			{
@@ -371,6 +370,7 @@ namespace ClassLibraryCommon
 					}
 				}
 				xx.Save(FileName);
+				status=true;
 			}
 			catch(Exception es)
 			{
@@ -402,9 +402,7 @@ namespace ClassLibraryCommon
 				foreach(XmlNode item in toolbarList)
 				{
 					ele = (XmlElement)item;
-					// This is a substring match, and the first key containing KeyName wins: "Url"
-					// would match a key "ServiceUrl".
-					if(ele.GetAttribute("key").IndexOf(KeyName)!=-1)
+					if(ele.GetAttribute("key")==KeyName)
 					{
 						findflag = true;
 						break;
