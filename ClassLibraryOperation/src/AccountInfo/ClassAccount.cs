@@ -817,9 +817,7 @@ namespace ClassLibraryOperation.AccountInfo
                 MoneyBLBookDSByFilter.Tables[0].Rows.RemoveAt(0);
             }
 
-            // This counts the rows returned by Select, so it includes a row removed just above. It
-            // can therefore be one more than MoneyBLBookDSByFilter.Tables[0].Rows.Count.
-            MoneyBLBookRowCountByFilter = FilterRows.Length;
+            MoneyBLBookRowCountByFilter = MoneyBLBookDSByFilter.Tables[0].Rows.Count;
         }
         /// <summary>
         /// 装载资金往来帐户的初始余额表

@@ -412,9 +412,7 @@ namespace ClassLibraryOperation.DuePayout
 					}
 				}
 			}
-			// This is taken before that drop, so it can be one more than the rows left in
-			// BadDuePayoutBookDSByFilter.
-			this.BadDuePayoutBookRowCountByFilter = BadDuePayoutBookDataRowTemp.Length;
+			this.BadDuePayoutBookRowCountByFilter = this.BadDuePayoutBookDSByFilter.Tables[0].Rows.Count;
 		}
 
 		/// <summary>

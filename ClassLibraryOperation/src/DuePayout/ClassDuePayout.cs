@@ -443,10 +443,7 @@ namespace ClassLibraryOperation.DuePayout
                     }
                 }
             }
-            // Taken from the selected rows before that removal, so it can be one more than the
-            // rows left in DuePayoutBookDSByFilter; for 5 matches with row 0 dropped, the table
-            // holds 4 and this reads 5.
-            DuePayoutBookRowCountByFilter = DR.Length;
+            DuePayoutBookRowCountByFilter = DuePayoutBookDSByFilter.Tables[0].Rows.Count;
         }
 
         #endregion

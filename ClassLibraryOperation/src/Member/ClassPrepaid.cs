@@ -426,10 +426,7 @@ namespace ClassLibraryOperation.Member
 					}
 				}
 			}
-			// This counts matched rows before that drop, so it can exceed the rows in
-			// MemberPrepaidBookDSByFilter by one. For example, 3 matched rows with a dropped
-			// leading row give 3 here and 2 in the table.
-			this.MemberPrepaidBookRowCountByFilter = MemberPrepaidBookDataRowTemp.Length;
+			this.MemberPrepaidBookRowCountByFilter = this.MemberPrepaidBookDSByFilter.Tables[0].Rows.Count;
 		}
 
 		/// <summary>

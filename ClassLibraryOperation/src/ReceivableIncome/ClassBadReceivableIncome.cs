@@ -460,9 +460,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 			{
 				BadReceivableIncomeBookDSByFilter.Tables[0].Rows.RemoveAt(0);
 			}
-			// This is the match count before any removal. After the leading row is dropped, it is
-			// one more than Tables[0].Rows.Count.
-			BadReceivableIncomeBookRowCountByFilter=Finded.Length;
+			BadReceivableIncomeBookRowCountByFilter=BadReceivableIncomeBookDSByFilter.Tables[0].Rows.Count;
 		}
 		
 		/// <summary>

@@ -512,9 +512,7 @@ namespace ClassLibraryOperation.ReceivableIncome
 				ReceivableIncomeBookDSByFilter.Tables[0].Rows.RemoveAt(0);
 			}//end of if
 
-			// The count is taken before the repeated row is removed, so it can be one more than
-			// the rows in the filtered table.
-			ReceivableIncomeBookRowCountByFilter = tempRows.Length;
+			ReceivableIncomeBookRowCountByFilter = ReceivableIncomeBookDSByFilter.Tables[0].Rows.Count;
 		} // end of function GetReceivableIncomeBookByFilter
 
 		/// <summary>
