@@ -55,9 +55,8 @@ public class MemoTests
         ClassMemo memo = ClassStaticData.Memo;
         DateTime month = NewMonth();
         string err = "";
-        // Another client adds the memos (a memo is added to the cache of the client that adds it).
+        // Another client, which has loaded none, adds the memos (a memo is added to the cache of the client that adds it).
         ClassMemo other = new ClassMemo(ClassStaticData.SystemParameter);
-        other.Load(month, month, true, ref err);
         foreach (int day in new[] { 5, 15, 25 })
             Assert.True(Add(other, month.AddDays(day), "第" + day + "天", ref err), err);
 
@@ -79,6 +78,11 @@ public class MemoTests
         Assert.Empty(memo.Load(month.AddYears(-1), month, ref err).Tables);
         Assert.Contains("0808151547", err);
         Assert.Equal(new[] { month, month.AddMonths(1) }, new[] { memo.loadedStart, memo.loadedEnd });
+        // One that would replace the cache and fails leaves none, so the range is fetched again.
+        memo.Load(month.AddDays(-1), month.AddMonths(2), ref err);
+        memo.SetServerAddress(StandIn.Server);
+        err = "";
+        Assert.Equal(4, Rows(memo.Load(month, month.AddMonths(1), ref err), month, month.AddMonths(1)).Length);
     }
 
     [Fact]

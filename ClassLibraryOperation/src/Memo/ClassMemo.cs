@@ -86,6 +86,8 @@ namespace ClassLibraryOperation.Memo
 					if(needClear == true)
 					{
 						loadedMemoListDS.Clear();
+						this.loadedStart = initDate;
+						this.loadedEnd = initDate;
 					}
 
 					//装载数据集
@@ -98,7 +100,8 @@ namespace ClassLibraryOperation.Memo
 						
 						doneLoad = true;//装载完毕
 						// The recorded range widens only after a successful fetch and merge, so a
-						// failed load leaves the old range in place.
+						// failed load leaves the old range in place (none, when the cache was
+						// cleared for it).
 						this.loadedStart = toLoadedStart;//设置起始时间
 						this.loadedEnd = toLoadedEnd;//设置结束时间
 					}
@@ -241,19 +244,22 @@ namespace ClassLibraryOperation.Memo
 				if(WebService.InsertMemo(UserInfoString,memoDate,category,memoStaff,targetStaff,
 					remind,remindTime,memo,state,ref errorMessage)==true)//调用服务器端组件
 				{	
-					//设置新的记事表行数据
-					System.Data.DataRow NewRow=loadedMemoListDS.Tables[0].NewRow();
-					NewRow["用户编号"]=UserInfo.UserID;
-					NewRow["时间"]=memoDate;
-					NewRow["类型"]=category;
-					NewRow["记事员工"]=memoStaff;
-					NewRow["通知员工"]=targetStaff;
-					NewRow["提醒类型"]=remind;
-					NewRow["提醒时间"]=remindTime;
-					NewRow["记事内容"]=memo;
-					NewRow["处理状态"]=state;
+					if(loadedMemoListDS.Tables.Count > 0)
+					{
+						//设置新的记事表行数据
+						System.Data.DataRow NewRow=loadedMemoListDS.Tables[0].NewRow();
+						NewRow["用户编号"]=UserInfo.UserID;
+						NewRow["时间"]=memoDate;
+						NewRow["类型"]=category;
+						NewRow["记事员工"]=memoStaff;
+						NewRow["通知员工"]=targetStaff;
+						NewRow["提醒类型"]=remind;
+						NewRow["提醒时间"]=remindTime;
+						NewRow["记事内容"]=memo;
+						NewRow["处理状态"]=state;
 
-					loadedMemoListDS.Tables[0].Rows.Add(NewRow);//增加一行
+						loadedMemoListDS.Tables[0].Rows.Add(NewRow);//增加一行
+					}
 					doneAdd=true;
 				}
 				else//增加不成功
