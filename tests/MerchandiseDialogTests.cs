@@ -140,6 +140,28 @@ public class MerchandiseDialogTests
     }
 
     [Fact]
+    public void SaveAndNewLeavesAnEmptyFormWithNothingToSave()
+    {
+        string category = NewUserWithGoods();
+        StandIn.Answers<FormInputMerchandiseInfo2> answer = NewAnswer();
+        WithList(answer, category, list =>
+        {
+            answer.Fill = input =>
+            {
+                F<CheckBox>(input, "checkBoxKeepInfo").Checked = false;
+                F<TextBox>(input, "textBoxMerchandiseName").Text = "短裤";
+                F<ComboBox>(input, "comboBoxUnit").Text = "条";
+                F<TextBox>(input, "textBoxRetailPrice").Text = "30";
+                Press(input, "buttonSaveNew");
+                Press(input, "buttonCancelQuit");
+            };
+            Press(list, "buttonNew");
+        });
+        Assert.Empty(answer.Boxes);
+        Assert.Equal("短裤", Assert.Single(Stored())["商品名称"]);
+    }
+
+    [Fact]
     public void CopiesGoodsAndFillsTheMnemonicCodeFromTheName()
     {
         string category = NewUserWithGoods("苹果", "P1", 8m);
@@ -198,7 +220,7 @@ public class MerchandiseDialogTests
         Assert.Empty(answer.Texts);
         Dictionary<string, DataRow> stored = Stored().ToDictionary(r => r["商品名称"].ToString());
         Assert.Equal(new[] { "桃", "梨", "红苹果" }.OrderBy(s => s, StringComparer.Ordinal), stored.Keys);
-        Assert.Equal(new object[] { "P1", 9m, 4m, "红" }, new[] { stored["红苹果"]["商品编号"], stored["红苹果"]["零售价"], stored["红苹果"]["最低售价"], stored["红苹果"]["颜色"] });
+        Assert.Equal(new object[] { "P1", 9m, 4m, "红", 0m }, new[] { stored["红苹果"]["商品编号"], stored["红苹果"]["零售价"], stored["红苹果"]["最低售价"], stored["红苹果"]["颜色"], stored["红苹果"]["积分比率"] });
         Assert.Equal(new object[] { 1.5m, 6m, 1.5m, 7m, "正在销售" }, new[] { stored["梨"]["最低售价"], stored["梨"]["零售价"], stored["桃"]["最低售价"], stored["桃"]["零售价"], stored["桃"]["销售状态"] });
     }
 

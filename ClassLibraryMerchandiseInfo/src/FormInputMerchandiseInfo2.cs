@@ -1988,6 +1988,10 @@ namespace ClassLibraryMerchandiseInfo
             
             // 是否积分和积分价格
             SetIntegralInfo(IntegralState, IntegralPrice);            
+            if (ClassData.IsValidNumber(IntegralRate) && decimal.Parse(IntegralRate) >= 0)
+            {
+                textBoxIntegralRate.Text = decimal.Parse(IntegralRate).ToString("0.00####");
+            }
 
             // 库存预警
             SetStorageAlterInfo(Alert, AlertCount);
@@ -2307,7 +2311,7 @@ namespace ClassLibraryMerchandiseInfo
                 // 该商品的最低库存
                 string AlertCountString = ClassStaticData.MerchandiseInfo.MerchandiseListDS.Tables[0].Rows[j]["预警数量"].ToString();
 
-                decimal AlertCount = decimal.Parse(AlertCountString);
+                decimal AlertCount = ClassData.ToDecimal(AlertCountString);
                 // "#.######" renders 0 as an empty string, so an alert count of 0 shows as a blank
                 // box, while 12.5 shows "12.5".
                 AlertCountString = AlertCount.ToString("#.######");
@@ -2600,6 +2604,8 @@ namespace ClassLibraryMerchandiseInfo
                             cwm.Hide();
                             // 清空界面
                             ClearInfo();
+                            // 保存以前的信息，以作为判断商品信息发生修改的依据
+                            GetOldMerchandiseInfo();
                             // 保存并新增时不退出窗体
                             if (ClassStaticData.SystemParameter.MerchandiseAutoCode)
                             {
