@@ -55,7 +55,7 @@ public class MemoTests
         ClassMemo memo = ClassStaticData.Memo;
         DateTime month = NewMonth();
         string err = "";
-        // Another client, which has loaded none, adds the memos (a memo is added to the cache of the client that adds it).
+        // Another client, which has loaded nothing, adds the memos, so none of them is in this client's cache.
         ClassMemo other = new ClassMemo(ClassStaticData.SystemParameter);
         foreach (int day in new[] { 5, 15, 25 })
             Assert.True(Add(other, month.AddDays(day), "第" + day + "天", ref err), err);
